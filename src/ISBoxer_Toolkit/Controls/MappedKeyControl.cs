@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+
+using ISBoxer_Toolkit.Configs;
+using ISBoxer_Toolkit.Configs.KeyMaps;
+using ISBoxer_Toolkit.Managers;
+
+namespace ISBoxer_Toolkit.Controls
+{
+	/// <summary>
+	/// An empty UserControl: it adds no members beyond the default constructor.
+	/// </summary>
+	public class MappedKeyControl : UserControl
+	{
+		public MappedKeyControl()
+		{
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace ISBoxer_Toolkit.Games.CrypticEngine
+{
+    public class CrypticMacro
+    {
+    }
+}
