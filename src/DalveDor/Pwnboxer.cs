@@ -7,11 +7,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Threading;
-using DalveDor.Configs;
-using DalveDor.Configs.KeyMaps;
-using DalveDor.JSON;
+using ISBoxer_Toolkit.Configs;
+using ISBoxer_Toolkit.Configs.KeyMaps;
+using ISBoxer_Toolkit.JSON;
 
-namespace DalveDor
+namespace ISBoxer_Toolkit
 {
     class Pwnboxer
     {

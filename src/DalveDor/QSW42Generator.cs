@@ -2,24 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using DalveDor.Configs;
-using DalveDor.Configs.Serialization;
-using DalveDor.Utils;
-using DalveDor.Configs.KeyMaps;
-using DalveDor.Configs.MenuMan;
-using DalveDor.Configs.ClickBar;
-using DalveDor.Forms.Wizards;
-using DalveDor.Forms.Wizards.QuickSetup41;
-using DalveDor.Forms.Wizards.ProfileWizard;
-using DalveDor.Forms.Wizards.CPUStrategyWizard;
-using DalveDor.Forms.Wizards.VirtualFileWizard;
-using DalveDor.Controls;
+using ISBoxer_Toolkit.Configs;
+using ISBoxer_Toolkit.Utils;
+using ISBoxer_Toolkit.Configs.KeyMaps;
+using ISBoxer_Toolkit.Configs.MenuMan;
+using ISBoxer_Toolkit.Forms.Wizards;
+using ISBoxer_Toolkit.Forms.Wizards.QuickSetup41;
+using ISBoxer_Toolkit.Forms.Wizards.CPUStrategyWizard;
+using ISBoxer_Toolkit.Forms.Wizards.VirtualFileWizard;
+using ISBoxer_Toolkit.Controls;
 
-using ClickBarImage = DalveDor.Configs.ClickBar.Image;
-using Button = DalveDor.Configs.MenuMan.Button;
-using Menu = DalveDor.Configs.MenuMan.Menu;
+using ClickBarImage = ISBoxer_Toolkit.Configs.ClickBar.Image;
+using Button = ISBoxer_Toolkit.Configs.MenuMan.Button;
+using Menu = ISBoxer_Toolkit.Configs.MenuMan.Menu;
 
-namespace DalveDor
+namespace ISBoxer_Toolkit
 {
     //
     // QSW42Generator - the guts of Quick Setup Wizard 4.1
@@ -89,71 +86,71 @@ namespace DalveDor
         {
             if (ClickBarImage.FindImage("repeater on") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "repeater on", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\Repeater On 2.png" };
+                ClickBarImage Image = new ClickBarImage() { Name = "repeater on", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\Repeater On 2.png" };
                 ClickBarImage.Images.Add(Image);
             }
             if (ClickBarImage.FindImage("repeater off") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "repeater off", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\Repeater Off 2.png" };
+                ClickBarImage Image = new ClickBarImage() { Name = "repeater off", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\Repeater Off 2.png" };
                 ClickBarImage.Images.Add(Image);
             }
             if (ClickBarImage.FindImage("repeater pressed") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "repeater pressed", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\Repeater On 2.png", ColorMask = new ARGBColor() { Alpha = 255, Red = 51, Green = 51, Blue = 51 } };
+                ClickBarImage Image = new ClickBarImage() { Name = "repeater pressed", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\Repeater On 2.png", ColorMask = new ARGBColor() { Alpha = 255, Red = 51, Green = 51, Blue = 51 } };
                 ClickBarImage.Images.Add(Image);
             }
 
             if (ClickBarImage.FindImage("key maps on") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "key maps on", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\Key Maps On.png" };
+                ClickBarImage Image = new ClickBarImage() { Name = "key maps on", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\Key Maps On.png" };
                 ClickBarImage.Images.Add(Image);
             }
             if (ClickBarImage.FindImage("key maps off") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "key maps off", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\Key Maps Off.png" };
+                ClickBarImage Image = new ClickBarImage() { Name = "key maps off", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\Key Maps Off.png" };
                 ClickBarImage.Images.Add(Image);
             }
             if (ClickBarImage.FindImage("key maps pressed") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "key maps pressed", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\Key Maps On.png", ColorMask = new ARGBColor() { Alpha = 255, Red = 51, Green = 51, Blue = 51 } };
+                ClickBarImage Image = new ClickBarImage() { Name = "key maps pressed", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\Key Maps On.png", ColorMask = new ARGBColor() { Alpha = 255, Red = 51, Green = 51, Blue = 51 } };
                 ClickBarImage.Images.Add(Image);
             }
 
             if (ClickBarImage.FindImage("4 pt star Formation") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "4 pt star Formation", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\4 pt star Formation.png" };
+                ClickBarImage Image = new ClickBarImage() { Name = "4 pt star Formation", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\4 pt star Formation.png" };
                 ClickBarImage.Images.Add(Image);
             }
             if (ClickBarImage.FindImage("Flying V Formation") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "Flying V Formation", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\Flying V Formation.png" };
+                ClickBarImage Image = new ClickBarImage() { Name = "Flying V Formation", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\Flying V Formation.png" };
                 ClickBarImage.Images.Add(Image);
             }
             if (ClickBarImage.FindImage("Line Formation") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "Line Formation", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\Line Formation.png" };
+                ClickBarImage Image = new ClickBarImage() { Name = "Line Formation", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\Line Formation.png" };
                 ClickBarImage.Images.Add(Image);
             }
 
             if (ClickBarImage.FindImage("4 pt star Formation pressed") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "4 pt star Formation pressed", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\4 pt star Formation.png", ColorMask = new ARGBColor() { Alpha = 255, Red = 51, Green = 51, Blue = 51 } };
+                ClickBarImage Image = new ClickBarImage() { Name = "4 pt star Formation pressed", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\4 pt star Formation.png", ColorMask = new ARGBColor() { Alpha = 255, Red = 51, Green = 51, Blue = 51 } };
                 ClickBarImage.Images.Add(Image);
             }
             if (ClickBarImage.FindImage("Flying V Formation pressed") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "Flying V Formation pressed", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\Flying V Formation.png", ColorMask = new ARGBColor() { Alpha = 255, Red = 51, Green = 51, Blue = 51 } };
+                ClickBarImage Image = new ClickBarImage() { Name = "Flying V Formation pressed", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\Flying V Formation.png", ColorMask = new ARGBColor() { Alpha = 255, Red = 51, Green = 51, Blue = 51 } };
                 ClickBarImage.Images.Add(Image);
             }
             if (ClickBarImage.FindImage("Line Formation pressed") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "Line Formation pressed", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\Line Formation.png", ColorMask = new ARGBColor() { Alpha = 255, Red = 51, Green = 51, Blue = 51 } };
+                ClickBarImage Image = new ClickBarImage() { Name = "Line Formation pressed", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\Line Formation.png", ColorMask = new ARGBColor() { Alpha = 255, Red = 51, Green = 51, Blue = 51 } };
                 ClickBarImage.Images.Add(Image);
             }
 
-            if (ClickBarImage.FindImage("ZalleNex logo") == null)
+            if (ClickBarImage.FindImage("ISBoxer logo") == null)
             {
-                ClickBarImage Image = new ClickBarImage() { Name = "ZalleNex logo", Filename = Program.ISPath + @"\Scripts\ZalleNex Images\ZalleNex logo 48x48.png" };
+                ClickBarImage Image = new ClickBarImage() { Name = "ISBoxer logo", Filename = Program.ISPath + @"\Scripts\ISBoxer Images\ISBoxer logo 48x48.png" };
                 ClickBarImage.Images.Add(Image);
             }
         }
@@ -252,7 +249,7 @@ namespace DalveDor
             CharacterSet.Computer = Wizard.Computer;
             CharacterSet.Name = Wizard.pgCharacterSet.CharacterSetName;
             CharacterSet.Slots = new List<CharacterSet.Slot>();
-            CharacterSet.Description = "Generated by ZalleNex 42 Quick Setup Wizard - " + DateTime.Now.ToShortDateString();
+            CharacterSet.Description = "Generated by ISBoxer 42 Quick Setup Wizard - " + DateTime.Now.ToShortDateString();
             CharacterSet.DisableVSync = true;
             CharacterSet.LockWindow = true;
 	    CharacterSet.LockForeground = GameNeedsLockForeground(KnownGame);
@@ -610,7 +607,7 @@ namespace DalveDor
             {
                 StandardKeyMaps = new Dictionary<QSWKeyMapEnum, KeyMap>();
 
-                Box resourceBox = Box.DeserializeResource("ZalleNex 42.KeyMaps.Universal.xml");
+                Box resourceBox = Box.DeserializeResource("ISBoxer 42.KeyMaps.Universal.xml");
                 if (resourceBox != null && resourceBox.Is(typeof(List<KeyMap>)))
                 {
                     List<KeyMap> list = resourceBox.UnboxObject<List<KeyMap>>();
@@ -627,7 +624,7 @@ namespace DalveDor
                     }
                 }
 
-                resourceBox = Box.DeserializeResource("ZalleNex 42.KeyMap.Realm of the Mad God.xml");
+                resourceBox = Box.DeserializeResource("ISBoxer 42.KeyMap.Realm of the Mad God.xml");
                 if (resourceBox != null && resourceBox.Is(typeof(KeyMap)))
                 {
                     KeyMap km = resourceBox.UnboxObject<KeyMap>();
@@ -1875,7 +1872,7 @@ namespace DalveDor
                 {
                     CrypticMacros = new List<CrypticMacro>(),
                     Name = "Champions Online QSW 42",
-                    Description = "This Cryptic Macro Set was generated for Champions Online by ZalleNex 42 Quick Setup Wizard",
+                    Description = "This Cryptic Macro Set was generated for Champions Online by ISBoxer 42 Quick Setup Wizard",
                 };
 
                 CrypticMacro InviteMacro = new CrypticMacro()
@@ -1954,7 +1951,7 @@ namespace DalveDor
                 {
                     CrypticMacros = new List<CrypticMacro>(),
                     Name = "Star Trek Online QSW 42",
-                    Description = "This Cryptic Macro Set was generated for Star Trek Online by ZalleNex 42 Quick Setup Wizard",
+                    Description = "This Cryptic Macro Set was generated for Star Trek Online by ISBoxer 42 Quick Setup Wizard",
                 };
 
                 CrypticMacro InviteMacro = new CrypticMacro()

@@ -1,4 +1,4 @@
-namespace DalveDor
+namespace ISBoxer_Toolkit
 {
     public class ISKeyCombo
     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Diagnostics;
 using ISBoxer_Toolkit.Utils;
-using ISBoxer_Toolkit.Packaging;
 using ISBoxer_Toolkit.Pages;
 using ISBoxer_Toolkit.Pages.Leaf;
 using ISBoxer_Toolkit.Forms;

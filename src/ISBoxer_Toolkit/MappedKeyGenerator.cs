@@ -4,10 +4,6 @@ using ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard.GeneratorPages;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard;
-using ISBoxer_Toolkit.Launching;
-using ISBoxer_Toolkit.Windows;
-using ISBoxer_Toolkit.Propatcher;
-using ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard.GeneratorPages.AbilitiesAndItemsPages;
 
 namespace ISBoxer_Toolkit
 {

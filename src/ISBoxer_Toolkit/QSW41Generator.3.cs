@@ -4,7 +4,6 @@ using System.Drawing;
 
 using ISBoxer_Toolkit.Forms.Wizards.QuickSetup41;
 using ISBoxer_Toolkit.Configs;
-using ISBoxer_Toolkit.Configs.Window;
 using ISBoxer_Toolkit.Configs.KeyMaps;
 using ISBoxer_Toolkit.Configs.MenuMan;
 

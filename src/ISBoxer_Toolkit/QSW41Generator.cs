@@ -6,7 +6,6 @@ using Microsoft.Win32;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.KeyMaps;
 using ISBoxer_Toolkit.Configs.MenuMan;
-using ISBoxer_Toolkit.Configs.Themes;
 
 namespace ISBoxer_Toolkit
 {

@@ -7,47 +7,8 @@ namespace ISBoxer_Toolkit
     using Microsoft.Win32;
 	using System.Xml.Serialization;
 	
-    using Ini;
 	using ISBoxer_Toolkit.Forms;
 	
-	public class Attribute
-	{
-		public string Name;
-		public string Value;
-		
-		public Attribute()
-		{
-		}
-		
-		public Attribute(string name, string value)
-		{
-			Name = name;
-			Value = value;
-		}
-		
-		/// <summary>
-		/// Booleans are stored as upper-case "TRUE"/"FALSE".
-		/// </summary>
-		public Attribute(string name, bool value) : this(name, value ? "TRUE" : "FALSE")
-		{
-		}
-		
-		public Attribute(string name, int value) : this(name, value.ToString())
-		{
-		}
-		
-		public Attribute(string name, uint value) : this(name, value.ToString())
-		{
-		}
-		
-		/// <summary>
-		/// Uses the current culture, so the decimal separator can differ between machines.
-		/// </summary>
-		public Attribute(string name, float value) : this(name, value.ToString())
-		{
-		}
-		
-	}
 	
     [System.Serializable]
     [XmlRoot("InnerSpaceSettings")]

@@ -1,4 +1,4 @@
-namespace DalveDor.Configs
+namespace ISBoxer_Toolkit.Configs
 {
     public class CharacterInSlot
     {

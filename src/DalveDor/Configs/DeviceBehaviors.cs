@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.ComponentModel;
 
-namespace DalveDor.Configs
+namespace ISBoxer_Toolkit.Configs
 { 
 	public class VariableKeystrokeInstance : INamed
 	{
@@ -198,7 +198,7 @@ namespace DalveDor.Configs
 			//special case battle.net registry
 			if (filename == @"Software/Blizzard Entertainment/Battle.net/")
 			{
-				Filename = @"Software/Blizzard Entertainment/Battle.net-ZalleNex/" + cset.Name + "/";
+				Filename = @"Software/Blizzard Entertainment/Battle.net-ISBoxer/" + cset.Name + "/";
 				
 				return true;
 			}
@@ -226,7 +226,7 @@ namespace DalveDor.Configs
 			//special case battle.net registry
 			if (filename == @"Software/Blizzard Entertainment/Battle.net/")
 			{
-				Filename = @"Software/Blizzard Entertainment/Battle.net-ZalleNex/" + c.Name + "/";
+				Filename = @"Software/Blizzard Entertainment/Battle.net-ISBoxer/" + c.Name + "/";
 
 				return true;
 			}

@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using DalveDor.Properties;
+using ISBoxer_Toolkit.Properties;
 using System.Management;
 
-namespace DalveDor.Configs
+namespace ISBoxer_Toolkit.Configs
 {
     public class TwitchStreamingConfiguration
     {

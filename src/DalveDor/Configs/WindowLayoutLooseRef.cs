@@ -1,9 +1,9 @@
 using System.Xml.Serialization;
 using System.ComponentModel;
 
-namespace DalveDor.Configs
+namespace ISBoxer_Toolkit.Configs
 {
-	public class WindowLayoutLooseRef : ZalleNexLooseRef, IDescribable
+	public class WindowLayoutLooseRef : ISBoxerLooseRef, IDescribable
 	{
 		private string _WindowLayoutString;
 		private WindowLayout _WindowLayout;

@@ -1,4 +1,4 @@
-namespace DalveDor.Controls
+namespace ISBoxer_Toolkit.Controls
 {
     partial class MainPropertyTreePanel
     {
@@ -31,7 +31,7 @@ namespace DalveDor.Controls
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainPropertyTreePanel));
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
 			this.splitContainer2 = new System.Windows.Forms.SplitContainer();
-			this.treeView1 = new DalveDor.Controls.ZalleNexTreeView();
+			this.treeView1 = new ISBoxer_Toolkit.Controls.ISBoxerTreeView();
 			this.webBrowser1 = new System.Windows.Forms.WebBrowser();
 			this.toolStrip1 = new System.Windows.Forms.ToolStrip();
 			this.toolStripDropDownButton1 = new System.Windows.Forms.ToolStripDropDownButton();
@@ -66,7 +66,7 @@ namespace DalveDor.Controls
 			this.dualboxingcomToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.zalleNexOnFacebookToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.redditcomrmultiboxingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.twittercomZalleNexToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.twittercomISBoxerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.joethemultiboxercomToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
 			this.goToURLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -160,7 +160,7 @@ namespace DalveDor.Controls
 			this.webBrowser1.ScriptErrorsSuppressed = true;
 			this.webBrowser1.Size = new System.Drawing.Size(367, 180);
 			this.webBrowser1.TabIndex = 0;
-			this.webBrowser1.Url = new System.Uri("http://zallenex.com/wiki/ZalleNex_42:Main_Page?useskin=chick#mw-content-text", System.UriKind.Absolute);
+			this.webBrowser1.Url = new System.Uri("http://zallenex.com/wiki/ISBoxer_42:Main_Page?useskin=chick#mw-content-text", System.UriKind.Absolute);
 			this.webBrowser1.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webBrowser1_DocumentCompleted);
 			// 
 			// toolStrip1
@@ -203,13 +203,13 @@ namespace DalveDor.Controls
 			this.toolStripDropDownButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.toolStripDropDownButton1.Name = "toolStripDropDownButton1";
 			this.toolStripDropDownButton1.Size = new System.Drawing.Size(29, 20);
-			this.toolStripDropDownButton1.Text = "ZalleNex Navigation";
+			this.toolStripDropDownButton1.Text = "ISBoxer Navigation";
 			// 
 			// homeToolStripMenuItem
 			// 
 			this.homeToolStripMenuItem.Name = "homeToolStripMenuItem";
 			this.homeToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
-			this.homeToolStripMenuItem.Text = "ZalleNex Wiki (Help)";
+			this.homeToolStripMenuItem.Text = "ISBoxer Wiki (Help)";
 			this.homeToolStripMenuItem.Click += new System.EventHandler(this.homeToolStripMenuItem_Click);
 			// 
 			// quickStartGuidesToolStripMenuItem
@@ -392,7 +392,7 @@ namespace DalveDor.Controls
 			// 
 			this.zalleNexcomForumsToolStripMenuItem.Name = "zalleNexcomForumsToolStripMenuItem";
 			this.zalleNexcomForumsToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
-			this.zalleNexcomForumsToolStripMenuItem.Text = "ZalleNex.com Forums";
+			this.zalleNexcomForumsToolStripMenuItem.Text = "ISBoxer.com Forums";
 			this.zalleNexcomForumsToolStripMenuItem.Click += new System.EventHandler(this.zalleNexcomForumsToolStripMenuItem_Click);
 			// 
 			// myAlvoViowareAccountToolStripMenuItem
@@ -415,7 +415,7 @@ namespace DalveDor.Controls
             this.dualboxingcomToolStripMenuItem,
             this.zalleNexOnFacebookToolStripMenuItem,
             this.redditcomrmultiboxingToolStripMenuItem,
-            this.twittercomZalleNexToolStripMenuItem,
+            this.twittercomISBoxerToolStripMenuItem,
             this.joethemultiboxercomToolStripMenuItem});
 			this.relatedSitesToolStripMenuItem.Name = "relatedSitesToolStripMenuItem";
 			this.relatedSitesToolStripMenuItem.Size = new System.Drawing.Size(261, 22);
@@ -432,7 +432,7 @@ namespace DalveDor.Controls
 			// 
 			this.zalleNexOnFacebookToolStripMenuItem.Name = "zalleNexOnFacebookToolStripMenuItem";
 			this.zalleNexOnFacebookToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
-			this.zalleNexOnFacebookToolStripMenuItem.Text = "facebook.com/ZalleNex";
+			this.zalleNexOnFacebookToolStripMenuItem.Text = "facebook.com/ISBoxer";
 			this.zalleNexOnFacebookToolStripMenuItem.Click += new System.EventHandler(this.zalleNexOnFacebookToolStripMenuItem_Click);
 			// 
 			// redditcomrmultiboxingToolStripMenuItem
@@ -442,12 +442,12 @@ namespace DalveDor.Controls
 			this.redditcomrmultiboxingToolStripMenuItem.Text = "reddit.com/r/dualboxing";
 			this.redditcomrmultiboxingToolStripMenuItem.Click += new System.EventHandler(this.redditcomrmultiboxingToolStripMenuItem_Click);
 			// 
-			// twittercomZalleNexToolStripMenuItem
+			// twittercomISBoxerToolStripMenuItem
 			// 
-			this.twittercomZalleNexToolStripMenuItem.Name = "twittercomZalleNexToolStripMenuItem";
-			this.twittercomZalleNexToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
-			this.twittercomZalleNexToolStripMenuItem.Text = "twitter.com/ZalleNex";
-			this.twittercomZalleNexToolStripMenuItem.Click += new System.EventHandler(this.twittercomZalleNexToolStripMenuItem_Click);
+			this.twittercomISBoxerToolStripMenuItem.Name = "twittercomISBoxerToolStripMenuItem";
+			this.twittercomISBoxerToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
+			this.twittercomISBoxerToolStripMenuItem.Text = "twitter.com/ISBoxer";
+			this.twittercomISBoxerToolStripMenuItem.Click += new System.EventHandler(this.twittercomISBoxerToolStripMenuItem_Click);
 			// 
 			// joethemultiboxercomToolStripMenuItem
 			// 
@@ -476,7 +476,7 @@ namespace DalveDor.Controls
 			this.toolStripButtonChat.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.toolStripButtonChat.Name = "toolStripButtonChat";
 			this.toolStripButtonChat.Size = new System.Drawing.Size(29, 20);
-			this.toolStripButtonChat.Text = "ZalleNex Chat Room";
+			this.toolStripButtonChat.Text = "ISBoxer Chat Room";
 			this.toolStripButtonChat.Click += new System.EventHandler(this.toolStripButtonChat_Click);
 			// 
 			// toolStripButtonBack
@@ -544,7 +544,7 @@ namespace DalveDor.Controls
         #endregion
 
         private System.Windows.Forms.SplitContainer splitContainer1;
-        private DalveDor.Controls.ZalleNexTreeView treeView1;
+        private ISBoxer_Toolkit.Controls.ISBoxerTreeView treeView1;
         private System.Windows.Forms.WebBrowser webBrowser1;
         private System.Windows.Forms.SplitContainer splitContainer2;
         private System.Windows.Forms.ToolStrip toolStrip1;
@@ -586,7 +586,7 @@ namespace DalveDor.Controls
         private System.Windows.Forms.ToolStripMenuItem relatedSitesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem zalleNexOnFacebookToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem redditcomrmultiboxingToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem twittercomZalleNexToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem twittercomISBoxerToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem joethemultiboxercomToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem dualboxingcomToolStripMenuItem;
 

@@ -6,12 +6,12 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Security.Principal;
 
-using DalveDor.Pages;
-using DalveDor.TreeNodes;
+using ISBoxer_Toolkit.Pages;
+using ISBoxer_Toolkit.TreeNodes;
 
 
-namespace DalveDor.Controls {
-	public partial class MainPropertyTreePanel : ZalleNexPageBase, IPropertyTreePanel {
+namespace ISBoxer_Toolkit.Controls {
+	public partial class MainPropertyTreePanel : ISBoxerPageBase, IPropertyTreePanel {
 		bool ZoomLevelSet = false;
 		public int _ZoomLevel = 100;
 
@@ -57,12 +57,12 @@ namespace DalveDor.Controls {
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public ZalleNexPageBase CurrentPage { get; private set; }
+		public ISBoxerPageBase CurrentPage { get; private set; }
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public ZalleNexPageBase DefaultPage { get; private set; }
+		public ISBoxerPageBase DefaultPage { get; private set; }
 
-		public ZalleNexTreeView Tree {
+		public ISBoxerTreeView Tree {
 			get { return treeView1; }
 		}
 
@@ -109,9 +109,9 @@ namespace DalveDor.Controls {
 		}
 
 		private void treeView1_AfterSelect(object sender, TreeViewEventArgs e) {
-			ZalleNexTreeNode itn = e.Node as ZalleNexTreeNode;
+			ISBoxerTreeNode itn = e.Node as ISBoxerTreeNode;
 			if (itn == null) return;
-			ZalleNexPageBase page = itn.GetPage();
+			ISBoxerPageBase page = itn.GetPage();
 			if (page == null) return;
 			// BeforeSelect has already disposed any other page and put DefaultPage back. So
 			// clearing here removes only the default page. If the node has no page, the default
@@ -134,7 +134,7 @@ namespace DalveDor.Controls {
 		}
 
 		private void treeView1_ItemDrag(object sender, ItemDragEventArgs e) {
-			ZalleNexTreeNode itn = e.Item as ZalleNexTreeNode;
+			ISBoxerTreeNode itn = e.Item as ISBoxerTreeNode;
 			if (itn == null) return;
 			// The drag payload is the node's object, not the node. A node without an object cannot
 			// be dragged.
@@ -182,7 +182,7 @@ namespace DalveDor.Controls {
 			return true;
 		}
 
-		private bool IsValidEdit(ZalleNexTreeNode tn, NodeLabelEditEventArgs e) {
+		private bool IsValidEdit(ISBoxerTreeNode tn, NodeLabelEditEventArgs e) {
 			if (tn.EditableToEmpty) {
 				if (e.Label == null) {
 					return false;
@@ -192,7 +192,7 @@ namespace DalveDor.Controls {
 		}
 
 		private void treeView1_AfterLabelEdit(object sender, NodeLabelEditEventArgs e) {
-			ZalleNexTreeNode node = e.Node as ZalleNexTreeNode;
+			ISBoxerTreeNode node = e.Node as ISBoxerTreeNode;
 			// The label is accepted only if it passes IsValidEdit and the node itself takes it.
 			// The page hears the new label only after the node has accepted it.
 			if (!IsValidEdit(node, e) || !node.OnEditLabel(e.Label)) {
@@ -216,14 +216,14 @@ namespace DalveDor.Controls {
 				ClearCurrentPage();
 				treeView1.SelectedNode = e.Node;
 			}
-			ZalleNexTreeNode node = e.Node as ZalleNexTreeNode;
+			ISBoxerTreeNode node = e.Node as ISBoxerTreeNode;
 			if (node == null) return;
 			if (!node.Editable) e.CancelEdit = true;
 			node.PreBeginEditLabel();
 		}
 
 		private void treeView1_KeyDown(object sender, KeyEventArgs e) {
-			ZalleNexTreeNode node = treeView1.SelectedNode as ZalleNexTreeNode;
+			ISBoxerTreeNode node = treeView1.SelectedNode as ISBoxerTreeNode;
 			if (node == null) return;
 			switch (e.KeyCode) {
 				case Keys.Up:
@@ -254,7 +254,7 @@ namespace DalveDor.Controls {
 		}
 
 		private void treeView1_KeyUp(object sender, KeyEventArgs e) {
-			ZalleNexTreeNode node = treeView1.SelectedNode as ZalleNexTreeNode;
+			ISBoxerTreeNode node = treeView1.SelectedNode as ISBoxerTreeNode;
 			if (node == null) return;
 			switch (e.KeyCode) {
 				case Keys.F1:
@@ -277,7 +277,7 @@ namespace DalveDor.Controls {
 
 		private void treeView1_BeforeExpand(object sender, TreeViewCancelEventArgs e) {
 			if (e == null) return;
-			ZalleNexTreeNode tn = e.Node as ZalleNexTreeNode;
+			ISBoxerTreeNode tn = e.Node as ISBoxerTreeNode;
 			if (tn == null) return;
 			// OnBeforeExpand runs only when a collapsed node is being expanded.
 			if (tn.IsExpanded) return;
@@ -321,7 +321,7 @@ namespace DalveDor.Controls {
 		private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e) {
 			try {
 				// The page jumps to this header only when the loaded document contains it.
-				HtmlElement headerElement = webBrowser1.Document.GetElementById("What_is_ZalleNex.3F");
+				HtmlElement headerElement = webBrowser1.Document.GetElementById("What_is_ISBoxer.3F");
 				if (headerElement != null) {
 					headerElement.ScrollIntoView(true);
 				}
@@ -335,7 +335,7 @@ namespace DalveDor.Controls {
 		}
 
 		private void homeToolStripMenuItem_Click(object sender, EventArgs e) {
-			webBrowser1.Navigate("http://zallenex.com/wiki/ZalleNex 42:Main_Page?useskin=chick#mw-content-text");
+			webBrowser1.Navigate("http://zallenex.com/wiki/ISBoxer 42:Main_Page?useskin=chick#mw-content-text");
 		}
 
 		private void zalleNexChatRoomToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -468,7 +468,7 @@ namespace DalveDor.Controls {
 			webBrowser1.Navigate("http://zallenex.com/forum");
 		}
 		private void goToURLToolStripMenuItem_Click(object sender, EventArgs e) {
-			Forms.URLPicker up = new DalveDor.Forms.URLPicker();
+			Forms.URLPicker up = new ISBoxer_Toolkit.Forms.URLPicker();
 			DialogResult result = up.ShowDialog();
 			// The browser navigates only when the dialog returns OK.
 			if (result != DialogResult.OK) return;
@@ -476,15 +476,15 @@ namespace DalveDor.Controls {
 		}
 
 		private void zalleNexOnFacebookToolStripMenuItem_Click(object sender, EventArgs e) {
-			webBrowser1.Navigate("http://facebook.com/ZalleNex");
+			webBrowser1.Navigate("http://facebook.com/ISBoxer");
 		}
 
 		private void redditcomrmultiboxingToolStripMenuItem_Click(object sender, EventArgs e) {
 			webBrowser1.Navigate("http://reddit.com/r/dualboxing");
 		}
 
-		private void twittercomZalleNexToolStripMenuItem_Click(object sender, EventArgs e) {
-			webBrowser1.Navigate("http://twitter.com/ZalleNex");
+		private void twittercomISBoxerToolStripMenuItem_Click(object sender, EventArgs e) {
+			webBrowser1.Navigate("http://twitter.com/ISBoxer");
 		}
 
 		private void joethemultiboxercomToolStripMenuItem_Click(object sender, EventArgs e) {

@@ -1,4 +1,4 @@
-namespace DalveDor.Forms
+namespace ISBoxer_Toolkit.Forms
 {
 	partial class WoWMacroPicker
 	{
@@ -33,7 +33,7 @@ namespace DalveDor.Forms
 			this.label2 = new System.Windows.Forms.Label();
 			this.buttonCancel = new System.Windows.Forms.Button();
 			this.buttonOk = new System.Windows.Forms.Button();
-            this.WoWMacroSetPicker1 = new DalveDor.Controls.WoWMacroSetPicker();
+            this.WoWMacroSetPicker1 = new ISBoxer_Toolkit.Controls.WoWMacroSetPicker();
             this.SuspendLayout();
 			// 
 			// comboWoWMacro

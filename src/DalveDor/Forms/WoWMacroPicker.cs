@@ -1,10 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DalveDor.Configs;
+using ISBoxer_Toolkit.Configs;
 
 
-namespace DalveDor.Forms
+namespace ISBoxer_Toolkit.Forms
 {
 	public partial class WoWMacroPicker : Form
 	{

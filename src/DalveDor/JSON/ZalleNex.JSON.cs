@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System;
 
-namespace DalveDor.JSON
+namespace ISBoxer_Toolkit.JSON
 {
     public abstract class JsonBaseObject
     {

@@ -1,4 +1,4 @@
-namespace DalveDor.Pages {
+namespace ISBoxer_Toolkit.Pages {
     partial class ToolkitOptionsPage {
         /// <summary> 
         /// Required designer variable.
@@ -153,7 +153,7 @@ namespace DalveDor.Pages {
             this.linkLabel1.Size = new System.Drawing.Size(184, 13);
             this.linkLabel1.TabIndex = 4;
             this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = "View ZalleNex Web Site in my browser";
+            this.linkLabel1.Text = "View ISBoxer Web Site in my browser";
             this.linkLabel1.Visible = false;
             this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
             // 

@@ -3,11 +3,11 @@ using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using DalveDor.Forms;
+using ISBoxer_Toolkit.Forms;
 
-namespace DalveDor.Pages
+namespace ISBoxer_Toolkit.Pages
 {
-	public partial class ToolkitOptionsPage : ZalleNexPageBase
+	public partial class ToolkitOptionsPage : ISBoxerPageBase
 	{
 		public ToolkitOptionsPage()
 		{
@@ -118,7 +118,7 @@ namespace DalveDor.Pages
 
 		public static void PostExportSave()
 		{
-			Program.ToolkitProfile.Store(Program.ZalleNexPath + "\\DalveDorProfile.LastExported.XML");
+			Program.ToolkitProfile.Store(Program.ISBoxerPath + "\\ISBoxerToolkitProfile.LastExported.XML");
 		}
 
 		public static void SaveAs()

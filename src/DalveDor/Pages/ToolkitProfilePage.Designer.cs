@@ -1,4 +1,4 @@
-namespace DalveDor.Pages {
+namespace ISBoxer_Toolkit.Pages {
     partial class ToolkitProfilePage {
         /// <summary> 
         /// Required designer variable.

@@ -2,14 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using DalveDor.Controls;
-using DalveDor.TreeNodes;
-using DalveDor.TreeNodes.Leaf;
-using DalveDor.TreeNodes.Branch;
-using DalveDor.TreeNodes.RootNodes;
-using DalveDor.Forms;
+using ISBoxer_Toolkit.Controls;
+using ISBoxer_Toolkit.TreeNodes;
+using ISBoxer_Toolkit.Forms;
 
-namespace DalveDor.Pages
+namespace ISBoxer_Toolkit.Pages
 {
 	public partial class ToolkitProfilePage : PropertyTreePanel
 	{
@@ -59,7 +56,7 @@ namespace DalveDor.Pages
 			GlossaryRoot.Nodes.Add(
 				new BasicTreeNode(this, "G15/G11")
 				{
-					Message = @"The G15 and G11 are keyboards available from Logitech. Inner Space natively supports the 6 or 18 G-keys (newer G15s have 6 keys) and 4 M-keys on these keyboards. If you considered purchasing one of these, our recommendation is the G11, as the LCD on the G15 is rarely useful. When a G11 or G15 keyboard is installed, DalveDor will recognize the additional buttons by reading Inner Space's configuration, and will allow assigning Mapped Keys or other hotkeys to these buttons. To properly configure a G11 or G15 keyboard for use with Inner Space, you will need to open the Logitech Keyboard Profiler, remove all behavior from all buttons, save, and shut down the Logitech Keyboard Profiler. If it is not closed, the MR key will have special behavior from the software, and may cause undesirable problems.",
+					Message = @"The G15 and G11 are keyboards available from Logitech. Inner Space natively supports the 6 or 18 G-keys (newer G15s have 6 keys) and 4 M-keys on these keyboards. If you considered purchasing one of these, our recommendation is the G11, as the LCD on the G15 is rarely useful. When a G11 or G15 keyboard is installed, ISBoxer Toolkit will recognize the additional buttons by reading Inner Space's configuration, and will allow assigning Mapped Keys or other hotkeys to these buttons. To properly configure a G11 or G15 keyboard for use with Inner Space, you will need to open the Logitech Keyboard Profiler, remove all behavior from all buttons, save, and shut down the Logitech Keyboard Profiler. If it is not closed, the MR key will have special behavior from the software, and may cause undesirable problems.",
 					WikiHelpURL = "Logitech_G-series",
 				});
 			GlossaryRoot.Nodes.Add(
@@ -111,12 +108,12 @@ namespace DalveDor.Pages
 		{
 			public ToolkitProfilePage ToolkitProfilePage { get; private set; }
 			public ToolkitOptionsRoot(ToolkitProfilePage panel)
-				: base(panel, "DalveDor")
+				: base(panel, "ISBoxer Toolkit")
 			{
 				ToolkitProfilePage = panel;
 			}
 
-			public override ZalleNexPageBase GetPage()
+			public override ISBoxerPageBase GetPage()
 			{
 				return new Pages.ToolkitOptionsPage();
 			}
@@ -129,9 +126,9 @@ namespace DalveDor.Pages
 			{
 			}
 
-			public override ZalleNexPageBase GetPage()
+			public override ISBoxerPageBase GetPage()
 			{
-				return new DalveDor.Pages.Leaf.InnerSpacePage();
+				return new ISBoxer_Toolkit.Pages.Leaf.InnerSpacePage();
 			}
 		}
 

@@ -1,14 +1,13 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using DalveDor.Pages;
-using DalveDor.Podcasts;
-using DalveDor.Utils;
-using DalveDor.Controls;
-using DalveDor.Pages.Root;
-using DalveDor.Configs;
+using ISBoxer_Toolkit.Pages;
+using ISBoxer_Toolkit.Utils;
+using ISBoxer_Toolkit.Controls;
+using ISBoxer_Toolkit.Pages.Root;
+using ISBoxer_Toolkit.Configs;
 
-namespace DalveDor.TreeNodes
+namespace ISBoxer_Toolkit.TreeNodes
 {
     /// <summary>
     /// Read-only root listing the downloaded samples as SampleMyNode children; a null sample list
@@ -56,7 +55,7 @@ namespace DalveDor.TreeNodes
             return n;
         }
 
-        public override ZalleNexPageBase GetPage()
+        public override ISBoxerPageBase GetPage()
         {
             return base.GetPage();
         }
@@ -81,7 +80,7 @@ namespace DalveDor.TreeNodes
             this.Expand();
         }
 
-        public override ZalleNexPageBase GetPage()
+        public override ISBoxerPageBase GetPage()
         {
             return base.GetPage();
         }

@@ -1,20 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DalveDor.Pages;
-using DalveDor.Controls;
-using DalveDor.Configs;
-using DalveDor.Pages.Leaf;
-using DalveDor.Pages.Root;
-using DalveDor.Utils;
+using ISBoxer_Toolkit.Pages;
+using ISBoxer_Toolkit.Controls;
+using ISBoxer_Toolkit.Configs;
+using ISBoxer_Toolkit.Pages.Leaf;
+using ISBoxer_Toolkit.Pages.Root;
+using ISBoxer_Toolkit.Utils;
 
-namespace DalveDor.TreeNodes
+namespace ISBoxer_Toolkit.TreeNodes
 {
     /// <summary>
     /// Tree node for one VirtualFile; renames, deletes and reorders write straight through to
     /// Program.ToolkitProfile.
     /// </summary>
-    public class VirtualFileTreeNode : ZalleNexTreeNode
+    public class VirtualFileTreeNode : ISBoxerTreeNode
     {
         public VirtualFile VirtualFile { get; private set; }
 
@@ -142,7 +142,7 @@ namespace DalveDor.TreeNodes
                 return true;
             }
         }
-        public override ZalleNexPageBase GetPage()
+        public override ISBoxerPageBase GetPage()
         {
             return new VirtualFileRootPage(this.VirtualFile);
         }
@@ -159,7 +159,7 @@ namespace DalveDor.TreeNodes
             this.VirtualFileTarget = vtarget;
             this.Tag = vtarget;
         }
-        public override ZalleNexPageBase GetPage()
+        public override ISBoxerPageBase GetPage()
         {
             return new VirtualFileTargetPage(this.VirtualFileTarget);
         }

@@ -1,19 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DalveDor.Pages;
-using DalveDor.Configs;
-using DalveDor.Pages.Root;
-using DalveDor.Controls;
-using DalveDor.Utils;
+using ISBoxer_Toolkit.Pages;
+using ISBoxer_Toolkit.Configs;
+using ISBoxer_Toolkit.Pages.Root;
+using ISBoxer_Toolkit.Controls;
+using ISBoxer_Toolkit.Utils;
 
-namespace DalveDor.TreeNodes
+namespace ISBoxer_Toolkit.TreeNodes
 {
     /// <summary>
     /// Tree node for one WindowLayout; renames, deletes, copies and reorders write through to
     /// Program.ToolkitProfile.
     /// </summary>
-    public class WindowLayoutTreeNode : ZalleNexTreeNode
+    public class WindowLayoutTreeNode : ISBoxerTreeNode
     {
         public WindowLayout WindowLayout { get; private set; }
 
@@ -48,7 +48,7 @@ namespace DalveDor.TreeNodes
 
         }
 
-        public override ZalleNexPageBase GetPage()
+        public override ISBoxerPageBase GetPage()
         {
             return new WindowLayoutRootPage(this.WindowLayout);
         }

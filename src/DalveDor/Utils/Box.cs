@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.IO;
 
-namespace DalveDor.Utils
+namespace ISBoxer_Toolkit.Utils
 {
     /// <summary>
     /// Envelope for clipboard and file exchange: a type name plus the object's XML, itself

@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-namespace DalveDor.Utils
+namespace ISBoxer_Toolkit.Utils
 {
     class IniFileReader
     {

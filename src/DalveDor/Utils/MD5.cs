@@ -1,7 +1,7 @@
 using System.Text;
 using System.Security.Cryptography;
 
-namespace DalveDor.Utils
+namespace ISBoxer_Toolkit.Utils
 {
     public static class MD5
     {

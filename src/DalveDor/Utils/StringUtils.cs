@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace DalveDor.Utils
+namespace ISBoxer_Toolkit.Utils
 {
     public static class StringUtils
     {

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Text;
 
-namespace DalveDor.Utils
+namespace ISBoxer_Toolkit.Utils
 {
     /// <summary>
     /// StringWriter reports UTF-16; this override makes XmlSerializer declare encoding="utf-8".

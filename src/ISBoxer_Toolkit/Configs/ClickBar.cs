@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms.Design;
 using System.Xml.Serialization;
 using ISBoxer_Toolkit.Configs.KeyMaps;
-using LavishScriptAPI;
 
 namespace ISBoxer_Toolkit.Configs
 {

@@ -9,7 +9,7 @@ using System.Reflection;
 using ISBoxer_Toolkit;
 using ISBoxer_Toolkit.Configs.KeyMaps;
 using ISBoxer_Toolkit.Forms;
-using ISBoxer_Toolkit.Localizers;
+using static ISBoxer_Toolkit.Localizers;
 
 namespace ISBoxer_Toolkit.Configs
 {

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using ISBoxer_Toolkit.Utils;
 using System.Xml.Serialization;
 using ISBoxer_Toolkit.Forms;
-using ISBoxer_Toolkit.Localizers;
+using static ISBoxer_Toolkit.Localizers;
 using ISBoxer_Toolkit.Configs.KeyMaps;
 
 namespace ISBoxer_Toolkit.Configs

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using ISBoxer_Toolkit.Utils;
 using System.ComponentModel;
-using ISBoxer_Toolkit.Localizers;
+using static ISBoxer_Toolkit.Localizers;
 using ISBoxer_Toolkit.Forms;
 
 namespace ISBoxer_Toolkit.Configs

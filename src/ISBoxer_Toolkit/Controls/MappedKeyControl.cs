@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.KeyMaps;
-using ISBoxer_Toolkit.Managers;
 
 namespace ISBoxer_Toolkit.Controls
 {

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
-using Infuser.LowLevel;
-using Infuser.LowLevel.Windows;
-using Infuser;
-using Infuser.Logging;
 using Microsoft.Win32;
 
 namespace ISBoxer_Toolkit.Games

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ISBoxer_Toolkit.Controls;
-using ISBoxer_Toolkit.Configs.ClickBar;
 using ISBoxer_Toolkit.Pages.Leaf;
 using ISBoxer_Toolkit.Pages;
 using ISBoxer_Toolkit.Utils;

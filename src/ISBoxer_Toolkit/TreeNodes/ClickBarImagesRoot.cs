@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using System.IO;
 using ISBoxer_Toolkit.Forms;
 using ISBoxer_Toolkit.Configs;
-using ISBoxer_Toolkit.Configs.ClickBar;
 using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.Pages;
 using ISBoxer_Toolkit.Utils;
+using Image = ISBoxer_Toolkit.Configs.ClickBar.Image;
 
 #endregion
 

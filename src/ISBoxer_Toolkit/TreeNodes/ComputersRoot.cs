@@ -8,17 +8,12 @@ using System.Xml;
 using System.Xml.Serialization;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Controls;
-using ISBoxer_Toolkit.GameMaps;
 using ISBoxer_Toolkit.Pages;
 using ISBoxer_Toolkit.Pages.Leaf;
-using ISBoxer_Toolkit.Pages.Leaf.GameMaps;
-using ISBoxer_Toolkit.Pages.Leaf.Keystrokes;
-using ISBoxer_Toolkit.Pages.LoginMacros;
-using ISBoxer_Toolkit.Pages.LoginMacros.Keystrokes;
 using ISBoxer_Toolkit.Pages.Root;
 using ISBoxer_Toolkit.Properties;
 using ISBoxer_Toolkit.Utils;
-using Localizers = ISBoxer_Toolkit.Properties.Resources;
+using Localizers = ISBoxer_Toolkit.Localizers;
 
 namespace ISBoxer_Toolkit.TreeNodes
 {

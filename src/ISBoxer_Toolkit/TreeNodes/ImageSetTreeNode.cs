@@ -5,7 +5,6 @@ using ISBoxer_Toolkit.Utils;
 using ISBoxer_Toolkit.Controls;
 using System.IO;
 using ISBoxer_Toolkit.Configs;
-using ISBoxer_Toolkit.Configs.ClickBar;
 using ISBoxer_Toolkit.Pages;
 using ClickBarImage = ISBoxer_Toolkit.Configs.ClickBar.Image;
 

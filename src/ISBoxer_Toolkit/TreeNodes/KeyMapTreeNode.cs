@@ -6,7 +6,7 @@ using ISBoxer_Toolkit.Configs.KeyMaps;
 using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.Pages.Root;
 using ISBoxer_Toolkit.Utils;
-using Localizers = ISBoxer_Toolkit.Properties.Resources;
+using Localizers = ISBoxer_Toolkit.Localizers;
 
 namespace ISBoxer_Toolkit.TreeNodes
 {

@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using ISBoxer_Toolkit.Configs;
-using ISBoxer_Toolkit.Configs.Repeater;
 using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.Pages;
 using ISBoxer_Toolkit.Pages.Root;
 using ISBoxer_Toolkit.Utils;
-using Localizers = ISBoxer_Toolkit.Properties.Resources;
+using Localizers = ISBoxer_Toolkit.Localizers;
 
 namespace ISBoxer_Toolkit.TreeNodes
 {

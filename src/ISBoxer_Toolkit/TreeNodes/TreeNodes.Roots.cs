@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.MenuMan;
 using ISBoxer_Toolkit.Controls;
-using ISBoxer_Toolkit.Localizers;
+using static ISBoxer_Toolkit.Localizers;
 using ISBoxer_Toolkit.Pages;
 using ISBoxer_Toolkit.Pages.Root;
 using ISBoxer_Toolkit.Utils;

@@ -5,21 +5,15 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 
-using DalveDor.WoW;
-using DalveDor.RTI;
-using DalveDor.Configs.MenuMan;
-using DalveDor.Localizers;
+using ISBoxer_Toolkit.Configs.MenuMan;
+using static ISBoxer_Toolkit.Localizers;
 
 using Microsoft.Win32;
 
-using HelperLib.Interop;
-using HelperLib.Hooks;
 
-using HelperLib;
-using HelperLib.Basics;
-using DalveDor.Forms;
+using ISBoxer_Toolkit.Forms;
 
-namespace DalveDor.Configs.KeyMaps
+namespace ISBoxer_Toolkit.Configs.KeyMaps
 {
 	/// <summary>
 	/// A simple reference to an action
@@ -433,7 +427,7 @@ namespace DalveDor.Configs.KeyMaps
 	public abstract class MappedKeyAction
 	{
 		public abstract string GetHelpURL();
-		public string WikiHelp(string page)
+		public static string WikiHelp(string page)
 		{
 			return "http://docs.example/wiki/" + page + "?useskin=chick";
 		}
@@ -471,7 +465,7 @@ namespace DalveDor.Configs.KeyMaps
 		/// <summary>
 		/// Gets the form that should be shown for this action type
 		/// </summary>
-		public virtual Pages.ZalleNexPageBase GetPage(TreeNodes.ZalleNexTreeNode tn)
+		public virtual Pages.ISBoxerPageBase GetPage(TreeNodes.ISBoxerTreeNode tn)
 		{
 			return new Pages.DefaultPage() { Message = Pages.DefaultPage.NotYetImplemented };
 		}

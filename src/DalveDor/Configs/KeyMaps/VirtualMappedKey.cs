@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace DalveDor.Configs.KeyMaps
+namespace ISBoxer_Toolkit.Configs.KeyMaps
 {
     public class VirtualMappedKey
     {

@@ -1,9 +1,9 @@
-namespace DalveDor.Pages.Leaf
+namespace ISBoxer_Toolkit.Pages.Leaf
 {
-    using DalveDor.Configs;
-    using DalveDor.Controls;
-    using DalveDor.Forms;
-    using Localizers;
+    using ISBoxer_Toolkit.Configs;
+    using ISBoxer_Toolkit.Controls;
+    using ISBoxer_Toolkit.Forms;
+    using static ISBoxer_Toolkit.Localizers;
     using System;
     using System.ComponentModel;
     using System.Diagnostics;
@@ -11,7 +11,7 @@ namespace DalveDor.Pages.Leaf
     using System.IO;
     using System.Windows.Forms;
 
-    public class CharacterSlotPage : ZalleNexPageBase
+    public class CharacterSlotPage : ISBoxerPageBase
     {
         private System.ComponentModel.IContainer components;
         private FTLPicker ftlPicker1;
@@ -79,10 +79,10 @@ namespace DalveDor.Pages.Leaf
         private Button buttonTwitchStreamInfo;
         private CheckBox checkLoadOBSRemote;
 
-        public DalveDor.Configs.CharacterSet.Slot Slot { get; private set; }
-        public DalveDor.Configs.CharacterSet CharacterSet { get; private set; }
+        public ISBoxer_Toolkit.Configs.CharacterSet.Slot Slot { get; private set; }
+        public ISBoxer_Toolkit.Configs.CharacterSet CharacterSet { get; private set; }
         public Int32 SlotNumber { get; private set; }
-        public CharacterSlotPage(DalveDor.Configs.CharacterSet set, Int32 nSlot, DalveDor.Configs.CharacterSet.Slot slot)
+        public CharacterSlotPage(ISBoxer_Toolkit.Configs.CharacterSet set, Int32 nSlot, ISBoxer_Toolkit.Configs.CharacterSet.Slot slot)
         {
             this.Slot = slot;
             this.CharacterSet = set;
@@ -740,7 +740,7 @@ namespace DalveDor.Pages.Leaf
             {
                 if (this.cpuPicker1.CPUCount != this.cpuPicker1.CPUCores.Count)
                 {
-                    var result = MessageBox.Show("Twitch Streaming will use additional CPU time. It is recommended to select all available CPU Cores with this game instance! If you would like ZalleNex to do this for you now, click 'Yes'", "ZalleNex - Twitch Streaming Performance Warning", MessageBoxButtons.YesNo);
+                    var result = MessageBox.Show("Twitch Streaming will use additional CPU time. It is recommended to select all available CPU Cores with this game instance! If you would like ISBoxer to do this for you now, click 'Yes'", "ISBoxer - Twitch Streaming Performance Warning", MessageBoxButtons.YesNo);
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         this.cpuPicker1.SelectAllCPUCores();
@@ -757,7 +757,7 @@ namespace DalveDor.Pages.Leaf
                 // Twitch SDK requires the stream dimensions to be divisible evenly by 16.
                 S.Height -= (S.Height % 16);
                 S.Width -= (S.Width % 16);
-                MessageBox.Show("The Twitch SDK requires Stream Resolution (Width and Height) to be evenly divisible by 16. ZalleNex has automatically adjusted your setting accordingly.");
+                MessageBox.Show("The Twitch SDK requires Stream Resolution (Width and Height) to be evenly divisible by 16. ISBoxer has automatically adjusted your setting accordingly.");
             }
             string str = SizeToString(S, "x");
             if (str != this.textTwitchOutputResolution.Text)
@@ -844,13 +844,13 @@ namespace DalveDor.Pages.Leaf
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.checkSwitchEffect = new System.Windows.Forms.CheckBox();
             this.checkEffectOnHotkey = new System.Windows.Forms.CheckBox();
-            this.ftlPicker1 = new DalveDor.Controls.FTLPicker();
+            this.ftlPicker1 = new ISBoxer_Toolkit.Controls.FTLPicker();
             this.radioMappedKey = new System.Windows.Forms.RadioButton();
             this.checkJambaStrobing = new System.Windows.Forms.CheckBox();
             this.radioBroadcast = new System.Windows.Forms.RadioButton();
             this.checkGenerateFollowMacro = new System.Windows.Forms.CheckBox();
             this.checkGenerateFocusTarget = new System.Windows.Forms.CheckBox();
-            this.cpuPicker1 = new DalveDor.Controls.CPUPicker();
+            this.cpuPicker1 = new ISBoxer_Toolkit.Controls.CPUPicker();
             this.checkTwitchDesktopCapture = new System.Windows.Forms.CheckBox();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
@@ -858,15 +858,15 @@ namespace DalveDor.Pages.Leaf
             this.checkWindowTitle = new System.Windows.Forms.CheckBox();
             this.checkHotkeyGlobal = new System.Windows.Forms.CheckBox();
             this.label1 = new System.Windows.Forms.Label();
-            this.hotkeyControl1 = new DalveDor.Controls.HotkeyControl();
+            this.hotkeyControl1 = new ISBoxer_Toolkit.Controls.HotkeyControl();
             this.label3 = new System.Windows.Forms.Label();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.label7 = new System.Windows.Forms.Label();
             this.comboMappedKey = new System.Windows.Forms.ComboBox();
             this.labelMappedKey = new System.Windows.Forms.Label();
-            this.keyMapPicker1 = new DalveDor.Controls.KeyMapPicker();
+            this.keyMapPicker1 = new ISBoxer_Toolkit.Controls.KeyMapPicker();
             this.labelKeyMap = new System.Windows.Forms.Label();
-            this.hotkeySwitchToEffect = new DalveDor.Controls.HotkeyControl();
+            this.hotkeySwitchToEffect = new ISBoxer_Toolkit.Controls.HotkeyControl();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.label5 = new System.Windows.Forms.Label();
             this.numericBackgroundFPS = new System.Windows.Forms.NumericUpDown();
@@ -875,13 +875,13 @@ namespace DalveDor.Pages.Leaf
             this.numericForegroundFPS = new System.Windows.Forms.NumericUpDown();
             this.checkForegroundFPS = new System.Windows.Forms.CheckBox();
             this.tabPage3 = new System.Windows.Forms.TabPage();
-            this.variableKeystrokeInstances = new DalveDor.Pages.Leaf.VariableKeystrokeInstancesLeafPage();
+            this.variableKeystrokeInstances = new ISBoxer_Toolkit.Pages.Leaf.VariableKeystrokeInstancesLeafPage();
             this.tabTwitch = new System.Windows.Forms.TabPage();
             this.checkLoadOBSRemote = new System.Windows.Forms.CheckBox();
             this.buttonTwitchStreamInfo = new System.Windows.Forms.Button();
             this.buttonLaunchSceneEditor = new System.Windows.Forms.Button();
             this.groupBoxTwitchConfiguration = new System.Windows.Forms.GroupBox();
-            this.hotkeyPushToTalk = new DalveDor.Controls.HotkeyControl();
+            this.hotkeyPushToTalk = new ISBoxer_Toolkit.Controls.HotkeyControl();
             this.label12 = new System.Windows.Forms.Label();
             this.checkTwitchMicrophone = new System.Windows.Forms.CheckBox();
             this.checkTwitchAdaptiveBitrate = new System.Windows.Forms.CheckBox();
@@ -930,7 +930,7 @@ namespace DalveDor.Pages.Leaf
             this.checkSwitchEffect.Size = new System.Drawing.Size(182, 17);
             this.checkSwitchEffect.TabIndex = 18;
             this.checkSwitchEffect.Text = "When I switch to this character...";
-            this.toolTip1.SetToolTip(this.checkSwitchEffect, "Check this box if you would like ZalleNex to automatically broadcast a keystroke, " +
+            this.toolTip1.SetToolTip(this.checkSwitchEffect, "Check this box if you would like ISBoxer to automatically broadcast a keystroke, " +
         "or do a Mapped Key, when you switch to this character.");
             this.checkSwitchEffect.UseVisualStyleBackColor = true;
             this.checkSwitchEffect.CheckedChanged += new System.EventHandler(this.checkSwitchEffect_CheckedChanged);
@@ -1079,7 +1079,7 @@ namespace DalveDor.Pages.Leaf
             this.textWindowTitle.Name = "textWindowTitle";
             this.textWindowTitle.Size = new System.Drawing.Size(454, 20);
             this.textWindowTitle.TabIndex = 22;
-            this.toolTip1.SetToolTip(this.textWindowTitle, "ZalleNex will use this as the Window title. If this is enabled with \"*\" (no quotes)" +
+            this.toolTip1.SetToolTip(this.textWindowTitle, "ISBoxer will use this as the Window title. If this is enabled with \"*\" (no quotes)" +
         " as the custom window title, the game\'s original window title will be kept!");
             // 
             // checkWindowTitle
@@ -1361,7 +1361,7 @@ namespace DalveDor.Pages.Leaf
             this.buttonTwitchStreamInfo.Name = "buttonTwitchStreamInfo";
             this.buttonTwitchStreamInfo.Size = new System.Drawing.Size(203, 23);
             this.buttonTwitchStreamInfo.TabIndex = 32;
-            this.buttonTwitchStreamInfo.Text = "Configure ZalleNex.com stream listing";
+            this.buttonTwitchStreamInfo.Text = "Configure ISBoxer.com stream listing";
             this.buttonTwitchStreamInfo.UseVisualStyleBackColor = true;
             this.buttonTwitchStreamInfo.Click += new System.EventHandler(this.buttonTwitchStreamInfo_Click);
             // 

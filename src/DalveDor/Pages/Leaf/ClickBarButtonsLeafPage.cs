@@ -3,16 +3,15 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DalveDor.Configs;
-using DalveDor.Utils;
-using DalveDor.Controls;
-using DalveDor.Forms;
-using DalveDor.Attributes;
-using DalveDor.Pages.Leaf;
+using ISBoxer_Toolkit.Configs;
+using ISBoxer_Toolkit.Utils;
+using ISBoxer_Toolkit.Controls;
+using ISBoxer_Toolkit.Forms;
+using ISBoxer_Toolkit.Pages.Leaf;
 
-namespace DalveDor.Pages.Leaf {
+namespace ISBoxer_Toolkit.Pages.Leaf {
 
-	public class ClickBarButtonsLeafPage : ZalleNexPageBase {
+	public class ClickBarButtonsLeafPage : ISBoxerPageBase {
 
 		public ClickBar ClickBar { get; private set; }
 		ClickBarViewCell SelectedCell = null;
@@ -477,7 +476,7 @@ namespace DalveDor.Pages.Leaf {
 		/// </summary>
 		void InitializeComponent() {
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
-            this.clickBarView1 = new DalveDor.Controls.ClickBarView();
+            this.clickBarView1 = new ISBoxer_Toolkit.Controls.ClickBarView();
             this.numericRows = new System.Windows.Forms.NumericUpDown();
             this.numericColumns = new System.Windows.Forms.NumericUpDown();
             this.label1 = new System.Windows.Forms.Label();
@@ -489,7 +488,7 @@ namespace DalveDor.Pages.Leaf {
             this.label2 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
             this.clickActionsPanel = new System.Windows.Forms.FlowLayoutPanel();
-            this.miniMappedKeyControl1 = new DalveDor.Controls.MiniTargetMappedKeyControl();
+            this.miniMappedKeyControl1 = new ISBoxer_Toolkit.Controls.MiniTargetMappedKeyControl();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.checkClickThru = new System.Windows.Forms.CheckBox();
             this.textButtonTooltip = new System.Windows.Forms.TextBox();
@@ -498,13 +497,13 @@ namespace DalveDor.Pages.Leaf {
             this.buttonCopy = new System.Windows.Forms.Button();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.checkTextStyle = new System.Windows.Forms.CheckBox();
-            this.textStylePicker1 = new DalveDor.Controls.TextStylePicker();
-            this.clickBarImageSelectCombo1 = new DalveDor.Controls.ClickBarImageSelectCombo();
+            this.textStylePicker1 = new ISBoxer_Toolkit.Controls.TextStylePicker();
+            this.clickBarImageSelectCombo1 = new ISBoxer_Toolkit.Controls.ClickBarImageSelectCombo();
             this.checkImage = new System.Windows.Forms.CheckBox();
             this.textButtonText = new System.Windows.Forms.TextBox();
             this.label7 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
-            this.colorButtonBackground = new DalveDor.Controls.ColorBox();
+            this.colorButtonBackground = new ISBoxer_Toolkit.Controls.ColorBox();
             this.label5 = new System.Windows.Forms.Label();
             this.textButtonName = new System.Windows.Forms.TextBox();
             this.flowLayoutPanel1.SuspendLayout();
@@ -890,24 +889,24 @@ namespace DalveDor.Pages.Leaf {
 		private System.Windows.Forms.NumericUpDown numericCellHeight;
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.Label label2;
-		private DalveDor.Controls.ClickBarView clickBarView1;
+		private ISBoxer_Toolkit.Controls.ClickBarView clickBarView1;
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.Label label5;
 		private System.Windows.Forms.TextBox textButtonName;
 		private System.Windows.Forms.FlowLayoutPanel clickActionsPanel;
 		private System.Windows.Forms.Label label6;
-		private DalveDor.Controls.ColorBox colorButtonBackground;
+		private ISBoxer_Toolkit.Controls.ColorBox colorButtonBackground;
 		private System.Windows.Forms.TextBox textButtonText;
 		private System.Windows.Forms.Label label7;
 		private System.Windows.Forms.CheckBox checkImage;
-		private DalveDor.Controls.ClickBarImageSelectCombo clickBarImageSelectCombo1;
-		private DalveDor.Controls.TextStylePicker textStylePicker1;
+		private ISBoxer_Toolkit.Controls.ClickBarImageSelectCombo clickBarImageSelectCombo1;
+		private ISBoxer_Toolkit.Controls.TextStylePicker textStylePicker1;
 		private System.Windows.Forms.GroupBox groupBox2;
 		private System.Windows.Forms.CheckBox checkTextStyle;
 		private System.Windows.Forms.Button buttonPaste;
 		private System.Windows.Forms.Button buttonCopy;
 		private System.Windows.Forms.Label label8;
-		private DalveDor.Controls.MiniTargetMappedKeyControl miniMappedKeyControl1;
+		private ISBoxer_Toolkit.Controls.MiniTargetMappedKeyControl miniMappedKeyControl1;
 		private System.Windows.Forms.TextBox textButtonTooltip;
 		private System.Windows.Forms.Label label9;
 		private System.Windows.Forms.CheckBox checkClickThru;

@@ -82,7 +82,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 
 		public override string GetHelpURL()
 		{
-			return base.WikiHelp("Mapped_Key_Step_State_Action");
+			return WikiHelp("Mapped_Key_Step_State_Action");
 		}
 
 		public override MappedKeyAction DeepCopy()

@@ -27,7 +27,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps {
         public string Target { get; set; }
 
         public override MappedKeyAction DeepCopy() { return new InputDeviceKeySetAction(this); }
-        public override Action.Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) { return new InputDeviceKeySetActionSetting(this); }
+        public override Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) { return new InputDeviceKeySetActionSetting(this); }
         public override ISBoxerPageBase GetPage(ISBoxerTreeNode tn) { return new InputDeviceKeySetActionPage(tn, this); }
         public override string ToString() {
             var e = "Device ";
@@ -42,7 +42,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps {
             return e;
         }
 
-        public class InputDeviceKeySetActionSetting : Action.Setting {
+        public class InputDeviceKeySetActionSetting : Setting {
             public InputDeviceKeySetActionSetting() : base() { }
             public InputDeviceKeySetActionSetting(InputDeviceKeySetAction action) : base() {
                 this.Target = action.Target;

@@ -27,7 +27,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps {
         public bool FillClipboard { get; set; }
 
         public override MappedKeyAction DeepCopy() { return new KeyStringAction(this); }
-        public override Action.Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) { return new KeyStringActionSetting(this); }
+        public override Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) { return new KeyStringActionSetting(this); }
         public override ISBoxerPageBase GetPage(ISBoxerTreeNode tn) { return new KeyStringActionPage(tn, this); }
         public override string ToString() {
             var e = "Key String -> ";
@@ -37,7 +37,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps {
         }
 
 
-        public class KeyStringActionSetting : Action.Setting {
+        public class KeyStringActionSetting : Setting {
             [XmlAttribute]
             public string Target;
             [XmlAttribute]

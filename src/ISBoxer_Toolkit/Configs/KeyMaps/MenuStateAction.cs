@@ -53,7 +53,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps {
 
 
         public override MappedKeyAction DeepCopy() { return new MenuStateAction(this); }
-        public override Action.Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) { return new MenuStateActionSetting(this); }
+        public override Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) { return new MenuStateActionSetting(this); }
         public override ISBoxerPageBase GetPage(ISBoxerTreeNode tn) { return new MenuStateActionPage(tn, this); }
 
         public class MenuStateActionSetting : Configs.KeyMaps.ActionTimer.ActionTimerSetting {

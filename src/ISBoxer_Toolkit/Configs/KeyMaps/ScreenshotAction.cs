@@ -64,7 +64,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps {
 
 
         public override MappedKeyAction DeepCopy() { return new ScreenshotAction(this); }
-        public override Action.Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) { return new ScreenshotActionSetting(this); }
+        public override Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) { return new ScreenshotActionSetting(this); }
         public override ISBoxerPageBase GetPage(ISBoxerTreeNode tn) { return new ScreenshotActionPage(tn, this); }
         public override string ToString() {
             var e = "Screenshot -> ";

@@ -31,7 +31,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps {
         public string Action;
 
         public override MappedKeyAction DeepCopy() { return new TimerPoolAction(this); }
-        public override Action.Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) { return new TimerPoolActionSetting(this); }
+        public override Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) { return new TimerPoolActionSetting(this); }
         public override ISBoxerPageBase GetPage(ISBoxerTreeNode tn) { return new TimerPoolActionPage(tn, this); }
         public override string ToString() {
             var e = "Timer pool ";
@@ -44,7 +44,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps {
         }
 
 
-        public class TimerPoolActionSetting : Action.Setting {
+        public class TimerPoolActionSetting : Setting {
             public TimerPoolActionSetting() : base() { this.Action = "Reset"; }
             public TimerPoolActionSetting(TimerPoolAction copyfrom) {
                 this.Target = copyfrom.Target2;

@@ -43,7 +43,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps {
 
         public override MappedKeyAction DeepCopy() { return new WoWMacroRefAction(this); }
         public override ISBoxerPageBase GetPage(ISBoxerTreeNode tn) { return new WoWMacroRefActionPage(tn, this); }
-        public override Action.Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) {
+        public override Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr) {
             var fisks = new FullISKeyCombo(this.WoWMacro.WoWMacro.Combo);
             var k = new Keystroke.KeystrokeSetting() {
                 Target = this.Target,

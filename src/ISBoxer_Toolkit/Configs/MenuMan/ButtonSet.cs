@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using Localizers;
+using static ISBoxer_Toolkit.Localizers;
 using ISBoxer_Toolkit.Configs.Live;
 using ISBoxer_Toolkit.Forms;
 

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ISBoxer_Toolkit.Configs.Live;
 using ISBoxer_Toolkit.Forms;
-using Localizers;
+using static ISBoxer_Toolkit.Localizers;
 
 namespace ISBoxer_Toolkit.Configs.MenuMan
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using Infuser;
 using ISBoxer_Toolkit.Forms;
 using ISBoxer_Toolkit.Configs;
 

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using Infuser;
 using Microsoft.Win32;
 using ISBoxer_Toolkit.Forms;
 using ISBoxer_Toolkit.Configs;

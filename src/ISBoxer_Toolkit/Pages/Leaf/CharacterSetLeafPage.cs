@@ -252,7 +252,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
         }
 
 
-        public ISBoxer_Toolkit.Configs.KeyMaps.ISKeyCombo GUIToggleCombo
+        public ISBoxer_Toolkit.ISKeyCombo GUIToggleCombo
         {
             get
             {
@@ -265,7 +265,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
                 this.hotkeyGUIToggle.Hotkey = value;
             }
         }
-        public ISBoxer_Toolkit.Configs.KeyMaps.ISKeyCombo VideoFXFocusCombo
+        public ISBoxer_Toolkit.ISKeyCombo VideoFXFocusCombo
         {
             get
             {
@@ -278,7 +278,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
                 this.hotkeyVideoFXFocus.Hotkey = value;
             }
         }
-        public ISBoxer_Toolkit.Configs.KeyMaps.ISKeyCombo ConsoleToggleCombo
+        public ISBoxer_Toolkit.ISKeyCombo ConsoleToggleCombo
         {
             get
             {

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.ComponentModel.Design;
 using System.ComponentModel;
 
-using Design;
-using Controls;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.KeyMaps;
 

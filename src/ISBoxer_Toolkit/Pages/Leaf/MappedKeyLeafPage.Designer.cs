@@ -2,8 +2,6 @@ using ISBoxer_Toolkit.Controls;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ISBoxer_Toolkit.Dialogs;
-using ISBoxer_Toolkit.Components;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.KeyMaps;
 using ISBoxer_Toolkit.Pages.Leaf;

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ISBoxer_Toolkit.Dialogs;
-using ISBoxer_Toolkit.Components;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.KeyMaps;
 namespace ISBoxer_Toolkit.Pages.Leaf

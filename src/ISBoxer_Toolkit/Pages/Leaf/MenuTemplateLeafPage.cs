@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.Forms;
-using ISBoxer_Toolkit.Configs.ClickBar;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.MenuMan;
 

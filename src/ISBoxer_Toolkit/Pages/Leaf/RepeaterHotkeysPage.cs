@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Controls;
-using ISGeneric;
 
 namespace ISBoxer_Toolkit.Pages.Leaf
 {

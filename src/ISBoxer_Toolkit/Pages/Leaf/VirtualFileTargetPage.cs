@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using ISBoxer_Toolkit.Configs;
-using Localizers = Lavish.Localization.IsboxerToolkit;
+using Localizers = ISBoxer_Toolkit.Localizers;
 
 namespace ISBoxer_Toolkit.Pages.Leaf
 {

@@ -6,7 +6,6 @@ using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.TreeNodes;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.KeyMaps;
-using ISBoxer_Toolkit.HookLogic;
 
 namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 {

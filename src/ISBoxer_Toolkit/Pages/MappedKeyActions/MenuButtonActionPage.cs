@@ -5,9 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 
 using ISBoxer_Toolkit.Configs;
-using ISBoxer_Toolkit.Configs.Keyboard;
 using ISBoxer_Toolkit.Configs.KeyMaps;
-using ISBoxer_Toolkit.Configs.ClickBar;
 using ISBoxer_Toolkit.Forms;
 using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.TreeNodes;

@@ -2,7 +2,6 @@ using ISBoxer_Toolkit.Configs.KeyMaps;
 using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.Pages;
 using ISBoxer_Toolkit.Pages.Leaf;
-using ISBoxer_Toolkit.Pages.Macro;
 using ISBoxer_Toolkit.Pages.Root;
 using ISBoxer_Toolkit.TreeNodes;
 using ISBoxer_Toolkit.Utils;

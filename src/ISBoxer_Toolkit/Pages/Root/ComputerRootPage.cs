@@ -9,7 +9,7 @@ using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.Forms.Wizards.QuickSetup41;
 using ISBoxer_Toolkit.Pages.Leaf;
 using ISBoxer_Toolkit.TreeNodes;
-using Localizers;
+using static ISBoxer_Toolkit.Localizers;
 
 #endregion
 

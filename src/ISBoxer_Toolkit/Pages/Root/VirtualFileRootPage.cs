@@ -6,7 +6,7 @@ using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.TreeNodes;
 
-using Localizers = Lavish.Localization.IsboxerToolkit;
+using Localizers = ISBoxer_Toolkit.Localizers;
 
 namespace ISBoxer_Toolkit.Pages.Root
 {

@@ -1,4 +1,4 @@
-namespace DalveDor.Forms.Wizards.QuickSetup
+namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup
 {
     partial class CPUStrategyPage
     {
@@ -30,7 +30,7 @@ namespace DalveDor.Forms.Wizards.QuickSetup
         {
 			this.components = new System.ComponentModel.Container();
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-			this.cpuStrategiesControl1 = new DalveDor.Controls.CPUStrategyControl();
+			this.cpuStrategiesControl1 = new ISBoxer_Toolkit.Controls.CPUStrategyControl();
 			this.SuspendLayout();
 			// 
 			// cpuStrategiesControl1
@@ -57,6 +57,6 @@ namespace DalveDor.Forms.Wizards.QuickSetup
         #endregion
 
 		private System.Windows.Forms.ToolTip toolTip1;
-		private DalveDor.Controls.CPUStrategyControl cpuStrategiesControl1;
+		private ISBoxer_Toolkit.Controls.CPUStrategyControl cpuStrategiesControl1;
     }
 }

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DalveDor.Forms.Wizards.CPUStrategyWizard;
-using DalveDor.Controls;
-using DalveDor.Configs;
+using ISBoxer_Toolkit.Forms.Wizards.CPUStrategyWizard;
+using ISBoxer_Toolkit.Controls;
+using ISBoxer_Toolkit.Configs;
 using System.Management;
 
-namespace DalveDor.Forms.Wizards.QuickSetup
+namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup
 {
     internal partial class CPUStrategyPage : WizardPage
     {

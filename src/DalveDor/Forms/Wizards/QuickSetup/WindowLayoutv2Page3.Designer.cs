@@ -1,4 +1,4 @@
-namespace DalveDor.Forms.Wizards.QuickSetup
+namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup
 {
     partial class WindowLayoutv2Page3
     {
@@ -29,7 +29,7 @@ namespace DalveDor.Forms.Wizards.QuickSetup
         private void InitializeComponent()
         {
 			this.label2 = new System.Windows.Forms.Label();
-			this.windowLayoutStylesControl1 = new DalveDor.Controls.WindowLayoutV2.WindowLayoutStylesControl();
+			this.windowLayoutStylesControl1 = new ISBoxer_Toolkit.Controls.WindowLayoutV2.WindowLayoutStylesControl();
 			this.linkLabelHelp = new System.Windows.Forms.LinkLabel();
 			this.SuspendLayout();
 			// 
@@ -83,7 +83,7 @@ namespace DalveDor.Forms.Wizards.QuickSetup
         #endregion
 
 		private System.Windows.Forms.Label label2;
-		private DalveDor.Controls.WindowLayoutV2.WindowLayoutStylesControl windowLayoutStylesControl1;
+		private ISBoxer_Toolkit.Controls.WindowLayoutV2.WindowLayoutStylesControl windowLayoutStylesControl1;
 		private System.Windows.Forms.LinkLabel linkLabelHelp;
 
     }

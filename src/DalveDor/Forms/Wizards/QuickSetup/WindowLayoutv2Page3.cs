@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DalveDor.Forms.Wizards.WindowLayoutWizard;
-using DalveDor.Configs;
+using ISBoxer_Toolkit.Forms.Wizards.WindowLayoutWizard;
+using ISBoxer_Toolkit.Configs;
 
-namespace DalveDor.Forms.Wizards.QuickSetup
+namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup
 {
     internal partial class WindowLayoutv2Page3 : WizardPage
     {

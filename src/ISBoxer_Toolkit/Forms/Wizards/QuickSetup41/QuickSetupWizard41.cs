@@ -8,38 +8,6 @@ using ISBoxer_Toolkit.Forms.Wizards.QuickSetup41;
 
 namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 {
-	/// <summary>
-	/// Character entry collected by the quick setup wizard pages.
-	/// </summary>
-	public class CharacterInfo : ICharacterInfoWithDetails
-	{
-		#region ICharacterInfo
-
-		public string DisplayName { get; set; }
-
-		public string ActualName { get; set; }
-
-		/// <summary>
-		/// Strategy groups are not kept here: reads always return null and writes are discarded.
-		/// </summary>
-		public StrategyGroupEnum? StrategyGroup
-		{
-			get { return null; }
-			set { }
-		}
-
-		#endregion
-
-		#region ICharacterInfoWithDetails
-
-		public string Account { get; set; }
-
-		public string SubAccount { get; set; }
-
-		public bool IsMaster { get; set; }
-
-		#endregion
-	}
 
 	/// <summary>
 	/// Quick setup wizard that collects the game, characters, layout, config style and CPU
