@@ -19,7 +19,7 @@ namespace ISBoxer_Toolkit.Utils
             for (int i = 0; i < lines.Length; i++)
             {
                 string line = lines[i];
-                if (!string.IsNullOrEmpty(line))
+                if (!string.IsNullOrWhiteSpace(line))
                 {
                     line = line.Trim();
                     if (line[0] == '[' && line.EndsWith("]"))
