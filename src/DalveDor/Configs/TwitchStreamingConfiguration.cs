@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using ISBoxer_Toolkit.Properties;
 using System.Management;
 
 namespace ISBoxer_Toolkit.Configs

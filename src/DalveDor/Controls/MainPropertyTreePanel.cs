@@ -15,6 +15,10 @@ namespace ISBoxer_Toolkit.Controls {
 		bool ZoomLevelSet = false;
 		public int _ZoomLevel = 100;
 
+		public MainPropertyTreePanel() {
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Both buttons are refreshed together because either history flag can change on a single
 		/// navigation.

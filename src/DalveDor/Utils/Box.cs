@@ -11,7 +11,7 @@ namespace ISBoxer_Toolkit.Utils
     /// serialized as XML.
     /// </summary>
     [Serializable]
-    public class Box
+    public class Box : BoxableObject
     {
         string _SerializedObject;
 

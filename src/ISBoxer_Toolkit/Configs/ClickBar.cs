@@ -1004,6 +1004,23 @@ namespace ISBoxer_Toolkit.Configs
                 return this.Name;
             }
 
+            /// <summary>
+            /// Imports without asking: an image of the same name is replaced or skipped as resolution says
+            /// </summary>
+            public Image OnImported(ISBoxer_Toolkit.Forms.ImportConflict.ImportResolution resolution)
+            {
+                Image existing = FindImage(this.Name);
+                if (existing == null)
+                {
+                    Images.Add(this);
+                    return this;
+                }
+                if (resolution != ISBoxer_Toolkit.Forms.ImportConflict.ImportResolution.Replace)
+                    return null;
+                existing.Copy(this);
+                return existing;
+            }
+
             public Image OnImported(out bool stop)
             {
                 stop = false;

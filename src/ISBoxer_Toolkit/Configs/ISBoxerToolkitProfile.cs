@@ -50,6 +50,7 @@ namespace ISBoxer_Toolkit.Configs
 			MenuHotkeySets = new List<HotkeySet>();
 			MenuButtonSets = new List<ISBoxer_Toolkit.Configs.MenuMan.ButtonSet>();
 			Computers = new List<Computer>();
+			UserScreenSets = new List<UserScreenSet>();
 			Version = (int)ISBoxerVersionInfo.CurrentVersion.BuildNumber;
 			VersionMinor = (int)ISBoxerVersionInfo.CurrentVersion.BuildNumberMinor;
 			BuildDate = Now.ToString();
@@ -128,6 +129,39 @@ namespace ISBoxer_Toolkit.Configs
 		
 		[XmlElement(typeof(ISBoxer_Toolkit.Configs.MenuMan.Menu), ElementName = "Menu")]
 		public List<ISBoxer_Toolkit.Configs.MenuMan.Menu> Menus { get; set; }
+
+		[XmlElement(typeof (UserScreenSet), ElementName = "UserScreenSet")]
+		public List<UserScreenSet> UserScreenSets { get; set; }
+
+		/// <summary>
+		/// Writes the Screen Layouts as a plain XML list, the form the Screen Layouts import reads.
+		/// </summary>
+		public bool StoreAllUserScreenSets(string filename)
+		{
+			try
+			{
+				var serializer = new XmlSerializer(typeof (List<UserScreenSet>));
+				using (TextWriter writer = new StreamWriter(filename, false, UTF8))
+				{
+					serializer.Serialize(writer, UserScreenSets);
+				}
+				return true;
+			}
+			catch (Exception e)
+			{
+				MessageBox.Show(e.ToString());
+				return false;
+			}
+		}
+
+		public UserScreenSet FindUserScreenSet(string name)
+		{
+			if (IsNullOrEmpty(name)) return null;
+			if (UserScreenSets == null) return null;
+			foreach (var set in UserScreenSets)
+				if (set.Name.Equals(name, InvariantCultureIgnoreCase)) return set;
+			return null;
+		}
 
 		public bool StoreAllComputers(string filename)
 		{

@@ -156,6 +156,7 @@ namespace ISBoxer_Toolkit.Configs
             Ignore,
             WhiteList,
             BlackList,
+            None,
         }
 
         public Set GenerateInnerSpaceSettings()

@@ -207,6 +207,18 @@ namespace ISBoxer_Toolkit.Configs
         }
         public int DPIScale { get { return GetDPIScale(); } set { } }
 
+        /// <summary>
+        /// Gets the DPI of the display, as the framework gives it (the desktop's, for any DpiType)
+        /// </summary>
+        public void GetDpi(DpiType type, out uint dpiX, out uint dpiY)
+        {
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                dpiX = (uint)g.DpiX;
+                dpiY = (uint)g.DpiY;
+            }
+        }
+
         public override string ToString()
         {
             return this.DeviceName;

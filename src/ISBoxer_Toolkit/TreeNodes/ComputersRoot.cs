@@ -11,7 +11,6 @@ using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.Pages;
 using ISBoxer_Toolkit.Pages.Leaf;
 using ISBoxer_Toolkit.Pages.Root;
-using ISBoxer_Toolkit.Properties;
 using ISBoxer_Toolkit.Utils;
 using Localizers = ISBoxer_Toolkit.Localizers;
 

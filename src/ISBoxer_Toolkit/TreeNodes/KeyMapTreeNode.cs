@@ -105,6 +105,12 @@ namespace ISBoxer_Toolkit.TreeNodes
         {
             return KeyMap;
         }
+        public MappedKeyTreeNode AddMappedKey(MappedKey mappedkey)
+        {
+            MappedKeyTreeNode node = new MappedKeyTreeNode(PropertyTreePanel, KeyMap, mappedkey);
+            Nodes.Add(node);
+            return node;
+        }
         private void OnRename(object sender, EventArgs e)
         {
             SafeBeginEdit();

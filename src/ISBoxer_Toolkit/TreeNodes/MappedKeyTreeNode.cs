@@ -17,7 +17,7 @@ namespace ISBoxer_Toolkit.TreeNodes
 		public MappedKey MappedKey { get; private set; }
 		public KeyMap KeyMap { get; private set; }
 
-		public MappedKeyTreeNode(PropertyTreePanel panel, KeyMap keymap, MappedKey mappedkey)
+		public MappedKeyTreeNode(IPropertyTreePanel panel, KeyMap keymap, MappedKey mappedkey)
 			: base(panel)
 		{
 			this.KeyMap = keymap;

@@ -15,7 +15,7 @@ namespace ISBoxer_Toolkit.TreeNodes
     {
         public UserScreenSet UserScreenSet { get; private set; }
 
-        public UserScreenSetTreeNode(PropertyTreePanel panel, UserScreenSet screenset)
+        public UserScreenSetTreeNode(IPropertyTreePanel panel, UserScreenSet screenset)
             : base(panel)
         {
             UserScreenSet = screenset;

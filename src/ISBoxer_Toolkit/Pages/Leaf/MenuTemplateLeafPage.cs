@@ -7,6 +7,7 @@ using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.Forms;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.MenuMan;
+using static ISBoxer_Toolkit.Configs.ClickBar;
 
 namespace ISBoxer_Toolkit.Pages.Leaf
 {

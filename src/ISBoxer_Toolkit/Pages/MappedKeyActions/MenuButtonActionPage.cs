@@ -9,6 +9,8 @@ using ISBoxer_Toolkit.Configs.KeyMaps;
 using ISBoxer_Toolkit.Forms;
 using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.TreeNodes;
+using static ISBoxer_Toolkit.Configs.ClickBar;
+using MenuMan = ISBoxer_Toolkit.Configs.MenuMan;
 
 namespace ISBoxer_Toolkit.Pages.MappedKeyActions {
     public partial class MenuButtonActionPage : ISBoxerPageBase {

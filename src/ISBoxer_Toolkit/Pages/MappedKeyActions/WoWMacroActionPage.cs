@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.KeyMaps;
 using ISBoxer_Toolkit.Controls;
-using ISBoxer_Toolkit.Properties;
 using ISBoxer_Toolkit.TreeNodes;
 
 namespace ISBoxer_Toolkit.Pages.MappedKeyActions

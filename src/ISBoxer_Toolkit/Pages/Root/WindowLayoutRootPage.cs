@@ -62,7 +62,7 @@ namespace ISBoxer_Toolkit.Pages.Root
 
             public override ISBoxerPageBase GetPage()
             {
-                return new WindowLayoutRegionsPage2(WindowLayoutPage.WindowLayout);
+                return new WindowLayoutRegionsPage(WindowLayoutPage.WindowLayout);
             }
         }
 

@@ -1,0 +1,9 @@
+namespace ISBoxer_Toolkit.Configs
+{
+	public enum OnOffAllow
+	{
+		Off = 0,
+		On,
+		Allow
+	}
+}
