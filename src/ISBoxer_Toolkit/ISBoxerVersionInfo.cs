@@ -30,6 +30,8 @@ namespace ISBoxer_Toolkit
 			Minor = 3,
 			Major = 4,
 		}
+		// Where the update check asks for the latest version (appSettings "UpdateCheckURL" of the program's config)
+		static public string UpdateCheckURL = System.Configuration.ConfigurationSettings.AppSettings["UpdateCheckURL"] ?? "https://updates.example/downloads/mods/ISBoxerVersionInfo.php";
 		static private object UpdateSync = new object();
 		static bool CheckingUpdates = false;
 		static public ISBoxerVersionInfo CurrentVersion = new ISBoxerVersionInfo()
@@ -158,7 +160,7 @@ namespace ISBoxer_Toolkit
 					try
 					{
 						updateString = cli.DownloadString(
-							"https://updates.example/downloads/mods/ISBoxerVersionInfo.php?version=" + ISBoxerVersionInfo.CurrentVersion.BuildNumber.ToString() + "&minor=" + ISBoxerVersionInfo.CurrentVersion.BuildNumberMinor.ToString());
+							UpdateCheckURL + "?version=" + ISBoxerVersionInfo.CurrentVersion.BuildNumber.ToString() + "&minor=" + ISBoxerVersionInfo.CurrentVersion.BuildNumberMinor.ToString());
 					}
 					catch (WebException)
 					{

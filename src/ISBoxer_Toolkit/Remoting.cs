@@ -31,6 +31,17 @@ namespace ISBoxer_Toolkit
 
     public class MultiPCBeacon
     {
+        // appSettings of the program's config: where the beacon goes, the port this helper listens on (UDP beacon and
+        // TCP remote calls), the port of the other computers' helpers, and the name this helper announces
+        public static IPAddress BeaconAddress = IPAddress.Parse(Setting("MultiPCHelperBeaconAddress", "255.255.255.255"));
+        public static int Port = int.Parse(Setting("MultiPCHelperPort", "10102"));
+        public static int RemotePort = int.Parse(Setting("MultiPCHelperRemotePort", "10102"));
+        public static string Name = Setting("MultiPCHelperName", Environment.MachineName);
+        static string Setting(string key, string value)
+        {
+            return System.Configuration.ConfigurationSettings.AppSettings[key] ?? value;
+        }
+
         Dictionary<String, BeaconComputer> Computers = new Dictionary<string, BeaconComputer>();
         private MultiPCBeacon()
         {
@@ -90,7 +101,7 @@ namespace ISBoxer_Toolkit
 
         bool AddComputer(String name, String ip)
         {
-            if (name == Environment.MachineName)
+            if (name == Name)
                 return false;
             lock (syncroot)
             {
@@ -124,19 +135,19 @@ namespace ISBoxer_Toolkit
 
         void BeaconThread()
         {
-            IPEndPoint ep = new IPEndPoint(IPAddress.Broadcast, 10102);
+            IPEndPoint ep = new IPEndPoint(BeaconAddress, RemotePort);
             UdpClient sender = new UdpClient();
             sender.EnableBroadcast = true;
-            byte[] ba = Encoding.ASCII.GetBytes("ISBoxer:" + Environment.MachineName);
+            byte[] ba = Encoding.ASCII.GetBytes("ISBoxer:" + Name);
             UdpClient listener;
             try
             {
-                listener = new UdpClient(10102);
+                listener = new UdpClient(Port);
             }
             catch
             {
                 listener = null;
-                MessageBox.Show("Could not start Multiple Computer Helper receiver on UDP port 10102");
+                MessageBox.Show("Could not start Multiple Computer Helper receiver on UDP port " + Port);
                 return;
             }
 
@@ -165,7 +176,7 @@ namespace ISBoxer_Toolkit
                     try
                     {
                         
-                        IPEndPoint receive = new IPEndPoint(IPAddress.Any, 10102);
+                        IPEndPoint receive = new IPEndPoint(IPAddress.Any, Port);
                         byte[] receiveBytes = listener.Receive(ref receive);
                         String str = Encoding.ASCII.GetString(receiveBytes);
                         if (str.StartsWith("ISBoxer:") && AddComputer(str.Substring(8),receive.Address.ToString()))
@@ -286,7 +297,7 @@ namespace ISBoxer_Toolkit
             try
             {
                 IDictionary props = new Hashtable();
-                props["port"] = 10102;
+                props["port"] = MultiPCBeacon.Port;
                 props["timeout"] = 7500; // in milliseconds
                 TcpChannel channel = new TcpChannel(props, null, null);
 
@@ -314,7 +325,7 @@ namespace ISBoxer_Toolkit
             {
                 MultiPCServer s = (MultiPCServer)Activator.GetObject(
                     typeof(MultiPCServer),
-                    "tcp://" + ip + ":10102/MultiPCServer");
+                    "tcp://" + ip + ":" + MultiPCBeacon.RemotePort + "/MultiPCServer");
                 return s;
             }
             catch(Exception x)
@@ -324,7 +335,7 @@ namespace ISBoxer_Toolkit
                 {
                     MultiPCServer s = (MultiPCServer)Activator.GetObject(
                         typeof(MultiPCServer),
-                        "tcp://" + server + ":10102/MultiPCServer");
+                        "tcp://" + server + ":" + MultiPCBeacon.RemotePort + "/MultiPCServer");
                     return s;
                 }
                 catch(Exception)

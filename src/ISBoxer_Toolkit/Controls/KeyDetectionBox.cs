@@ -95,6 +95,10 @@ namespace ISBoxer_Toolkit.Controls
                         // bit. For example, 0x01380001 >> 16 is 0x0138, and & 511 leaves 0x138.
                         uint l1 = (uint)(lparam.ToInt32() >> 16 & 511);
                         VirtualKeys k1 = (VirtualKeys)m.WParam.ToInt32();
+                        // Under Mono these lParam bits hold the X keycode ("A" arrives as the code
+                        // of "L"), so there the scan code is found from the virtual key.
+                        if (Type.GetType("Mono.Runtime") != null)
+                            l1 = ISKey.GetScanCodeByName(ISKey.GetKeyName(k1));
                         this.KeyDetectionBox.OnKey(k1, l1);
                         // Returning true swallows the message, so the text box and its KeyDown
                         // handler do not get it.

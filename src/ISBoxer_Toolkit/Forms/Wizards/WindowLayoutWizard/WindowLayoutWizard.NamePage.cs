@@ -27,7 +27,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.WindowLayoutWizard
 				MessageBox.Show("Please enter a name to continue");
 				return false;
 			}
-            if (ISBoxer_Toolkit.Program.ToolkitProfile.FindWindowSnapperProfile(textBox1.Text) != null)
+            if (ISBoxer_Toolkit.Program.ToolkitProfile.FindWindowLayout(textBox1.Text) != null)
             {
                 MessageBox.Show("A Window Layout by the name '" + textBox1.Text + "' already exists! Please change the name to continue.");
                 return false;

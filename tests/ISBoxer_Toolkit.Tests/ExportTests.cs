@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ISBoxer_Toolkit.Configs;
+using ISBoxer_Toolkit.Configs.KeyMaps;
+using ISBoxer_Toolkit.Pages.Leaf;
+using ISBoxer_Toolkit.TreeNodes;
+using Xunit;
+
+namespace ISBoxer_Toolkit.Tests
+{
+    public class ExportTests : IDisposable
+    {
+        readonly string savedDirectory = Environment.CurrentDirectory;
+        readonly ISBoxerToolkitGlobalSettings savedSettings = Program.GlobalSettings;
+        readonly string isPath;
+
+        public ExportTests()
+        {
+            // saving a profile also writes the global settings into the working folder
+            Environment.CurrentDirectory = TestHost.NewFolder("work");
+            Program.GlobalSettings = new ISBoxerToolkitGlobalSettings();
+            isPath = TestHost.UseInnerSpaceCopy();
+            Program.ToolkitProfile = ProfileTests.MakeProfile();
+            Program.DelayedLoad();
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = savedDirectory;
+            Program.GlobalSettings = savedSettings;
+        }
+
+        string Scripts(string file)
+        {
+            return Path.Combine(isPath, "Scripts", file);
+        }
+
+        [Fact]
+        public void ExportWritesTheCharacterSetKeyMapAndMappedKeys()
+        {
+            Assert.True(InnerSpacePage.ExportToInnerSpace(false));
+
+            Set profile = InnerSpaceSettings.Load(Scripts("ISBoxer Toolkit Profile.XML"));
+            Set team = profile.FindSet("Character Sets").FindSet("My Team");
+            Assert.NotNull(team.FindSet("Key Maps").FindSetting("General"));
+            Assert.Equal("Healer", team.FindSet("Slots").FindSet("Slot 2").FindSetting("Character").Value);
+            Assert.NotNull(profile.FindSet("Characters").FindSet("Healer"));
+            Set keymapper = InnerSpaceSettings.Load(Scripts("ISBoxer Toolkit KeyMapper.XML"));
+            Set assist = keymapper.FindSet("Key Maps").FindSet("General").FindSet("Assist");
+            Assert.Equal("162+160+F1", assist.FindSetting("Hotkey").Value);
+            Assert.IsType<Keystroke.KeystrokeSetting>(assist.FindSet("Step 1").FindSetting("Action_1"));
+            Assert.Contains("<ISUI>", File.ReadAllText(Scripts("ISBoxer Toolkit Click Bars.XML")));
+        }
+
+        [Fact]
+        public void ClickBarImageThatIsMissingStopsTheExport()
+        {
+            var logo = new ClickBar.Image { Name = "ISBoxer logo", Filename = Path.Combine(isPath, "gone.png") };
+            Program.GlobalSettings.Images.Add(logo);
+            var bar = new ClickBar { Name = "Bar", Rows = 1, Columns = 1 };
+            bar.Buttons = new List<ClickBar.Button> { new ClickBar.Button { Name = "B", Icon = new ImageLooseRef { Image = logo } } };
+            Program.ToolkitProfile.ClickBars.Add(bar);
+
+            // one of the program's own images is found again in Inner Space's image folder
+            Assert.True(InnerSpacePage.ExportToInnerSpace(false));
+            Assert.Contains("ISBoxer logo 48x48.png", File.ReadAllText(Scripts("ISBoxer Toolkit Click Bars.XML")));
+
+            File.Delete(Scripts("ISBoxer Toolkit Profile.XML"));
+            logo.Name = "Own logo";
+            logo.Filename = Path.Combine(isPath, "gone.png");
+            bool exported = true;
+            List<string> shown = ProfileTests.WithDialogs(() => exported = InnerSpacePage.ExportToInnerSpace(false));
+
+            Assert.False(exported);
+            Assert.Equal(new[] { "File Not Found for Click Bar/Menu Image 'Own logo': " + logo.Filename }, shown);
+            Assert.False(File.Exists(Scripts("ISBoxer Toolkit Profile.XML")));
+        }
+
+        [Fact]
+        public void LaunchingTheSetOrASlotStartsInnerSpaceWithItsCommandLines()
+        {
+            CharacterSet team = Program.ToolkitProfile.FindCharacterSet("My Team");
+            string log = Path.Combine(isPath, "InnerSpace.log");
+            var mainForm = new MainForm();
+            typeof(Program).GetProperty("MainForm").SetValue(null, mainForm);
+            try
+            {
+                ContextMenuStrip menu = new CharacterSetTreeNode(null, team).ContextMenuStrip;
+                // nothing is launched when the export fails
+                Character tank = Program.ToolkitProfile.FindCharacter("Tank");
+                tank.Game = null;
+                Assert.Single(ProfileTests.WithDialogs(() => menu.Items[0].PerformClick()));
+                Assert.False(File.Exists(log));
+
+                tank.Game = "EverQuest II";
+                menu.Items[0].PerformClick();
+                var slots = (ToolStripMenuItem)menu.Items[2];
+                Assert.Equal("Slot 2: Healer", slots.DropDownItems[1].Text);
+                slots.DropDownItems[1].PerformClick();
+            }
+            finally
+            {
+                typeof(Program).GetProperty("MainForm").SetValue(null, null);
+                mainForm.Dispose();
+            }
+
+            Assert.True(File.Exists(Scripts("ISBoxer Toolkit KeyMapper.XML")));
+            // each command is its own process, so the lines of one launch may come in either order
+            string[] expected = { "endscript isboxer", "endscript isboxer", "run isboxer -launch \"My Team\"", "run isboxer -launchslot \"My Team\" 2" };
+            for (int i = 0; i < 50 && (!File.Exists(log) || File.ReadAllLines(log).Length < expected.Length); i++)
+                Thread.Sleep(100);
+            Assert.Equal(expected, File.ReadAllLines(log).OrderBy(line => line));
+        }
+
+        [Fact]
+        public void AddGameWritesTheGameAndProfileIntoGameConfiguration()
+        {
+            Assert.True(Program.AddGame("DxNothing", "DxNothing Default", @"C:\DxNothing", "DxNothing.exe", "-windowed"));
+            Assert.True(Program.AddGame("EverQuest II", "EverQuest II Default Profile", @"D:\EQ2", "EverQuest2.exe", null));
+
+            Set games = InnerSpaceSettings.Load(Path.Combine(isPath, "GameConfiguration.XML"));
+            Set added = games.FindSet("DxNothing");
+            Assert.Equal("1", added.FindSetting("Win32I Keyboard").Value);
+            Set profile = added.FindSet("Profiles").FindSet("DxNothing Default");
+            Assert.Equal(@"C:\DxNothing", profile.FindSetting("Path").Value);
+            Assert.Equal("-windowed", profile.FindSetting("Parameters").Value);
+            // a profile already there is changed in place and loses its parameters
+            Set eq2 = games.FindSet("EverQuest II").FindSet("Profiles").FindSet("EverQuest II Default Profile");
+            Assert.Equal(@"D:\EQ2", eq2.FindSetting("Path").Value);
+            Assert.Null(eq2.FindSetting("Parameters"));
+            Assert.NotNull(games.FindSet("World of Warcraft"));
+        }
+    }
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ISBoxer_Toolkit.Configs;
+using ISBoxer_Toolkit.Controls;
+using ISBoxer_Toolkit.Configs.KeyMaps;
+using ISBoxer_Toolkit.Forms;
+using ISBoxer_Toolkit.Pages.Root;
+using ISBoxer_Toolkit.TreeNodes;
+using ISBoxer_Toolkit.Utils;
+using Xunit;
+
+namespace ISBoxer_Toolkit.Tests
+{
+    /// <summary>
+    /// Answers the modal dialogs (message boxes, ImportConflict) the program's commands open: a
+    /// Windows Forms timer runs inside the dialog's own message loop and hands each open form to the
+    /// answer until the answer takes one.
+    /// </summary>
+    static class Modal
+    {
+        public static List<string> Seen = new List<string>();
+        static Timer pending;
+
+        public static void Answer(Func<Form, bool> answer)
+        {
+            Seen.Clear();
+            if (pending != null) pending.Dispose(); // an answer no dialog took does not wait for the next test's dialog
+            var timer = pending = new Timer { Interval = 50 };
+            int ticks = 0;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f is MainForm || !f.Modal) continue;
+                    Seen.Add(f.GetType().Name + ": " + f.Text);
+                    bool taken = answer(f);
+                    if (!taken && ++ticks > 200)
+                    {
+                        // a dialog the answer does not take is closed after 10 s: the test fails rather than hangs
+                        f.DialogResult = DialogResult.Cancel;
+                        taken = true;
+                    }
+                    if (taken) { timer.Stop(); timer.Dispose(); return; }
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers a Yes/No message box.</summary>
+        public static void Yes()
+        {
+            Answer(f => { f.DialogResult = DialogResult.Yes; return true; });
+        }
+
+        /// <summary>Clicks a button of the ImportConflict dialog, first typing newName if given.</summary>
+        public static void ImportConflict(string button, string newName = null)
+        {
+            Answer(f =>
+            {
+                if (!(f is ImportConflict)) return false;
+                if (newName != null) f.Controls["textNewName"].Text = newName;
+                ((Button)f.Controls[button]).PerformClick();
+                return true;
+            });
+        }
+
+        public static MainForm NewMainForm(ISBoxerToolkitProfile profile)
+        {
+            Program.ToolkitProfile = profile;
+            if (Program.GlobalSettings == null) Program.GlobalSettings = new ISBoxerToolkitGlobalSettings();
+            var form = new MainForm();
+            typeof(Program).GetProperty("MainForm").SetValue(null, form);
+            return form;
+        }
+    }
+
+    public class TreeTests
+    {
+        static KeyMap NewKeyMap(string name, params string[] mappedKeys)
+        {
+            var km = new KeyMap { Name = name };
+            foreach (string mk in mappedKeys)
+            {
+                var step = new Step();
+                step.Actions.Add(new KeyStringAction { Text = "hello " + mk, Target = "all" });
+                km.Mappings.Add(new MappedKey { Name = mk, Combo = new ISKeyCombo("Ctrl+" + mk.Substring(0, 1)), Steps = new List<Step> { step, new Step() } });
+            }
+            return km;
+        }
+
+        static ISBoxerToolkitProfile NewProfile()
+        {
+            var p = new ISBoxerToolkitProfile();
+            p.Characters.Add(new Character { Name = "Alpha" });
+            p.Characters.Add(new Character { Name = "Beta" });
+            p.CharacterSets.Add(new CharacterSet { Name = "Team" });
+            p.KeyMaps.Add(NewKeyMap("General", "Follow", "Assist"));
+            p.KeyMaps.Add(NewKeyMap("Combat"));
+            p.RelayGroups.Add(new RelayGroup { Name = "Healers" });
+            p.VirtualFiles.Add(new VirtualFile { Name = "macros.txt" });
+            return p;
+        }
+
+        static ToolStripItem MenuItem(TreeNode node, string text)
+        {
+            return node.ContextMenuStrip.Items.Cast<ToolStripItem>().FirstOrDefault(i => i.Text == text);
+        }
+
+        [Fact]
+        public void MainTree_HoldsANodePerObject()
+        {
+            var form = Modal.NewMainForm(NewProfile());
+            form.MainPage.ResetTree();
+            ISBoxerTreeRoot root = form.MainPage.ISBoxerTreeRoot;
+
+            Assert.Same(root, form.MainPage.Tree.Nodes[0]);
+            Assert.Equal(new[] { "Alpha", "Beta" }, root.CharactersRoot.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "Team" }, root.CharacterSetsRoot.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "General", "Combat" }, root.KeyMapsRoot.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(2, root.KeyMapsRoot.Nodes[0].Nodes.Count); // the Mapped Keys under their Key Map
+            Assert.Single(root.RelayGroupsRoot.Nodes);
+            Assert.Single(root.VirtualFilesRoot.Nodes);
+        }
+
+        [Fact]
+        public void NodeCommands_RenameDeleteAndPaste_ChangeTheProfile()
+        {
+            var form = Modal.NewMainForm(NewProfile());
+            var page = form.MainPage;
+            KeyMapsRoot keymaps = page.ISBoxerTreeRoot.KeyMapsRoot;
+            var combat = (KeyMapTreeNode)keymaps.Nodes[1];
+
+            // rename, as the tree hands in a finished label edit; a name another Key Map has is refused
+            MethodInfo afterEdit = typeof(MainPropertyTreePanel).GetMethod("treeView1_AfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.False(combat.OnEditLabel("general"));
+            afterEdit.Invoke(page, new object[] { page.Tree, new NodeLabelEditEventArgs(combat, "Fight") });
+            Assert.NotNull(Program.ToolkitProfile.FindKeyMap("Fight"));
+            Assert.Null(Program.ToolkitProfile.FindKeyMap("Combat"));
+
+            // delete through the node's menu, confirmed
+            Modal.Yes();
+            MenuItem(combat, Localizers.Menus.Delete).PerformClick();
+            Assert.Null(Program.ToolkitProfile.FindKeyMap("Fight"));
+            Assert.Single(keymaps.Nodes);
+
+            // paste a Key Map copied to the clipboard through the root's menu
+            Clipboard.SetText(Box.BoxObject(NewKeyMap("Pasted", "Jump")).Serialize());
+            MenuItem(keymaps, Localizers.Menus.PasteTerm(Localizers.Terms.KeyMap)).PerformClick();
+            KeyMap pasted = Program.ToolkitProfile.FindKeyMap("Pasted");
+            Assert.NotNull(pasted);
+            Assert.Equal("Jump", pasted.Mappings[0].Name);
+            Assert.Contains("Pasted", page.ISBoxerTreeRoot.KeyMapsRoot.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
+        [Fact]
+        public void Paste_OfATakenName_GoesThroughImportConflict()
+        {
+            var form = Modal.NewMainForm(NewProfile());
+            Clipboard.SetText(Box.BoxObject(NewKeyMap("General", "Other")).Serialize());
+
+            Modal.ImportConflict("buttonRename", "General 2");
+            MenuItem(form.MainPage.ISBoxerTreeRoot.KeyMapsRoot, Localizers.Menus.PasteTerm(Localizers.Terms.KeyMap)).PerformClick();
+
+            Assert.Contains(Modal.Seen, s => s.StartsWith("ImportConflict"));
+            Assert.Equal("Follow", Program.ToolkitProfile.FindKeyMap("General").Mappings[0].Name);
+            Assert.Equal("Other", Program.ToolkitProfile.FindKeyMap("General 2").Mappings[0].Name);
+            Assert.Equal(3, form.MainPage.ISBoxerTreeRoot.KeyMapsRoot.Nodes.Count);
+        }
+
+        [Fact]
+        public void KeyMapNode_OpensAPageShowingItsMappedKeysAndSteps()
+        {
+            var form = Modal.NewMainForm(NewProfile());
+            form.Show();
+            form.MainPage.Tree.SelectedNode = form.MainPage.ISBoxerTreeRoot.KeyMapsRoot.Nodes[0];
+
+            var page = Assert.IsType<KeyMapRootPage>(form.MainPage.CurrentPage);
+            TreeNode root = page.Tree.Nodes[0];
+            Assert.Equal("General", root.Text);
+            Assert.Equal(2, root.Nodes.Count);
+            TreeNode follow = root.Nodes[0];
+            Assert.Equal("Follow (" + new ISKeyCombo("Ctrl+F") + ")", follow.Text);
+            var steps = follow.Nodes.OfType<KeyMapRootPage.MappedKeyStepTreeNode>().Select(n => n.Text).ToList();
+            Assert.Equal(2, steps.Count);
+            Assert.StartsWith("Step 1: ", steps[0]);
+            Assert.Contains("Key String -> all", steps[0]);
+            Assert.Equal("Step 2", steps[1]);
+            form.Close();
+        }
+    }
+}
