@@ -6,6 +6,8 @@
 #   InnerSpace/  copy of the stand-in Inner Space folder stubs/InnerSpace (the export writes here),
 #                found through the registry value under registry/ (MONO_REGISTRY_PATH)
 #   home/, tmp/  the program's HOME and TMPDIR
+# The update check and the status bar feeds go to the stand-in server stubs/server/server.py on 127.0.0.1,
+# which points program/ISBoxer Toolkit.exe.config at itself and stops when the program ends.
 # Later starts keep what earlier ones wrote. With no display: xvfb-run -a sh stubs/start.sh
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
@@ -17,6 +19,11 @@ cp -R "$root/src/ISBoxer_Toolkit/bin/Debug/net48/." "$run/program/"
 [ -d "$run/InnerSpace" ] || cp -R "$root/stubs/InnerSpace" "$run/InnerSpace"
 [ -f "$run/program/ISBoxerToolkitProfile.XML" ] || cp "$root/stubs/SampleProfile.XML" "$run/program/ISBoxerToolkitProfile.XML"
 [ -f "$key/values.xml" ] || printf '<values><value name="Path" type="string">%s</value></values>\n' "$run/InnerSpace" >"$key/values.xml"
+python3 "$root/stubs/server/server.py" --config "$run/program/ISBoxer Toolkit.exe.config" >"$run/tmp/server.log" 2>&1 &
+server=$!
+trap 'kill $server' EXIT
+trap 'exit 1' INT TERM
+until grep -q listening "$run/tmp/server.log"; do kill -0 $server; sleep 0.1; done
 export XAUTHORITY="${XAUTHORITY:-$HOME/.Xauthority}" HOME="$run/home" TMPDIR="$run/tmp"
 export MONO_IOMAP=all MONO_REGISTRY_PATH="$run/registry"
-exec mono "$run/program/ISBoxer Toolkit.exe"
+mono "$run/program/ISBoxer Toolkit.exe"

@@ -156,6 +156,12 @@ static unsigned int normalize_sc(unsigned int code)
 	return (code & 0xFF) | ((high == 0xE0 || high == 0xE1 || high == 0x01) ? 0x100 : 0);
 }
 
+/* VK_SHIFT, VK_CONTROL or VK_MENU for a left or right one (0xA0-0xA5); any other vk as it is. */
+static unsigned int either_side_vk(unsigned int vk)
+{
+	return (vk >= 0xA0 && vk <= 0xA5) ? 0x10 + (vk - 0xA0) / 2 : vk;
+}
+
 /* uMapType values of MapVirtualKey */
 #define MAPVK_VK_TO_VSC     0
 #define MAPVK_VSC_TO_VK     1
@@ -183,17 +189,8 @@ unsigned int MapVirtualKey(unsigned int code, unsigned int type)
 		row = row_by_sc(normalize_sc(code), 0);
 		if (row == NULL)
 			return 0;
-		if (type == MAPVK_VSC_TO_VK)
-		{
-			/* no left/right distinction */
-			switch (row->vk)
-			{
-			case 0xA0: case 0xA1: return 0x10;
-			case 0xA2: case 0xA3: return 0x11;
-			case 0xA4: case 0xA5: return 0x12;
-			}
-		}
-		return row->vk;
+		/* the plain form makes no left/right distinction */
+		return type == MAPVK_VSC_TO_VK ? either_side_vk(row->vk) : row->vk;
 
 	case MAPVK_VK_TO_CHAR:
 		/* the unshifted character of a character key (letters as capitals, like Windows) */
@@ -287,12 +284,8 @@ static int vk_down(unsigned int vk)
 		x_query_keymap(x_display, keymap);
 		for (i = 0; i < KEY_COUNT && !down; i++)
 		{
-			unsigned int rowvk = keys[i].vk;
 			/* VK_SHIFT, VK_CONTROL and VK_MENU are down when either side is down */
-			if (rowvk == vk
-				|| (vk == 0x10 && (rowvk == 0xA0 || rowvk == 0xA1))
-				|| (vk == 0x11 && (rowvk == 0xA2 || rowvk == 0xA3))
-				|| (vk == 0x12 && (rowvk == 0xA4 || rowvk == 0xA5)))
+			if (keys[i].vk == vk || either_side_vk(keys[i].vk) == vk)
 				down = keysym_down(keymap, keys[i].keysym);
 		}
 	}
@@ -309,7 +302,7 @@ short GetAsyncKeyState(unsigned int vk)
 /* Same down bit; the toggle bit of the lock keys is not reported. */
 short GetKeyState(unsigned int vk)
 {
-	return vk_down(vk) ? (short)0x8000 : 0;
+	return GetAsyncKeyState(vk);
 }
 
 /* ---- WinMM ---- */

@@ -42,8 +42,8 @@ namespace ISBoxer_Toolkit.Tests
         {
             var profile = ProfileWith(NewKeyMap("General", "Original"));
 
-            Modal.ImportConflict(button, "General 2");
-            Assert.True(profile.Import(Box.Deserialize(Box.BoxObject(NewKeyMap("General", "Imported")).Serialize())));
+            TestHost.WithDialogs(() => Assert.True(profile.Import(Box.Deserialize(Box.BoxObject(NewKeyMap("General", "Imported")).Serialize()))),
+                TestHost.ImportConflict(button, "General 2"));
 
             Assert.Equal(expected, string.Join("|", profile.KeyMaps.Select(k => k.Name + "=" + k.Mappings[0].Name)));
         }
@@ -54,8 +54,7 @@ namespace ISBoxer_Toolkit.Tests
             var profile = ProfileWith(NewKeyMap("General", "Original"));
             var list = new List<KeyMap> { NewKeyMap("General", "Imported"), NewKeyMap("Combat", "Imported") };
 
-            Modal.ImportConflict("buttonStop");
-            Assert.False(profile.Import(Box.BoxObject(list)));
+            TestHost.WithDialogs(() => Assert.False(profile.Import(Box.BoxObject(list))), TestHost.ImportConflict("buttonStop"));
 
             Assert.Equal(new[] { "General" }, profile.KeyMaps.Select(k => k.Name));
             Assert.Equal("Original", profile.KeyMaps[0].Mappings[0].Name);
@@ -79,7 +78,7 @@ namespace ISBoxer_Toolkit.Tests
             try
             {
                 ForgetLoadedSamples();
-                Modal.NewMainForm(ProfileWith());
+                TestHost.NewMainForm(ProfileWith());
                 Clipboard.SetText(Box.BoxObject(NewKeyMap("Shared", "Follow")).Serialize());
 
                 using (var form = new SamplesForm())
@@ -119,7 +118,7 @@ namespace ISBoxer_Toolkit.Tests
             try
             {
                 Program.GlobalSettings = new ISBoxerToolkitGlobalSettings();
-                var form = Modal.NewMainForm(ProfileWith());
+                var form = TestHost.NewMainForm(ProfileWith());
                 form.Show();
                 form.Bounds = new Rectangle(40, 50, 700, 500);
                 Rectangle left = form.Bounds;

@@ -73,7 +73,7 @@ namespace ISBoxer_Toolkit.Tests
             logo.Name = "Own logo";
             logo.Filename = Path.Combine(isPath, "gone.png");
             bool exported = true;
-            List<string> shown = ProfileTests.WithDialogs(() => exported = InnerSpacePage.ExportToInnerSpace(false));
+            List<string> shown = TestHost.WithDialogs(() => exported = InnerSpacePage.ExportToInnerSpace(false));
 
             Assert.False(exported);
             Assert.Equal(new[] { "File Not Found for Click Bar/Menu Image 'Own logo': " + logo.Filename }, shown);
@@ -85,15 +85,14 @@ namespace ISBoxer_Toolkit.Tests
         {
             CharacterSet team = Program.ToolkitProfile.FindCharacterSet("My Team");
             string log = Path.Combine(isPath, "InnerSpace.log");
-            var mainForm = new MainForm();
-            typeof(Program).GetProperty("MainForm").SetValue(null, mainForm);
+            var mainForm = TestHost.NewMainForm(Program.ToolkitProfile);
             try
             {
                 ContextMenuStrip menu = new CharacterSetTreeNode(null, team).ContextMenuStrip;
                 // nothing is launched when the export fails
                 Character tank = Program.ToolkitProfile.FindCharacter("Tank");
                 tank.Game = null;
-                Assert.Single(ProfileTests.WithDialogs(() => menu.Items[0].PerformClick()));
+                Assert.Single(TestHost.WithDialogs(() => menu.Items[0].PerformClick()));
                 Assert.False(File.Exists(log));
 
                 tank.Game = "EverQuest II";

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -55,32 +54,6 @@ namespace ISBoxer_Toolkit.Tests
             new XmlSerializer(typeof(ISBoxerToolkitProfile)).Serialize(writer, profile);
             // the serializer reads an absent list back as an empty one
             return Regex.Replace(writer.ToString(), @"\s*<\w+ />", "");
-        }
-
-        /// <summary>
-        /// Runs action while a timer ends each modal dialog it opens (by handle, or with Cancel); gives the
-        /// texts of the message boxes shown (a dialog of another kind gives its type name).
-        /// </summary>
-        internal static List<string> WithDialogs(Action action, Action<Form> handle = null)
-        {
-            var shown = new List<string>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (!form.Modal) continue;
-                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    shown.Add(text != null ? (string)text.GetValue(form) : form.GetType().Name);
-                    if (handle != null) handle(form);
-                    else form.Close();
-                    break;
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-            return shown;
         }
 
         [Fact]
@@ -165,7 +138,7 @@ namespace ISBoxer_Toolkit.Tests
             string file = Path.Combine(folder, "Broken.xml");
             File.WriteAllText(file, "<?xml version=\"1.0\"?><ISBoxerToolkitProfile><KeyMap><Name>A</Name><Mode>Sideways</Mode></KeyMap></ISBoxerToolkitProfile>");
 
-            List<string> shown = WithDialogs(() => Program.LoadToolkitProfile(file));
+            List<string> shown = TestHost.WithDialogs(() => Program.LoadToolkitProfile(file));
 
             Assert.Single(shown);
             Assert.Contains("InvalidOperationException", shown[0]);
@@ -174,7 +147,7 @@ namespace ISBoxer_Toolkit.Tests
 
             // a file that is not there gives an empty profile without a message
             string missing = Path.Combine(folder, "Missing.xml");
-            Assert.Empty(WithDialogs(() => Program.LoadToolkitProfile(missing)));
+            Assert.Empty(TestHost.WithDialogs(() => Program.LoadToolkitProfile(missing)));
             Assert.Equal(missing, Program.ToolkitProfile.Filename);
         }
 
@@ -211,7 +184,7 @@ namespace ISBoxer_Toolkit.Tests
             Program.ToolkitProfile = MakeProfile();
 
             // the privacy dialog answered as it opens: hide account names
-            List<string> shown = WithDialogs(() => Assert.True(Program.ToolkitProfile.StoreToClipboard()), form => form.DialogResult = DialogResult.OK);
+            List<string> shown = TestHost.WithDialogs(() => Assert.True(Program.ToolkitProfile.StoreToClipboard()), form => form.DialogResult = DialogResult.OK);
             Assert.Equal(new[] { "ClipboardPrivacyForm" }, shown);
             string text = Clipboard.GetText();
             Assert.DoesNotContain("tank-account", text);
@@ -222,7 +195,7 @@ namespace ISBoxer_Toolkit.Tests
             Assert.NotNull(Program.ToolkitProfile.FindKeyMap("General"));
 
             // or without the characters and character sets
-            WithDialogs(() => Program.ToolkitProfile.StoreToClipboard(), form =>
+            TestHost.WithDialogs(() => Program.ToolkitProfile.StoreToClipboard(), form =>
             {
                 ((CheckBox)form.Controls.Find("checkNoCharacters", true)[0]).Checked = true;
                 form.DialogResult = DialogResult.OK;

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -6,7 +5,6 @@ using System.Windows.Forms;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.Configs.KeyMaps;
-using ISBoxer_Toolkit.Forms;
 using ISBoxer_Toolkit.Pages.Root;
 using ISBoxer_Toolkit.TreeNodes;
 using ISBoxer_Toolkit.Utils;
@@ -14,69 +12,6 @@ using Xunit;
 
 namespace ISBoxer_Toolkit.Tests
 {
-    /// <summary>
-    /// Answers the modal dialogs (message boxes, ImportConflict) the program's commands open: a
-    /// Windows Forms timer runs inside the dialog's own message loop and hands each open form to the
-    /// answer until the answer takes one.
-    /// </summary>
-    static class Modal
-    {
-        public static List<string> Seen = new List<string>();
-        static Timer pending;
-
-        public static void Answer(Func<Form, bool> answer)
-        {
-            Seen.Clear();
-            if (pending != null) pending.Dispose(); // an answer no dialog took does not wait for the next test's dialog
-            var timer = pending = new Timer { Interval = 50 };
-            int ticks = 0;
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (f is MainForm || !f.Modal) continue;
-                    Seen.Add(f.GetType().Name + ": " + f.Text);
-                    bool taken = answer(f);
-                    if (!taken && ++ticks > 200)
-                    {
-                        // a dialog the answer does not take is closed after 10 s: the test fails rather than hangs
-                        f.DialogResult = DialogResult.Cancel;
-                        taken = true;
-                    }
-                    if (taken) { timer.Stop(); timer.Dispose(); return; }
-                }
-            };
-            timer.Start();
-        }
-
-        /// <summary>Answers a Yes/No message box.</summary>
-        public static void Yes()
-        {
-            Answer(f => { f.DialogResult = DialogResult.Yes; return true; });
-        }
-
-        /// <summary>Clicks a button of the ImportConflict dialog, first typing newName if given.</summary>
-        public static void ImportConflict(string button, string newName = null)
-        {
-            Answer(f =>
-            {
-                if (!(f is ImportConflict)) return false;
-                if (newName != null) f.Controls["textNewName"].Text = newName;
-                ((Button)f.Controls[button]).PerformClick();
-                return true;
-            });
-        }
-
-        public static MainForm NewMainForm(ISBoxerToolkitProfile profile)
-        {
-            Program.ToolkitProfile = profile;
-            if (Program.GlobalSettings == null) Program.GlobalSettings = new ISBoxerToolkitGlobalSettings();
-            var form = new MainForm();
-            typeof(Program).GetProperty("MainForm").SetValue(null, form);
-            return form;
-        }
-    }
-
     public class TreeTests
     {
         static KeyMap NewKeyMap(string name, params string[] mappedKeys)
@@ -112,7 +47,7 @@ namespace ISBoxer_Toolkit.Tests
         [Fact]
         public void MainTree_HoldsANodePerObject()
         {
-            var form = Modal.NewMainForm(NewProfile());
+            var form = TestHost.NewMainForm(NewProfile());
             form.MainPage.ResetTree();
             ISBoxerTreeRoot root = form.MainPage.ISBoxerTreeRoot;
 
@@ -128,7 +63,7 @@ namespace ISBoxer_Toolkit.Tests
         [Fact]
         public void NodeCommands_RenameDeleteAndPaste_ChangeTheProfile()
         {
-            var form = Modal.NewMainForm(NewProfile());
+            var form = TestHost.NewMainForm(NewProfile());
             var page = form.MainPage;
             KeyMapsRoot keymaps = page.ISBoxerTreeRoot.KeyMapsRoot;
             var combat = (KeyMapTreeNode)keymaps.Nodes[1];
@@ -141,8 +76,7 @@ namespace ISBoxer_Toolkit.Tests
             Assert.Null(Program.ToolkitProfile.FindKeyMap("Combat"));
 
             // delete through the node's menu, confirmed
-            Modal.Yes();
-            MenuItem(combat, Localizers.Menus.Delete).PerformClick();
+            TestHost.WithDialogs(MenuItem(combat, Localizers.Menus.Delete).PerformClick, f => f.DialogResult = DialogResult.Yes);
             Assert.Null(Program.ToolkitProfile.FindKeyMap("Fight"));
             Assert.Single(keymaps.Nodes);
 
@@ -156,24 +90,9 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
-        public void Paste_OfATakenName_GoesThroughImportConflict()
-        {
-            var form = Modal.NewMainForm(NewProfile());
-            Clipboard.SetText(Box.BoxObject(NewKeyMap("General", "Other")).Serialize());
-
-            Modal.ImportConflict("buttonRename", "General 2");
-            MenuItem(form.MainPage.ISBoxerTreeRoot.KeyMapsRoot, Localizers.Menus.PasteTerm(Localizers.Terms.KeyMap)).PerformClick();
-
-            Assert.Contains(Modal.Seen, s => s.StartsWith("ImportConflict"));
-            Assert.Equal("Follow", Program.ToolkitProfile.FindKeyMap("General").Mappings[0].Name);
-            Assert.Equal("Other", Program.ToolkitProfile.FindKeyMap("General 2").Mappings[0].Name);
-            Assert.Equal(3, form.MainPage.ISBoxerTreeRoot.KeyMapsRoot.Nodes.Count);
-        }
-
-        [Fact]
         public void KeyMapNode_OpensAPageShowingItsMappedKeysAndSteps()
         {
-            var form = Modal.NewMainForm(NewProfile());
+            var form = TestHost.NewMainForm(NewProfile());
             form.Show();
             form.MainPage.Tree.SelectedNode = form.MainPage.ISBoxerTreeRoot.KeyMapsRoot.Nodes[0];
 

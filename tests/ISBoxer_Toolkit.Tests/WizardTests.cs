@@ -38,12 +38,6 @@ namespace ISBoxer_Toolkit.Tests
             Program.GlobalSettings = new ISBoxerToolkitGlobalSettings();
         }
 
-        /// <summary>The wizards that add to the tree reach it through Program.MainForm, which start makes.</summary>
-        static void NewMainForm()
-        {
-            typeof(Program).GetProperty("MainForm").SetValue(null, new MainForm());
-        }
-
         static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
@@ -119,10 +113,9 @@ namespace ISBoxer_Toolkit.Tests
             wizard.pgCharacters.OnShow();
 
             bool accepted = true;
-            bool boxShown = WithMessageBoxDismissed(() => accepted = wizard.pgCharacters.OnNext());
+            Assert.Single(TestHost.WithDialogs(() => accepted = wizard.pgCharacters.OnNext()));
 
             Assert.False(accepted);
-            Assert.True(boxShown);
             Assert.Null(wizard.Characters);
             Assert.Equal(0, wizard.NumCharacters);
         }
@@ -237,7 +230,7 @@ namespace ISBoxer_Toolkit.Tests
         {
             FreshProfile();
             CharacterSet cset = AddCharacterSet("Trio", "One", "Two", "Three");
-            NewMainForm();
+            TestHost.NewMainForm(Program.ToolkitProfile);
             var wizard = new WindowLayoutWizard(cset, true);
             wizard.pgStylev2.OnShow();
             var styles = Field<WindowLayoutStylesControl>(wizard.pgStylev2, "windowLayoutStylesControl1");
@@ -260,7 +253,7 @@ namespace ISBoxer_Toolkit.Tests
             // a name a Window Layout already has is refused
             Program.ToolkitProfile.WindowLayouts.Add(new WindowLayout() { Name = "Trio" });
             bool accepted = true;
-            Assert.True(WithMessageBoxDismissed(() => accepted = wizard.pgName.OnNext()));
+            Assert.Single(TestHost.WithDialogs(() => accepted = wizard.pgName.OnNext()));
             Assert.False(accepted);
             Program.ToolkitProfile.WindowLayouts.Clear();
             Assert.True(wizard.pgName.OnNext());
@@ -278,7 +271,7 @@ namespace ISBoxer_Toolkit.Tests
             Program.ToolkitProfile.FindCharacter("Alpha").KnownGame = KnownGameEnum.EQ1;
             Program.ToolkitProfile.FindCharacter("Beta").KnownGame = KnownGameEnum.EQ1;
             Program.ToolkitProfile.FindCharacter("Gamma").KnownGame = KnownGameEnum.WoW;
-            NewMainForm();
+            TestHost.NewMainForm(Program.ToolkitProfile);
             var wizard = new ISBoxer_Toolkit.Forms.Wizards.VirtualFileWizard.VirtualFileWizard();
             Field<KnownGameSelectCombo>(wizard.pgGame, "knownGameSelectCombo1").RefreshGames(KnownGameEnum.EQ1);
             Assert.True(wizard.pgGame.OnNext());
@@ -321,43 +314,11 @@ namespace ISBoxer_Toolkit.Tests
             var wizard = new MappedKeyWizard();
             wizard.pgKeyMap.KeyMap = keymap;
 
-            var timer = new Timer() { Interval = 200 };
-            timer.Tick += (s, e) => { timer.Stop(); ((Button)wizard.CancelButton).PerformClick(); };
-            timer.Start();
-            DialogResult result = wizard.ShowDialog();
+            DialogResult result = DialogResult.None;
+            TestHost.WithDialogs(() => result = wizard.ShowDialog(), f => ((Button)f.CancelButton).PerformClick());
 
             Assert.Equal(DialogResult.Cancel, result);
             Assert.Empty(keymap.Mappings);
-        }
-
-        /// <summary>
-        /// Runs act, closing any message box it opens; true when one was shown.
-        /// </summary>
-        static bool WithMessageBoxDismissed(Action act)
-        {
-            bool shown = false;
-            var timer = new Timer() { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (f.Modal)
-                    {
-                        shown = true;
-                        f.Close();
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                act();
-            }
-            finally
-            {
-                timer.Stop();
-            }
-            return shown;
         }
     }
 }

@@ -92,7 +92,7 @@ namespace ISBoxer_Toolkit.Pages
 		{
 			OpenFileDialog od = new OpenFileDialog();
 			od.DefaultExt = "xml";
-			od.Filter = "XML files|*.xml|All Files|*.*";
+			od.Filter = "XML files|*.xml;*.XML|All Files|*.*";
 			od.RestoreDirectory = true;
 
 			if (od.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(od.FileName))
@@ -131,7 +131,7 @@ namespace ISBoxer_Toolkit.Pages
 
 			SaveFileDialog sd = new SaveFileDialog();
 			sd.DefaultExt = "xml";
-			sd.Filter = "XML files|*.xml|All Files|*.*";
+			sd.Filter = "XML files|*.xml;*.XML|All Files|*.*";
 			sd.RestoreDirectory = true;
 			if (sd.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(sd.FileName))
 			{

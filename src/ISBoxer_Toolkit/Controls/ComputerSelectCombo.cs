@@ -1,7 +1,4 @@
-using System;
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 
 using ISBoxer_Toolkit.Configs;
 
@@ -10,34 +7,14 @@ namespace ISBoxer_Toolkit.Controls
 	/// <summary>
 	/// Drop-down of the profile's Computers.
 	/// </summary>
-	public class ComputerSelectCombo : UserControl
+	public class ComputerSelectCombo : ComboPicker
 	{
-		private IContainer components = null;
-		private ComboBox comboItems;
-
-		public ComputerSelectCombo()
-		{
-			this.InitializeComponent();
-		}
-
 		/// <summary>
 		/// Refills the list from the profile and selects select; null selects nothing.
 		/// </summary>
 		public void RefreshComputers(Computer select)
 		{
-			this.comboItems.BeginUpdate();
-			this.comboItems.SelectedIndex = -1;
-			this.comboItems.Items.Clear();
-			if (Program.ToolkitProfile != null && Program.ToolkitProfile.Computers != null)
-			{
-				foreach (Computer item in Program.ToolkitProfile.Computers)
-				{
-					int i = this.comboItems.Items.Add(item);
-					if (select != null && item == select)
-						this.comboItems.SelectedIndex = i;
-				}
-			}
-			this.comboItems.EndUpdate();
+			this.RefreshItems(Program.ToolkitProfile != null ? Program.ToolkitProfile.Computers : null, select);
 		}
 
 		/// <summary>
@@ -46,41 +23,7 @@ namespace ISBoxer_Toolkit.Controls
 		[Browsable(false)]
 		public Computer SelectedComputer
 		{
-			get { return this.comboItems.SelectedItem as Computer; }
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.comboItems = new ComboBox();
-			this.SuspendLayout();
-			// 
-			// comboItems
-			// 
-			this.comboItems.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.comboItems.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboItems.FormattingEnabled = true;
-			this.comboItems.Location = new Point(0, 0);
-			this.comboItems.Name = "comboItems";
-			this.comboItems.Size = new Size(150, 21);
-			this.comboItems.TabIndex = 0;
-			// 
-			// ComputerSelectCombo
-			// 
-			this.AutoScaleDimensions = new SizeF(6F, 13F);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.Controls.Add(this.comboItems);
-			this.Name = "ComputerSelectCombo";
-			this.Size = new Size(150, 21);
-			this.ResumeLayout(false);
+			get { return this.SelectedItem as Computer; }
 		}
 	}
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 
 namespace ISBoxer_Toolkit.Controls
 {
@@ -10,16 +8,8 @@ namespace ISBoxer_Toolkit.Controls
 	/// Drop-down of the key names of this keyboard layout (by scan code), the navigation keys, the
 	/// mouse buttons and wheel, and optionally the buttons of the Inner Space input devices.
 	/// </summary>
-	public class ISKeyPickerCombo : UserControl
+	public class ISKeyPickerCombo : ComboPicker
 	{
-		private IContainer components = null;
-		private ComboBox comboKeys;
-
-		public ISKeyPickerCombo()
-		{
-			this.InitializeComponent();
-		}
-
 		/// <summary>
 		/// The chosen key; null when nothing is chosen.
 		/// </summary>
@@ -28,7 +18,7 @@ namespace ISBoxer_Toolkit.Controls
 		{
 			get
 			{
-				string name = this.comboKeys.SelectedItem as string;
+				string name = this.comboItems.SelectedItem as string;
 				if (string.IsNullOrEmpty(name))
 					return null;
 				return new ISKey(name);
@@ -45,8 +35,8 @@ namespace ISBoxer_Toolkit.Controls
 		/// </summary>
 		public void RefreshKeys(string select, bool includeInputDevices)
 		{
-			this.comboKeys.BeginUpdate();
-			this.comboKeys.Items.Clear();
+			this.comboItems.BeginUpdate();
+			this.comboItems.Items.Clear();
 
 			List<string> names = new List<string>();
 			// The same range GetScanCodeByName searches; codes without a name are skipped.
@@ -98,8 +88,8 @@ namespace ISBoxer_Toolkit.Controls
 			}
 
 			foreach (string name in names)
-				this.comboKeys.Items.Add(name);
-			this.comboKeys.EndUpdate();
+				this.comboItems.Items.Add(name);
+			this.comboItems.EndUpdate();
 
 			this.SelectKey(select);
 		}
@@ -112,52 +102,18 @@ namespace ISBoxer_Toolkit.Controls
 		{
 			if (string.IsNullOrEmpty(name))
 			{
-				this.comboKeys.SelectedIndex = -1;
+				this.comboItems.SelectedIndex = -1;
 				return;
 			}
-			for (int i = 0; i < this.comboKeys.Items.Count; i++)
+			for (int i = 0; i < this.comboItems.Items.Count; i++)
 			{
-				if (name.Equals((string)this.comboKeys.Items[i], StringComparison.InvariantCultureIgnoreCase))
+				if (name.Equals((string)this.comboItems.Items[i], StringComparison.InvariantCultureIgnoreCase))
 				{
-					this.comboKeys.SelectedIndex = i;
+					this.comboItems.SelectedIndex = i;
 					return;
 				}
 			}
-			this.comboKeys.SelectedIndex = this.comboKeys.Items.Add(name);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.comboKeys = new ComboBox();
-			this.SuspendLayout();
-			// 
-			// comboKeys
-			// 
-			this.comboKeys.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.comboKeys.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboKeys.FormattingEnabled = true;
-			this.comboKeys.Location = new Point(0, 0);
-			this.comboKeys.Name = "comboKeys";
-			this.comboKeys.Size = new Size(150, 21);
-			this.comboKeys.TabIndex = 0;
-			// 
-			// ISKeyPickerCombo
-			// 
-			this.AutoScaleDimensions = new SizeF(6F, 13F);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.Controls.Add(this.comboKeys);
-			this.Name = "ISKeyPickerCombo";
-			this.Size = new Size(150, 21);
-			this.ResumeLayout(false);
+			this.comboItems.SelectedIndex = this.comboItems.Items.Add(name);
 		}
 	}
 }

@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 
 using ISBoxer_Toolkit.Configs.KeyMaps;
 
@@ -10,35 +8,14 @@ namespace ISBoxer_Toolkit.Controls
 	/// <summary>
 	/// Drop-down of the profile's Key Maps.
 	/// </summary>
-	public class KeyMapPicker : UserControl
+	public class KeyMapPicker : ComboPicker
 	{
-		private IContainer components = null;
-		private ComboBox comboItems;
-
-		public KeyMapPicker()
-		{
-			this.InitializeComponent();
-			this.comboItems.SelectedIndexChanged += new EventHandler(this.comboItems_SelectedIndexChanged);
-		}
-
 		/// <summary>
 		/// Refills the list from the profile and selects select; null selects nothing.
 		/// </summary>
 		public void RefreshKeyMaps(KeyMap select)
 		{
-			this.comboItems.BeginUpdate();
-			this.comboItems.SelectedIndex = -1;
-			this.comboItems.Items.Clear();
-			if (Program.ToolkitProfile != null && Program.ToolkitProfile.KeyMaps != null)
-			{
-				foreach (KeyMap item in Program.ToolkitProfile.KeyMaps)
-				{
-					int i = this.comboItems.Items.Add(item);
-					if (select != null && item == select)
-						this.comboItems.SelectedIndex = i;
-				}
-			}
-			this.comboItems.EndUpdate();
+			this.RefreshItems(Program.ToolkitProfile != null ? Program.ToolkitProfile.KeyMaps : null, select);
 		}
 
 		/// <summary>
@@ -47,7 +24,7 @@ namespace ISBoxer_Toolkit.Controls
 		[Browsable(false)]
 		public KeyMap SelectedKeyMap
 		{
-			get { return this.comboItems.SelectedItem as KeyMap; }
+			get { return this.SelectedItem as KeyMap; }
 		}
 
 		/// <summary>
@@ -55,44 +32,10 @@ namespace ISBoxer_Toolkit.Controls
 		/// </summary>
 		public event EventHandler SelectedKeyMapChanged;
 
-		private void comboItems_SelectedIndexChanged(object sender, EventArgs e)
+		protected override void OnSelectedItemChanged(EventArgs e)
 		{
 			if (this.SelectedKeyMapChanged != null)
 				this.SelectedKeyMapChanged(this, e);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.comboItems = new ComboBox();
-			this.SuspendLayout();
-			// 
-			// comboItems
-			// 
-			this.comboItems.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.comboItems.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboItems.FormattingEnabled = true;
-			this.comboItems.Location = new Point(0, 0);
-			this.comboItems.Name = "comboItems";
-			this.comboItems.Size = new Size(150, 21);
-			this.comboItems.TabIndex = 0;
-			// 
-			// KeyMapPicker
-			// 
-			this.AutoScaleDimensions = new SizeF(6F, 13F);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.Controls.Add(this.comboItems);
-			this.Name = "KeyMapPicker";
-			this.Size = new Size(150, 21);
-			this.ResumeLayout(false);
 		}
 	}
 }

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Text;
-using System.Windows.Forms;
 
 using ISBoxer_Toolkit.Configs.KeyMaps;
 
@@ -12,18 +10,14 @@ namespace ISBoxer_Toolkit.Controls
 	/// Drop-down of the Mapped Key modes. The Default entry, which follows the Key Map, is only
 	/// offered after AddDefaultOption, and shows the mode it stands for.
 	/// </summary>
-	public class MappedKeyModePicker : UserControl
+	public class MappedKeyModePicker : ComboPicker
 	{
-		private IContainer components = null;
-		private ComboBox comboMode;
-
 		public MappedKeyModePicker()
 		{
-			this.InitializeComponent();
 			foreach (MappedKeyMode mode in Enum.GetValues(typeof(MappedKeyMode)))
 			{
 				if (mode != MappedKeyMode.Default)
-					this.comboMode.Items.Add(new ModeItem(mode, SplitWords(mode.ToString())));
+					this.comboItems.Items.Add(new ModeItem(mode, SplitWords(mode.ToString())));
 			}
 		}
 
@@ -63,9 +57,9 @@ namespace ISBoxer_Toolkit.Controls
 		public void AddDefaultOption(MappedKeyMode inherited)
 		{
 			MappedKeyMode selected = this.SelectedValue;
-			if (this.comboMode.Items.Count > 0 && ((ModeItem)this.comboMode.Items[0]).Mode == MappedKeyMode.Default)
-				this.comboMode.Items.RemoveAt(0);
-			this.comboMode.Items.Insert(0, new ModeItem(MappedKeyMode.Default, "Default (" + SplitWords(inherited.ToString()) + ")"));
+			if (this.comboItems.Items.Count > 0 && ((ModeItem)this.comboItems.Items[0]).Mode == MappedKeyMode.Default)
+				this.comboItems.Items.RemoveAt(0);
+			this.comboItems.Items.Insert(0, new ModeItem(MappedKeyMode.Default, "Default (" + SplitWords(inherited.ToString()) + ")"));
 			this.SelectedValue = selected;
 		}
 
@@ -78,57 +72,23 @@ namespace ISBoxer_Toolkit.Controls
 		{
 			get
 			{
-				ModeItem item = this.comboMode.SelectedItem as ModeItem;
+				ModeItem item = this.comboItems.SelectedItem as ModeItem;
 				if (item == null)
 					return MappedKeyMode.Default;
 				return item.Mode;
 			}
 			set
 			{
-				for (int i = 0; i < this.comboMode.Items.Count; i++)
+				for (int i = 0; i < this.comboItems.Items.Count; i++)
 				{
-					if (((ModeItem)this.comboMode.Items[i]).Mode == value)
+					if (((ModeItem)this.comboItems.Items[i]).Mode == value)
 					{
-						this.comboMode.SelectedIndex = i;
+						this.comboItems.SelectedIndex = i;
 						return;
 					}
 				}
-				this.comboMode.SelectedIndex = -1;
+				this.comboItems.SelectedIndex = -1;
 			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.comboMode = new ComboBox();
-			this.SuspendLayout();
-			// 
-			// comboMode
-			// 
-			this.comboMode.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.comboMode.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboMode.FormattingEnabled = true;
-			this.comboMode.Location = new Point(0, 0);
-			this.comboMode.Name = "comboMode";
-			this.comboMode.Size = new Size(150, 21);
-			this.comboMode.TabIndex = 0;
-			// 
-			// MappedKeyModePicker
-			// 
-			this.AutoScaleDimensions = new SizeF(6F, 13F);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.Controls.Add(this.comboMode);
-			this.Name = "MappedKeyModePicker";
-			this.Size = new Size(150, 21);
-			this.ResumeLayout(false);
 		}
 	}
 }

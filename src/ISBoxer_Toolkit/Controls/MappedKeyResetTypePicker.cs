@@ -1,7 +1,4 @@
-using System;
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 
 using ISBoxer_Toolkit.Configs.KeyMaps;
 
@@ -10,16 +7,11 @@ namespace ISBoxer_Toolkit.Controls
 	/// <summary>
 	/// Drop-down of the ways a Mapped Key's steps are reset.
 	/// </summary>
-	public class MappedKeyResetTypePicker : UserControl
+	public class MappedKeyResetTypePicker : ComboPicker
 	{
-		private IContainer components = null;
-		private ComboBox comboValue;
-
 		public MappedKeyResetTypePicker()
 		{
-			this.InitializeComponent();
-			foreach (MappedKeyResetType value in Enum.GetValues(typeof(MappedKeyResetType)))
-				this.comboValue.Items.Add(value);
+			this.AddEnumValues(typeof(MappedKeyResetType));
 		}
 
 		/// <summary>
@@ -28,50 +20,8 @@ namespace ISBoxer_Toolkit.Controls
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public MappedKeyResetType SelectedValue
 		{
-			get
-			{
-				if (this.comboValue.SelectedItem == null)
-					return (MappedKeyResetType)this.comboValue.Items[0];
-				return (MappedKeyResetType)this.comboValue.SelectedItem;
-			}
-			set
-			{
-				this.comboValue.SelectedItem = value;
-			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.comboValue = new ComboBox();
-			this.SuspendLayout();
-			// 
-			// comboValue
-			// 
-			this.comboValue.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.comboValue.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboValue.FormattingEnabled = true;
-			this.comboValue.Location = new Point(0, 0);
-			this.comboValue.Name = "comboValue";
-			this.comboValue.Size = new Size(150, 21);
-			this.comboValue.TabIndex = 0;
-			// 
-			// MappedKeyResetTypePicker
-			// 
-			this.AutoScaleDimensions = new SizeF(6F, 13F);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.Controls.Add(this.comboValue);
-			this.Name = "MappedKeyResetTypePicker";
-			this.Size = new Size(150, 21);
-			this.ResumeLayout(false);
+			get { return (MappedKeyResetType)this.SelectedItemOrFirst; }
+			set { this.SelectedItem = value; }
 		}
 	}
 }

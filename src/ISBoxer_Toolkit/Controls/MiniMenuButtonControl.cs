@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 
 using MenuMan = ISBoxer_Toolkit.Configs.MenuMan;
@@ -12,13 +11,8 @@ namespace ISBoxer_Toolkit.Controls
 	/// Menus with their buttons to pick from (and "all buttons" of each when AllowAllButtons is
 	/// set); a reference can also be dropped on the box.
 	/// </summary>
-	public class MiniMenuButtonControl : UserControl
+	public class MiniMenuButtonControl : MiniPickerControl
 	{
-		private IContainer components = null;
-		private TextBox textMenuButton;
-		private Button buttonPicker;
-		private ContextMenuStrip menuPicker;
-
 		/// <summary>
 		/// NumButton value that stands for every button of the Menu or Button Set.
 		/// </summary>
@@ -26,7 +20,6 @@ namespace ISBoxer_Toolkit.Controls
 
 		public MiniMenuButtonControl()
 		{
-			this.InitializeComponent();
 			this.MenuButton = null;
 		}
 
@@ -58,9 +51,9 @@ namespace ISBoxer_Toolkit.Controls
 		private void UpdateText()
 		{
 			if (string.IsNullOrEmpty(this._MenuButton.MenuButtonSetString) && string.IsNullOrEmpty(this._MenuButton.MenuString))
-				this.textMenuButton.Text = string.Empty;
+				this.textValue.Text = string.Empty;
 			else
-				this.textMenuButton.Text = this._MenuButton.ToString();
+				this.textValue.Text = this._MenuButton.ToString();
 		}
 
 		private void Pick(MenuMan.MenuButtonLooseRef picked)
@@ -88,9 +81,8 @@ namespace ISBoxer_Toolkit.Controls
 			}
 		}
 
-		private void buttonPicker_Click(object sender, EventArgs e)
+		protected override void FillMenu(ToolStripItemCollection items)
 		{
-			this.menuPicker.Items.Clear();
 			if (Program.ToolkitProfile != null)
 			{
 				ToolStripMenuItem sets = new ToolStripMenuItem("Menu Button Sets");
@@ -103,7 +95,7 @@ namespace ISBoxer_Toolkit.Controls
 						sets.DropDownItems.Add(item);
 					}
 				}
-				this.menuPicker.Items.Add(sets);
+				items.Add(sets);
 
 				ToolStripMenuItem menus = new ToolStripMenuItem("Menus");
 				if (Program.ToolkitProfile.Menus != null)
@@ -126,79 +118,18 @@ namespace ISBoxer_Toolkit.Controls
 						menus.DropDownItems.Add(item);
 					}
 				}
-				this.menuPicker.Items.Add(menus);
+				items.Add(menus);
 			}
-			this.menuPicker.Show(this.buttonPicker, new Point(0, this.buttonPicker.Height));
 		}
 
-		private void textMenuButton_DragEnter(object sender, DragEventArgs e)
+		protected override Type DropType
 		{
-			if (e.Data.GetDataPresent(typeof(MenuMan.MenuButtonLooseRef)))
-				e.Effect = DragDropEffects.Copy;
-			else
-				e.Effect = DragDropEffects.None;
+			get { return typeof(MenuMan.MenuButtonLooseRef); }
 		}
 
-		private void textMenuButton_DragDrop(object sender, DragEventArgs e)
+		protected override void OnDropped(object dropped)
 		{
-			MenuMan.MenuButtonLooseRef mblr = e.Data.GetData(typeof(MenuMan.MenuButtonLooseRef)) as MenuMan.MenuButtonLooseRef;
-			if (mblr == null)
-				return;
-			this.Pick(new MenuMan.MenuButtonLooseRef(mblr));
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.components = new Container();
-			this.textMenuButton = new TextBox();
-			this.buttonPicker = new Button();
-			this.menuPicker = new ContextMenuStrip(this.components);
-			this.SuspendLayout();
-			// 
-			// textMenuButton
-			// 
-			this.textMenuButton.AllowDrop = true;
-			this.textMenuButton.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			this.textMenuButton.Location = new Point(0, 0);
-			this.textMenuButton.Name = "textMenuButton";
-			this.textMenuButton.ReadOnly = true;
-			this.textMenuButton.Size = new Size(138, 20);
-			this.textMenuButton.TabIndex = 0;
-			this.textMenuButton.DragDrop += new DragEventHandler(this.textMenuButton_DragDrop);
-			this.textMenuButton.DragEnter += new DragEventHandler(this.textMenuButton_DragEnter);
-			// 
-			// buttonPicker
-			// 
-			this.buttonPicker.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
-			this.buttonPicker.Font = new Font("Microsoft Sans Serif", 6F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			this.buttonPicker.Location = new Point(118, 3);
-			this.buttonPicker.Name = "buttonPicker";
-			this.buttonPicker.Size = new Size(17, 14);
-			this.buttonPicker.TabIndex = 1;
-			this.buttonPicker.Text = "<";
-			this.buttonPicker.TextAlign = ContentAlignment.TopCenter;
-			this.buttonPicker.UseVisualStyleBackColor = true;
-			this.buttonPicker.Click += new EventHandler(this.buttonPicker_Click);
-			// 
-			// MiniMenuButtonControl
-			// 
-			this.AutoScaleDimensions = new SizeF(6F, 13F);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.Controls.Add(this.buttonPicker);
-			this.Controls.Add(this.textMenuButton);
-			this.Name = "MiniMenuButtonControl";
-			this.Size = new Size(138, 19);
-			this.ResumeLayout(false);
-			this.PerformLayout();
+			this.Pick(new MenuMan.MenuButtonLooseRef((MenuMan.MenuButtonLooseRef)dropped));
 		}
 	}
 }

@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 
 using ISBoxer_Toolkit.Configs;
 
@@ -10,35 +8,14 @@ namespace ISBoxer_Toolkit.Controls
 	/// <summary>
 	/// Drop-down of the profile's Repeater Profiles.
 	/// </summary>
-	public class RepeaterProfileSelectCombo : UserControl
+	public class RepeaterProfileSelectCombo : ComboPicker
 	{
-		private IContainer components = null;
-		private ComboBox comboItems;
-
-		public RepeaterProfileSelectCombo()
-		{
-			this.InitializeComponent();
-			this.comboItems.SelectedIndexChanged += new EventHandler(this.comboItems_SelectedIndexChanged);
-		}
-
 		/// <summary>
 		/// Refills the list from the profile and selects select; null selects nothing.
 		/// </summary>
 		public void RefreshProfiles(RepeaterProfile select)
 		{
-			this.comboItems.BeginUpdate();
-			this.comboItems.SelectedIndex = -1;
-			this.comboItems.Items.Clear();
-			if (Program.ToolkitProfile != null && Program.ToolkitProfile.RepeaterProfiles != null)
-			{
-				foreach (RepeaterProfile item in Program.ToolkitProfile.RepeaterProfiles)
-				{
-					int i = this.comboItems.Items.Add(item);
-					if (select != null && item == select)
-						this.comboItems.SelectedIndex = i;
-				}
-			}
-			this.comboItems.EndUpdate();
+			this.RefreshItems(Program.ToolkitProfile != null ? Program.ToolkitProfile.RepeaterProfiles : null, select);
 		}
 
 		/// <summary>
@@ -47,7 +24,7 @@ namespace ISBoxer_Toolkit.Controls
 		[Browsable(false)]
 		public RepeaterProfile SelectedProfile
 		{
-			get { return this.comboItems.SelectedItem as RepeaterProfile; }
+			get { return this.SelectedItem as RepeaterProfile; }
 		}
 
 		/// <summary>
@@ -55,44 +32,10 @@ namespace ISBoxer_Toolkit.Controls
 		/// </summary>
 		public event EventHandler SelectedProfileChanged;
 
-		private void comboItems_SelectedIndexChanged(object sender, EventArgs e)
+		protected override void OnSelectedItemChanged(EventArgs e)
 		{
 			if (this.SelectedProfileChanged != null)
 				this.SelectedProfileChanged(this, e);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.comboItems = new ComboBox();
-			this.SuspendLayout();
-			// 
-			// comboItems
-			// 
-			this.comboItems.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.comboItems.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboItems.FormattingEnabled = true;
-			this.comboItems.Location = new Point(0, 0);
-			this.comboItems.Name = "comboItems";
-			this.comboItems.Size = new Size(150, 21);
-			this.comboItems.TabIndex = 0;
-			// 
-			// RepeaterProfileSelectCombo
-			// 
-			this.AutoScaleDimensions = new SizeF(6F, 13F);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.Controls.Add(this.comboItems);
-			this.Name = "RepeaterProfileSelectCombo";
-			this.Size = new Size(150, 21);
-			this.ResumeLayout(false);
 		}
 	}
 }

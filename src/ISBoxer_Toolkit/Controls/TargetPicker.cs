@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
 
 using ISBoxer_Toolkit.Configs;
@@ -12,15 +11,12 @@ namespace ISBoxer_Toolkit.Controls
 	/// the last used Character Set and the profile's Relay Groups. Any other text typed in is kept
 	/// as the target as it stands.
 	/// </summary>
-	public class TargetPicker : UserControl
+	public class TargetPicker : ComboPicker
 	{
-		private IContainer components = null;
-		private ComboBox comboTarget;
-
 		public TargetPicker()
 		{
 			this.IncludeRelayGroups = true;
-			this.InitializeComponent();
+			this.comboItems.DropDownStyle = ComboBoxStyle.DropDown;
 		}
 
 		#region Nested Types
@@ -75,12 +71,12 @@ namespace ISBoxer_Toolkit.Controls
 			{
 				get
 				{
-					Target item = this.comboTarget.SelectedItem as Target;
-					if (item != null && item.DisplayText == this.comboTarget.Text)
+					Target item = this.comboItems.SelectedItem as Target;
+					if (item != null && item.DisplayText == this.comboItems.Text)
 						return item;
-					if (string.IsNullOrEmpty(this.comboTarget.Text))
+					if (string.IsNullOrEmpty(this.comboItems.Text))
 						return null;
-					return new Target(this.comboTarget.Text, this.comboTarget.Text);
+					return new Target(this.comboItems.Text, this.comboItems.Text);
 				}
 				set
 				{
@@ -132,9 +128,9 @@ namespace ISBoxer_Toolkit.Controls
 			public void RefreshTargets(string select, bool includeLocal)
 			{
 				this.IncludeLocal = includeLocal;
-				this.comboTarget.BeginUpdate();
-				this.comboTarget.SelectedIndex = -1;
-				this.comboTarget.Items.Clear();
+				this.comboItems.BeginUpdate();
+				this.comboItems.SelectedIndex = -1;
+				this.comboItems.Items.Clear();
 
 				if (this.AllowSelf)
 					this.AddTarget("self", "self");
@@ -164,63 +160,30 @@ namespace ISBoxer_Toolkit.Controls
 					}
 				}
 
-				this.comboTarget.Text = string.Empty;
+				this.comboItems.Text = string.Empty;
 				if (!string.IsNullOrEmpty(select))
 				{
-					for (int i = 0; i < this.comboTarget.Items.Count; i++)
+					for (int i = 0; i < this.comboItems.Items.Count; i++)
 					{
-						Target t = (Target)this.comboTarget.Items[i];
+						Target t = (Target)this.comboItems.Items[i];
 						if (t.TargetString.Equals(select, StringComparison.InvariantCultureIgnoreCase))
 						{
-							this.comboTarget.SelectedIndex = i;
+							this.comboItems.SelectedIndex = i;
 							break;
 						}
 					}
-					if (this.comboTarget.SelectedIndex < 0)
-						this.comboTarget.Text = select;
+					if (this.comboItems.SelectedIndex < 0)
+						this.comboItems.Text = select;
 				}
-				this.comboTarget.EndUpdate();
+				this.comboItems.EndUpdate();
 			}
 		#endregion Public Methods
 
 		#region Private Methods
 			private void AddTarget(string target, string display)
 			{
-				this.comboTarget.Items.Add(new Target(target, display));
+				this.comboItems.Items.Add(new Target(target, display));
 			}
 		#endregion Private Methods
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.comboTarget = new ComboBox();
-			this.SuspendLayout();
-			// 
-			// comboTarget
-			// 
-			this.comboTarget.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-			this.comboTarget.FormattingEnabled = true;
-			this.comboTarget.Location = new Point(0, 0);
-			this.comboTarget.Name = "comboTarget";
-			this.comboTarget.Size = new Size(150, 21);
-			this.comboTarget.TabIndex = 0;
-			// 
-			// TargetPicker
-			// 
-			this.AutoScaleDimensions = new SizeF(6F, 13F);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.Controls.Add(this.comboTarget);
-			this.Name = "TargetPicker";
-			this.Size = new Size(150, 21);
-			this.ResumeLayout(false);
-		}
 	}
 }

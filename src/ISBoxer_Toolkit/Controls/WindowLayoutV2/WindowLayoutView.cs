@@ -144,42 +144,39 @@ namespace ISBoxer_Toolkit.Controls.WindowLayoutV2
 
             public bool GetSnapToX(WindowLayoutRegionControl control, int from, out int snaptoX)
             {
-                List<int> edges = new List<int>();
-                foreach (WindowLayoutRegionControl wlrc in this.Regions)
-                {
-                    if (wlrc == control)
-                        continue;
-                    edges.Add(wlrc.WindowLayoutPoint.VirtualPoint.X);
-                    edges.Add(wlrc.WindowLayoutPoint.VirtualPoint.X + wlrc.WindowLayoutSize.VirtualSize.Width);
-                }
-                foreach (WindowLayoutScreenControl sc in this.Screens)
-                {
-                    edges.Add(sc.Screen.Bounds.Left);
-                    edges.Add(sc.Screen.Bounds.Right);
-                }
-                return this.GetSnapTo(edges, from, out snaptoX);
+                return this.GetSnapTo(this.GetEdges(control, false), from, out snaptoX);
             }
 
             public bool GetSnapToY(WindowLayoutRegionControl control, int from, out int snaptoY)
+            {
+                return this.GetSnapTo(this.GetEdges(control, true), from, out snaptoY);
+            }
+        #endregion Public Methods
+
+        #region Private Methods
+            /// <summary>
+            /// The left and right (vertical: top and bottom) edges, in virtual pixels, of the
+            /// regions other than control and of the screens.
+            /// </summary>
+            private List<int> GetEdges(WindowLayoutRegionControl control, bool vertical)
             {
                 List<int> edges = new List<int>();
                 foreach (WindowLayoutRegionControl wlrc in this.Regions)
                 {
                     if (wlrc == control)
                         continue;
-                    edges.Add(wlrc.WindowLayoutPoint.VirtualPoint.Y);
-                    edges.Add(wlrc.WindowLayoutPoint.VirtualPoint.Y + wlrc.WindowLayoutSize.VirtualSize.Height);
+                    Rectangle r = new Rectangle(wlrc.WindowLayoutPoint.VirtualPoint, wlrc.WindowLayoutSize.VirtualSize);
+                    edges.Add(vertical ? r.Top : r.Left);
+                    edges.Add(vertical ? r.Bottom : r.Right);
                 }
                 foreach (WindowLayoutScreenControl sc in this.Screens)
                 {
-                    edges.Add(sc.Screen.Bounds.Top);
-                    edges.Add(sc.Screen.Bounds.Bottom);
+                    edges.Add(vertical ? sc.Screen.Bounds.Top : sc.Screen.Bounds.Left);
+                    edges.Add(vertical ? sc.Screen.Bounds.Bottom : sc.Screen.Bounds.Right);
                 }
-                return this.GetSnapTo(edges, from, out snaptoY);
+                return edges;
             }
-        #endregion Public Methods
 
-        #region Private Methods
             /// <summary>
             /// The nearest edge within SnapDistance control pixels of from; from itself when none.
             /// </summary>

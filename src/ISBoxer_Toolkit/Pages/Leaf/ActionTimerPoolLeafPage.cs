@@ -11,7 +11,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 	/// Page for one Action Timer Pool: its description, how many timers it may hold and whether
 	/// timers are removed from the back end when it is full.
 	/// </summary>
-	public class ActionTimerPoolLeafPage : ISBoxerPageBase
+	public class ActionTimerPoolLeafPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelMaxTimers;
@@ -29,9 +29,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			InitializeComponent();
 			labelDescription.Text = Localizers.Pages.DescriptionOfTerm(Localizers.Terms.ActionTimerPool);
 
-			ContextMenuStrip = new ContextMenuStrip();
-			ContextMenuStrip.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			ContextMenuStrip.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -48,24 +46,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			ActionTimerPool.MaxTimers = (uint)numMaxTimers.Value;
 			ActionTimerPool.BackEndRemoval = checkBackEndRemoval.Checked;
 			ActionTimerPool.Description = richDescription.Text;
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
 		}
 
 		protected override void Dispose(bool disposing)

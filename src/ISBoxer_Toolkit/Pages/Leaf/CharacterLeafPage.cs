@@ -11,7 +11,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 	/// Page for one Character: its in-game name, server and account names, the game and game
 	/// profile it launches with, its known game, and the broadcast and video feed options.
 	/// </summary>
-	public class CharacterLeafPage : ISBoxerPageBase
+	public class CharacterLeafPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelActualName;
@@ -41,9 +41,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			labelGame.Text = Localizers.Terms.Game;
 			labelGameProfile.Text = Localizers.Terms.GameProfile;
 
-			ContextMenuStrip = new ContextMenuStrip();
-			ContextMenuStrip.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			ContextMenuStrip.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
+			AddUndoApplyMenu();
 
 			gameSelectCombo1.OnSelectedGameChanged += new EventHandler(gameSelectCombo1_OnSelectedGameChanged);
 			ResetChanges();
@@ -110,24 +108,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			Character.KnownGame = knownGameSelectCombo1.SelectedGame;
 			Character.MuteBroadcasts = checkMuteBroadcasts.Checked;
 			Character.VideoFeedViewersPermanent = checkVideoFeedViewersPermanent.Checked;
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
 		}
 
 		protected override void Dispose(bool disposing)

@@ -10,7 +10,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 	/// Page for one Computer: how to reach it (host and port), its Inner Space uplink name and its
 	/// processor count.
 	/// </summary>
-	public class ComputerLeafPage : ISBoxerPageBase
+	public class ComputerLeafPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelHost;
@@ -30,9 +30,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			Computer = computer;
 			InitializeComponent();
 
-			ContextMenuStrip = new ContextMenuStrip();
-			ContextMenuStrip.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			ContextMenuStrip.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -51,24 +49,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			Computer.Port = (ushort)numPort.Value;
 			Computer.UplinkName = textUplinkName.Text;
 			Computer.ProcessorCount = (int)numProcessorCount.Value;
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
 		}
 
 		protected override void Dispose(bool disposing)

@@ -11,7 +11,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 	/// Page for one Cryptic Macro: its commands, the key combination that runs it in game, and its
 	/// description.
 	/// </summary>
-	public class CrypticMacroPage : ISBoxerPageBase
+	public class CrypticMacroPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelCommands;
@@ -31,9 +31,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			labelCombo.Text = Localizers.Terms.KeyCombination;
 			labelDescription.Text = Localizers.Pages.DescriptionOfTerm(Localizers.Terms.CrypticMacro);
 
-			ContextMenuStrip = new ContextMenuStrip();
-			ContextMenuStrip.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			ContextMenuStrip.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -50,24 +48,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			CrypticMacro.MacroCommands = textCommands.Text;
 			CrypticMacro.Combo = hotkeyCombo.FullHotkey;
 			CrypticMacro.Description = richDescription.Text;
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
 		}
 
 		protected override void Dispose(bool disposing)

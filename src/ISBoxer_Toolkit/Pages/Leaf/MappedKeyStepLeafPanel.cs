@@ -228,16 +228,15 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 		/// <summary>
 		/// One Action; its page is the Action's own page, which keeps the label up to date.
 		/// </summary>
-		public class MappedKeyActionTreeNode : ISBoxerTreeNode
+		public class MappedKeyActionTreeNode : DeletableTreeNode
 		{
 			public MappedKeyAction Action { get; private set; }
 
 			public MappedKeyActionTreeNode(IPropertyTreePanel panel, MappedKeyAction action)
-				: base(panel)
+				: base(panel, action.ToString(), action)
 			{
 				Action = action;
 				Tag = action;
-				Text = action.ToString();
 				WikiHelpURL = "Actions";
 			}
 
@@ -250,38 +249,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			public override ISBoxerPageBase GetPage()
 			{
 				return Action.GetPage(this);
-			}
-
-			public override object GetObject()
-			{
-				return Action;
-			}
-
-			public override bool OnDelete()
-			{
-				return true;
-			}
-
-			void OnDelete(object sender, EventArgs e)
-			{
-				if (OnDelete()) Remove();
-			}
-
-			public override ContextMenuStrip ContextMenuStrip
-			{
-				get
-				{
-					ContextMenuStrip menu = new ContextMenuStrip();
-					menu.Items.Add(Localizers.Menus.Delete, null, OnDelete);
-					menu.Items.Add("-");
-					menu.Items.Add(Localizers.Menus.MoveUp, null, OnMoveUp);
-					menu.Items.Add(Localizers.Menus.MoveDown, null, OnMoveDown);
-					return menu;
-				}
-				set
-				{
-					base.ContextMenuStrip = value;
-				}
 			}
 		}
 	}

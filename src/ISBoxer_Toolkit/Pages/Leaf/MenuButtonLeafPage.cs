@@ -16,7 +16,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 	/// overrides the Menu Template (colours, opacity, border, images, font). An unchecked box
 	/// leaves that part to the template.
 	/// </summary>
-	public class MenuButtonLeafPage : ISBoxerPageBase
+	public class MenuButtonLeafPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelText;
@@ -53,9 +53,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			foreach (ActionMode mode in Enum.GetValues(typeof(ActionMode)))
 				comboMode.Items.Add(mode);
 
-			ContextMenuStrip = new ContextMenuStrip();
-			ContextMenuStrip.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			ContextMenuStrip.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -140,24 +138,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 
 			if (ISBoxerTreeNode != null)
 				ISBoxerTreeNode.Text = MenuButtonSetLeafPanel.ButtonText(ISBoxerTreeNode.Index, b);
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
 		}
 
 		void colorButtonBackground_MouseClick(object sender, MouseEventArgs e)

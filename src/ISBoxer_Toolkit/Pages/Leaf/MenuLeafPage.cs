@@ -13,7 +13,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 	/// Page for one Menu: the Menu Template, Button Set and Hotkey Set it uses (by name), its
 	/// position, whether its hotkeys bind softly, and its description.
 	/// </summary>
-	public class MenuLeafPage : ISBoxerPageBase
+	public class MenuLeafPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelTemplate;
@@ -42,9 +42,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			labelHotkeySet.Text = Localizers.Terms.HotkeySet;
 			labelDescription.Text = Localizers.Pages.DescriptionOfTerm(Localizers.Terms.Menu);
 
-			ContextMenuStrip = new ContextMenuStrip();
-			ContextMenuStrip.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			ContextMenuStrip.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -101,24 +99,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			Menu.Y = (int)numY.Value;
 			Menu.BindSoft = checkBindSoft.Checked;
 			Menu.Description = richDescription.Text;
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
 		}
 
 		protected override void Dispose(bool disposing)

@@ -13,7 +13,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 	/// row each. The rows edit copies; nothing reaches the owner until ApplyChanges or Finish.
 	/// A Variable Keystroke dragged from the main tree adds a row for it.
 	/// </summary>
-	public class VariableKeystrokeInstancesLeafPage : ISBoxerPageBase
+	public class VariableKeystrokeInstancesLeafPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelVariableKeystrokes;
@@ -36,9 +36,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 		public VariableKeystrokeInstancesLeafPage(Character character)
 			: this()
 		{
-			ContextMenuStrip = new ContextMenuStrip();
-			ContextMenuStrip.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			ContextMenuStrip.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
+			AddUndoApplyMenu();
 			SetCharacter(character);
 		}
 
@@ -126,24 +124,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 		{
 			if (Owner == null) return;
 			Owner.VariableKeystrokeInstances = VariableKeystrokeInstances;
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
 		}
 
 		protected override void Dispose(bool disposing)

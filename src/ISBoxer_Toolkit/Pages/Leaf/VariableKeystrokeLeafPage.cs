@@ -11,7 +11,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 	/// Page for one Variable Keystroke: its category and sub-category, its default key combination
 	/// and its description.
 	/// </summary>
-	public class VariableKeystrokeLeafPage : ISBoxerPageBase
+	public class VariableKeystrokeLeafPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelCategory;
@@ -32,9 +32,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			InitializeComponent();
 			labelDescription.Text = Localizers.Pages.DescriptionOfTerm(Localizers.Terms.VariableKeystroke);
 
-			ContextMenuStrip = new ContextMenuStrip();
-			ContextMenuStrip.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			ContextMenuStrip.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -53,24 +51,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			VariableKeystroke.SubCategory = textSubCategory.Text;
 			VariableKeystroke.DefaultValue = hotkeyDefaultValue.FullHotkey;
 			VariableKeystroke.Description = richDescription.Text;
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
 		}
 
 		protected override void Dispose(bool disposing)

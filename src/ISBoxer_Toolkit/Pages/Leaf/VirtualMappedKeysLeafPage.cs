@@ -14,7 +14,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 	/// into another for that owner. The list holds copies; nothing reaches the owner until
 	/// ApplyChanges or Finish.
 	/// </summary>
-	public class VirtualMappedKeysLeafPage : ISBoxerPageBase
+	public class VirtualMappedKeysLeafPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelVirtualMappedKeys;
@@ -51,9 +51,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 		public VirtualMappedKeysLeafPage(Character character)
 			: this()
 		{
-			ContextMenuStrip = new ContextMenuStrip();
-			ContextMenuStrip.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			ContextMenuStrip.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
+			AddUndoApplyMenu();
 			SetCharacter(character);
 		}
 
@@ -174,24 +172,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 		{
 			if (Owner == null) return;
 			Owner.VirtualMappedKeys = VirtualMappedKeys;
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
 		}
 
 		protected override void Dispose(bool disposing)

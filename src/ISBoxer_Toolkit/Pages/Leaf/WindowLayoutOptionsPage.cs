@@ -12,7 +12,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 	/// focus follows the mouse and clicks, Video FX use, the wheel switcher key, the roll-over
 	/// style and the description.
 	/// </summary>
-	public class WindowLayoutOptionsPage : ISBoxerPageBase
+	public class WindowLayoutOptionsPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelSwapMode;
@@ -50,9 +50,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			foreach (WindowLayout.FocusClickModeEnum mode in Enum.GetValues(typeof(WindowLayout.FocusClickModeEnum)))
 				comboFocusClickMode.Items.Add(mode);
 
-			ContextMenuStrip = new ContextMenuStrip();
-			ContextMenuStrip.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			ContextMenuStrip.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -93,24 +91,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 				Frames = (uint)numRolloverFrames.Value,
 			};
 			WindowLayout.Description = richDescription.Text;
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
 		}
 
 		protected override void Dispose(bool disposing)

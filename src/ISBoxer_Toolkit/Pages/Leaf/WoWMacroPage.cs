@@ -13,7 +13,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 	/// its commands, its button name, the key combination that clicks it, the FTL options and its
 	/// description.
 	/// </summary>
-	public class WoWMacroPage : ISBoxerPageBase
+	public class WoWMacroPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelPreCommand;
@@ -46,9 +46,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 				comboPreCommand.Items.Add(pc);
 			}
 
-			ContextMenuStrip = new ContextMenuStrip();
-			ContextMenuStrip.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			ContextMenuStrip.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -76,24 +74,6 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			WoWMacro.UseFTLModifiers = checkUseFTLModifiers.Checked;
 			WoWMacro.AllowCustomModifiers = ftlPicker1.FTLModifierSet;
 			WoWMacro.Description = richDescription.Text;
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
 		}
 
 		protected override void Dispose(bool disposing)

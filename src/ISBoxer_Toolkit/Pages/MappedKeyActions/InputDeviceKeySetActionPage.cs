@@ -13,7 +13,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 	/// Editor page for an Input Device Key Set Action: the Target, the input device and the key set
 	/// that the device switches to.
 	/// </summary>
-	public class InputDeviceKeySetActionPage : ISBoxerPageBase
+	public class InputDeviceKeySetActionPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelTarget;
@@ -36,10 +36,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			InitializeComponent();
 			labelTarget.Text = Localizers.Terms.Target;
 
-			ContextMenuStrip cms = new ContextMenuStrip();
-			cms.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			cms.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
-			ContextMenuStrip = cms;
+			AddUndoApplyMenu();
 
 			comboInputDevice.TextChanged += new EventHandler(comboInputDevice_TextChanged);
 			ResetChanges();
@@ -98,24 +95,6 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			InputDeviceKeySetAction.InputDevice = comboInputDevice.Text;
 			InputDeviceKeySetAction.KeySet = comboKeySet.Text;
 			ISBoxerTreeNode.Text = InputDeviceKeySetAction.ToString();
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
 		}
 
 		protected override void Dispose(bool disposing)

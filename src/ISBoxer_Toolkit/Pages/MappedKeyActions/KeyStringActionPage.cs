@@ -12,7 +12,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 	/// Editor page for a Key String Action: the Target, the text to type and whether the text goes
 	/// through the clipboard.
 	/// </summary>
-	public class KeyStringActionPage : ISBoxerPageBase
+	public class KeyStringActionPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelTarget;
@@ -34,10 +34,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			InitializeComponent();
 			labelTarget.Text = Localizers.Terms.Target;
 
-			ContextMenuStrip cms = new ContextMenuStrip();
-			cms.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			cms.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
-			ContextMenuStrip = cms;
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -55,24 +52,6 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			KeyStringAction.Text = textString.Text;
 			KeyStringAction.FillClipboard = checkFillClipboard.Checked;
 			ISBoxerTreeNode.Text = KeyStringAction.ToString();
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -14,7 +14,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 	/// Editor page for a Repeater List Action: the Target, whether the keys form a white list, a
 	/// black list or clear the list, and the keys selected.
 	/// </summary>
-	public class RepeaterListActionPage : ISBoxerPageBase
+	public class RepeaterListActionPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelTarget;
@@ -47,10 +47,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 				listKeys.Items.Add(sc);
 			}
 
-			ContextMenuStrip cms = new ContextMenuStrip();
-			cms.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			cms.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
-			ContextMenuStrip = cms;
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -126,24 +123,6 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			else
 				RepeaterListAction.WhiteOrBlackList = SelectedKeys;
 			ISBoxerTreeNode.Text = RepeaterListAction.ToString();
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
 		}
 
 		protected override void Dispose(bool disposing)

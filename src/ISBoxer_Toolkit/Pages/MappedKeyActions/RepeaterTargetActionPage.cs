@@ -12,7 +12,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 	/// Editor page for a Repeater Target Action: the Target whose Repeater changes, the target it
 	/// repeats to, and whether local input is blocked.
 	/// </summary>
-	public class RepeaterTargetActionPage : ISBoxerPageBase
+	public class RepeaterTargetActionPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelTarget;
@@ -34,10 +34,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			InitializeComponent();
 			labelTarget.Text = Localizers.Terms.Target;
 
-			ContextMenuStrip cms = new ContextMenuStrip();
-			cms.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			cms.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
-			ContextMenuStrip = cms;
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -55,24 +52,6 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			RepeaterTargetAction.RepeaterTarget = targetPickerRepeater.SelectedTargetString;
 			RepeaterTargetAction.BlockLocal = checkBlockLocal.Checked;
 			ISBoxerTreeNode.Text = RepeaterTargetAction.ToString();
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -13,7 +13,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 	/// Editor page for a Set Variable Keystroke Action: the Target, the Variable Keystroke and the
 	/// key combination it is set to.
 	/// </summary>
-	public class SetVariableKeystrokeActionPage : ISBoxerPageBase
+	public class SetVariableKeystrokeActionPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelTarget;
@@ -38,42 +38,15 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			labelVariableKeystroke.Text = Localizers.Terms.VariableKeystroke;
 			labelCombo.Text = Localizers.Terms.KeyCombination;
 
-			ContextMenuStrip cms = new ContextMenuStrip();
-			cms.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			cms.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
-			ContextMenuStrip = cms;
+			AddUndoApplyMenu();
 
 			ResetChanges();
-		}
-
-		/// <summary>
-		/// Lists the profile's Variable Keystrokes by name. A stored name that is not in the profile
-		/// is kept as typed text.
-		/// </summary>
-		void RefreshVariableKeystrokes(string select)
-		{
-			comboVariableKeystroke.Items.Clear();
-			bool found = false;
-			if (Program.ToolkitProfile.VariableKeystrokes != null)
-			{
-				foreach (VariableKeystroke vk in Program.ToolkitProfile.VariableKeystrokes)
-				{
-					int idx = comboVariableKeystroke.Items.Add(vk.Name);
-					if (!found && !string.IsNullOrEmpty(select) && select.Equals(vk.Name, StringComparison.InvariantCultureIgnoreCase))
-					{
-						found = true;
-						comboVariableKeystroke.SelectedIndex = idx;
-					}
-				}
-			}
-			if (!found)
-				comboVariableKeystroke.Text = select ?? string.Empty;
 		}
 
 		public override void ResetChanges()
 		{
 			targetPicker1.RefreshTargets(SetVariableKeystrokeAction.Target, true);
-			RefreshVariableKeystrokes(SetVariableKeystrokeAction.Name);
+			NamedCombo.Refresh(comboVariableKeystroke, Program.ToolkitProfile.VariableKeystrokes, SetVariableKeystrokeAction.Name);
 			hotkeyCombo.FullHotkey = SetVariableKeystrokeAction.Combo;
 		}
 
@@ -83,24 +56,6 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			SetVariableKeystrokeAction.Name = string.IsNullOrEmpty(comboVariableKeystroke.Text) ? null : comboVariableKeystroke.Text;
 			SetVariableKeystrokeAction.Combo = hotkeyCombo.FullHotkey;
 			ISBoxerTreeNode.Text = SetVariableKeystrokeAction.ToString();
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
 		}
 
 		protected override void Dispose(bool disposing)

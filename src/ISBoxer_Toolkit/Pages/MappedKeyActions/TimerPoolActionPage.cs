@@ -12,7 +12,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 	/// Editor page for a Timer Pool Action: the Target, the Action Timer Pool and what is done to
 	/// its timers.
 	/// </summary>
-	public class TimerPoolActionPage : ISBoxerPageBase
+	public class TimerPoolActionPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelTarget;
@@ -37,42 +37,15 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			labelTimerPool.Text = Localizers.Terms.ActionTimerPool;
 			labelAction.Text = Localizers.Terms.Action;
 
-			ContextMenuStrip cms = new ContextMenuStrip();
-			cms.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			cms.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
-			ContextMenuStrip = cms;
+			AddUndoApplyMenu();
 
 			ResetChanges();
-		}
-
-		/// <summary>
-		/// Lists the profile's Action Timer Pools by name. A stored name that is not in the profile
-		/// is kept as typed text.
-		/// </summary>
-		void RefreshTimerPools(string select)
-		{
-			comboTimerPool.Items.Clear();
-			bool found = false;
-			if (Program.ToolkitProfile.ActionTimerPools != null)
-			{
-				foreach (ActionTimerPool pool in Program.ToolkitProfile.ActionTimerPools)
-				{
-					int idx = comboTimerPool.Items.Add(pool.Name);
-					if (!found && !string.IsNullOrEmpty(select) && select.Equals(pool.Name, StringComparison.InvariantCultureIgnoreCase))
-					{
-						found = true;
-						comboTimerPool.SelectedIndex = idx;
-					}
-				}
-			}
-			if (!found)
-				comboTimerPool.Text = select ?? string.Empty;
 		}
 
 		public override void ResetChanges()
 		{
 			targetPicker1.RefreshTargets(TimerPoolAction.Target2, true);
-			RefreshTimerPools(TimerPoolAction.TimerPool);
+			NamedCombo.Refresh(comboTimerPool, Program.ToolkitProfile.ActionTimerPools, TimerPoolAction.TimerPool);
 			comboAction.Text = string.IsNullOrEmpty(TimerPoolAction.Action) ? "Reset" : TimerPoolAction.Action;
 		}
 
@@ -82,24 +55,6 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			TimerPoolAction.TimerPool = string.IsNullOrEmpty(comboTimerPool.Text) ? null : comboTimerPool.Text;
 			TimerPoolAction.Action = comboAction.Text;
 			ISBoxerTreeNode.Text = TimerPoolAction.ToString();
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -13,7 +13,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 	/// Editor page for a Variable Keystroke Action: the Target, the Variable Keystroke to press,
 	/// round-robin within the Target, and the FTL modifiers.
 	/// </summary>
-	public class VariableKeystrokeActionPage : ISBoxerPageBase
+	public class VariableKeystrokeActionPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelTarget;
@@ -38,42 +38,15 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			labelVariableKeystroke.Text = Localizers.Terms.VariableKeystroke;
 			checkRoundRobin.Text = Localizers.Pages.RoundRobinWithinTarget;
 
-			ContextMenuStrip cms = new ContextMenuStrip();
-			cms.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			cms.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
-			ContextMenuStrip = cms;
+			AddUndoApplyMenu();
 
 			ResetChanges();
-		}
-
-		/// <summary>
-		/// Lists the profile's Variable Keystrokes by name. A stored name that is not in the profile
-		/// is added, so applying without edits keeps it.
-		/// </summary>
-		void RefreshVariableKeystrokes(string select)
-		{
-			comboVariableKeystroke.Items.Clear();
-			bool found = false;
-			if (Program.ToolkitProfile.VariableKeystrokes != null)
-			{
-				foreach (VariableKeystroke vk in Program.ToolkitProfile.VariableKeystrokes)
-				{
-					int idx = comboVariableKeystroke.Items.Add(vk.Name);
-					if (!found && !string.IsNullOrEmpty(select) && select.Equals(vk.Name, StringComparison.InvariantCultureIgnoreCase))
-					{
-						found = true;
-						comboVariableKeystroke.SelectedIndex = idx;
-					}
-				}
-			}
-			if (!found)
-				comboVariableKeystroke.Text = select ?? string.Empty;
 		}
 
 		public override void ResetChanges()
 		{
 			targetPicker1.RefreshTargets(VariableKeystrokeAction.Target, true);
-			RefreshVariableKeystrokes(VariableKeystrokeAction.Name);
+			NamedCombo.Refresh(comboVariableKeystroke, Program.ToolkitProfile.VariableKeystrokes, VariableKeystrokeAction.Name);
 			checkRoundRobin.Checked = VariableKeystrokeAction.RoundRobin;
 			checkUseFTLModifiers.Checked = VariableKeystrokeAction.UseFTLModifiers;
 		}
@@ -85,24 +58,6 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			VariableKeystrokeAction.RoundRobin = checkRoundRobin.Checked;
 			VariableKeystrokeAction.UseFTLModifiers = checkUseFTLModifiers.Checked;
 			ISBoxerTreeNode.Text = VariableKeystrokeAction.ToString();
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -15,7 +15,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 	/// viewer rectangle, opacity and border, the repeat and focus options, the Mapped Key and the
 	/// timer.
 	/// </summary>
-	public class VideoFeedsActionPage : ISBoxerPageBase
+	public class VideoFeedsActionPage : EditorPageBase
 	{
 		private IContainer components;
 		private Label labelTarget;
@@ -66,10 +66,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 				comboAction.Items.Add(fa);
 			}
 
-			ContextMenuStrip cms = new ContextMenuStrip();
-			cms.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
-			cms.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
-			ContextMenuStrip = cms;
+			AddUndoApplyMenu();
 
 			ResetChanges();
 		}
@@ -124,24 +121,6 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			if (picker.ShowDialog() != DialogResult.OK) return;
 			colorBorder.BackColor = picker.Color;
 			checkBorder.Checked = true;
-		}
-
-		void OnUndo(object sender, EventArgs e)
-		{
-			ResetChanges();
-		}
-
-		void OnApply(object sender, EventArgs e)
-		{
-			ApplyChanges();
-		}
-
-		public override bool Finish()
-		{
-			if (!base.Finish())
-				return false;
-			ApplyChanges();
-			return true;
 		}
 
 		protected override void Dispose(bool disposing)

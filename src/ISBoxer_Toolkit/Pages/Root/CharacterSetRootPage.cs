@@ -18,29 +18,25 @@ namespace ISBoxer_Toolkit.Pages.Root
 	/// dragging them from the main tree and removed by deleting them here. The lists are written to
 	/// the Character Set only by ApplyChanges or Finish.
 	/// </summary>
-	public class CharacterSetRootPage : PropertyTreePanel
+	public class CharacterSetRootPage : BottomSplitterRootPage
 	{
-		private System.ComponentModel.IContainer components;
-
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public CharacterSet CharacterSet { get; private set; }
 
 		public CharacterSetRootPage(CharacterSet cset)
 		{
 			CharacterSet = cset;
-			InitializeComponent();
-			SplitterDistance = 100;
-			splitContainer1.SplitterMoved += new SplitterEventHandler(splitContainer1_SplitterMoved);
 			Tree.AllowDrop = true;
 
-			CharacterSetRoot = new CharacterSetRootNode(this);
+			CharacterSetRoot = new PageTreeNode(this, CharacterSet.Name, "Character_Set", () => new CharacterSetLeafPage(CharacterSet));
 			Tree.Nodes.Add(CharacterSetRoot);
 			SlotsRoot = new BasicTreeNode(this, Localizers.Terms.Slots)
 			{
 				Message = DefaultPage.NoProperties + " Drag a " + Localizers.Terms.Character + " from the main tree to add a Slot for it to this " + Localizers.Terms.CharacterSet + ".",
 				WikiHelpURL = "Character_Set",
 			};
-			KeyMapsRoot = new KeyMapsTreeNode(this);
+			// The Key Maps node opens the page for the set's Key Map white or black list.
+			KeyMapsRoot = new PageTreeNode(this, Localizers.Terms.KeyMaps, "Key_Map", () => new KeyMapsListPage(CharacterSet));
 			MenusRoot = new BasicTreeNode(this, Localizers.Terms.Menus)
 			{
 				Message = DefaultPage.NoProperties + " Drag a " + Localizers.Terms.Menu + " from the main tree to add it to this " + Localizers.Terms.CharacterSet + ".",
@@ -66,27 +62,12 @@ namespace ISBoxer_Toolkit.Pages.Root
 			Tree.ExpandAll();
 		}
 
-		protected override void OnLayout(LayoutEventArgs e)
-		{
-			base.OnLayout(e);
-			if (Program.GlobalSettings.LastBottomSplitter > 0)
-			{
-				SplitterDistance = Program.GlobalSettings.LastBottomSplitter;
-			}
-		}
-
-		void splitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
-		{
-			if (!LayoutChanging)
-				Program.GlobalSettings.LastBottomSplitter = SplitterDistance;
-		}
-
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public CharacterSetRootNode CharacterSetRoot { get; private set; }
+		public PageTreeNode CharacterSetRoot { get; private set; }
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public BasicTreeNode SlotsRoot { get; private set; }
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public KeyMapsTreeNode KeyMapsRoot { get; private set; }
+		public PageTreeNode KeyMapsRoot { get; private set; }
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public BasicTreeNode MenusRoot { get; private set; }
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -332,57 +313,6 @@ namespace ISBoxer_Toolkit.Pages.Root
 			if (e.Data.GetDataPresent(typeof(VirtualFile)))
 			{
 				AddVirtualFile(e.Data.GetData(typeof(VirtualFile)) as VirtualFile);
-			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.components = new System.ComponentModel.Container();
-		}
-
-		public class CharacterSetRootNode : BasicTreeNode
-		{
-			public CharacterSetRootPage CharacterSetRootPage { get; private set; }
-
-			public CharacterSetRootNode(CharacterSetRootPage panel)
-				: base(panel, panel.CharacterSet.Name)
-			{
-				CharacterSetRootPage = panel;
-				WikiHelpURL = "Character_Set";
-			}
-
-			public override ISBoxerPageBase GetPage()
-			{
-				return new CharacterSetLeafPage(CharacterSetRootPage.CharacterSet);
-			}
-		}
-
-		/// <summary>
-		/// The Key Maps node opens the page for the set's Key Map white or black list.
-		/// </summary>
-		public class KeyMapsTreeNode : BasicTreeNode
-		{
-			public CharacterSetRootPage CharacterSetRootPage { get; private set; }
-
-			public KeyMapsTreeNode(CharacterSetRootPage panel)
-				: base(panel, Localizers.Terms.KeyMaps)
-			{
-				CharacterSetRootPage = panel;
-				WikiHelpURL = "Key_Map";
-			}
-
-			public override ISBoxerPageBase GetPage()
-			{
-				return new KeyMapsListPage(CharacterSetRootPage.CharacterSet);
 			}
 		}
 

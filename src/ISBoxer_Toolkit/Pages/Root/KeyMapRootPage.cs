@@ -17,10 +17,8 @@ namespace ISBoxer_Toolkit.Pages.Root
 	/// main tree is copied in; which Mapped Keys and Steps the Key Map holds, and in what order, is
 	/// written only by ApplyChanges or Finish.
 	/// </summary>
-	public class KeyMapRootPage : PropertyTreePanel
+	public class KeyMapRootPage : BottomSplitterRootPage
 	{
-		private System.ComponentModel.IContainer components;
-
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public KeyMapTreeNode KeyMapTreeNode { get; private set; }
 
@@ -31,9 +29,6 @@ namespace ISBoxer_Toolkit.Pages.Root
 		{
 			KeyMapTreeNode = node;
 			KeyMap = keymap;
-			InitializeComponent();
-			SplitterDistance = 100;
-			splitContainer1.SplitterMoved += new SplitterEventHandler(splitContainer1_SplitterMoved);
 			LabelEdit = true;
 			Tree.AllowDrop = true;
 
@@ -42,21 +37,6 @@ namespace ISBoxer_Toolkit.Pages.Root
 
 			ResetChanges();
 			KeyMapRoot.Expand();
-		}
-
-		protected override void OnLayout(LayoutEventArgs e)
-		{
-			base.OnLayout(e);
-			if (Program.GlobalSettings.LastBottomSplitter > 0)
-			{
-				SplitterDistance = Program.GlobalSettings.LastBottomSplitter;
-			}
-		}
-
-		void splitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
-		{
-			if (!LayoutChanging)
-				Program.GlobalSettings.LastBottomSplitter = SplitterDistance;
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -179,20 +159,6 @@ namespace ISBoxer_Toolkit.Pages.Root
 			MappedKey copy = new MappedKey(mklr.MappedKey);
 			copy.ResetStepGuids();
 			AddNewMappedKey(copy);
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.components = new System.ComponentModel.Container();
 		}
 
 		public class KeyMapRootNode : ISBoxerTreeNode

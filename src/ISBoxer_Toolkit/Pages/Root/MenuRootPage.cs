@@ -14,10 +14,8 @@ namespace ISBoxer_Toolkit.Pages.Root
 	/// Template, Button Set and Hotkey Set the Menu names. A part the Menu does not name yet can be
 	/// created from its node's menu.
 	/// </summary>
-	public class MenuRootPage : PropertyTreePanel
+	public class MenuRootPage : BottomSplitterRootPage
 	{
-		private System.ComponentModel.IContainer components;
-
 		public enum MenuPart
 		{
 			Template,
@@ -31,11 +29,8 @@ namespace ISBoxer_Toolkit.Pages.Root
 		public MenuRootPage(Menu menu)
 		{
 			Menu = menu;
-			InitializeComponent();
-			SplitterDistance = 100;
-			splitContainer1.SplitterMoved += new SplitterEventHandler(splitContainer1_SplitterMoved);
 
-			MenuRoot = new MenuRootNode(this);
+			MenuRoot = new PageTreeNode(this, Menu.Name, "Menu", () => new MenuLeafPage(Menu));
 			Tree.Nodes.Add(MenuRoot);
 			TemplateNode = new MenuPartTreeNode(this, MenuPart.Template);
 			ButtonSetNode = new MenuPartTreeNode(this, MenuPart.ButtonSet);
@@ -46,23 +41,8 @@ namespace ISBoxer_Toolkit.Pages.Root
 			Tree.ExpandAll();
 		}
 
-		protected override void OnLayout(LayoutEventArgs e)
-		{
-			base.OnLayout(e);
-			if (Program.GlobalSettings.LastBottomSplitter > 0)
-			{
-				SplitterDistance = Program.GlobalSettings.LastBottomSplitter;
-			}
-		}
-
-		void splitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
-		{
-			if (!LayoutChanging)
-				Program.GlobalSettings.LastBottomSplitter = SplitterDistance;
-		}
-
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public MenuRootNode MenuRoot { get; private set; }
+		public PageTreeNode MenuRoot { get; private set; }
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public MenuPartTreeNode TemplateNode { get; private set; }
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -73,37 +53,6 @@ namespace ISBoxer_Toolkit.Pages.Root
 		public override void OnLabelEdit(string newtext)
 		{
 			MenuRoot.Text = newtext;
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.components = new System.ComponentModel.Container();
-		}
-
-		public class MenuRootNode : BasicTreeNode
-		{
-			public MenuRootPage MenuRootPage { get; private set; }
-
-			public MenuRootNode(MenuRootPage panel)
-				: base(panel, panel.Menu.Name)
-			{
-				MenuRootPage = panel;
-				WikiHelpURL = "Menu";
-			}
-
-			public override ISBoxerPageBase GetPage()
-			{
-				return new MenuLeafPage(MenuRootPage.Menu);
-			}
 		}
 
 		public class MenuPartTreeNode : BasicTreeNode

@@ -14,22 +14,17 @@ namespace ISBoxer_Toolkit.Pages.Root
 	/// added by dragging them from the main tree and removed by deleting them here; membership is
 	/// written to the Characters only by ApplyChanges or Finish.
 	/// </summary>
-	public class RelayGroupRootPage : PropertyTreePanel
+	public class RelayGroupRootPage : BottomSplitterRootPage
 	{
-		private System.ComponentModel.IContainer components;
-
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public RelayGroup RelayGroup { get; private set; }
 
 		public RelayGroupRootPage(RelayGroup rgroup)
 		{
 			RelayGroup = rgroup;
-			InitializeComponent();
-			SplitterDistance = 100;
-			splitContainer1.SplitterMoved += new SplitterEventHandler(splitContainer1_SplitterMoved);
 			Tree.AllowDrop = true;
 
-			RelayGroupRoot = new RelayGroupRootNode(this);
+			RelayGroupRoot = new PageTreeNode(this, RelayGroup.Name, "Action_Target_Group", () => new RelayGroupLeafPage(RelayGroup));
 			Tree.Nodes.Add(RelayGroupRoot);
 			CharactersRoot = new BasicTreeNode(this, Localizers.Terms.Characters)
 			{
@@ -43,23 +38,8 @@ namespace ISBoxer_Toolkit.Pages.Root
 			Tree.ExpandAll();
 		}
 
-		protected override void OnLayout(LayoutEventArgs e)
-		{
-			base.OnLayout(e);
-			if (Program.GlobalSettings.LastBottomSplitter > 0)
-			{
-				SplitterDistance = Program.GlobalSettings.LastBottomSplitter;
-			}
-		}
-
-		void splitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
-		{
-			if (!LayoutChanging)
-				Program.GlobalSettings.LastBottomSplitter = SplitterDistance;
-		}
-
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public RelayGroupRootNode RelayGroupRoot { get; private set; }
+		public PageTreeNode RelayGroupRoot { get; private set; }
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public BasicTreeNode CharactersRoot { get; private set; }
@@ -155,37 +135,6 @@ namespace ISBoxer_Toolkit.Pages.Root
 			if (e.Data.GetDataPresent(typeof(Character)))
 			{
 				AddCharacter(e.Data.GetData(typeof(Character)) as Character);
-			}
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.components = new System.ComponentModel.Container();
-		}
-
-		public class RelayGroupRootNode : BasicTreeNode
-		{
-			public RelayGroupRootPage RelayGroupRootPage { get; private set; }
-
-			public RelayGroupRootNode(RelayGroupRootPage panel)
-				: base(panel, panel.RelayGroup.Name)
-			{
-				RelayGroupRootPage = panel;
-				WikiHelpURL = "Action_Target_Group";
-			}
-
-			public override ISBoxerPageBase GetPage()
-			{
-				return new RelayGroupLeafPage(RelayGroupRootPage.RelayGroup);
 			}
 		}
 	}

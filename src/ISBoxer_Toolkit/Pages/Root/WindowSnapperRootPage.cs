@@ -11,19 +11,14 @@ namespace ISBoxer_Toolkit.Pages.Root
 	/// Shows one old WindowSnapper profile: its description and its regions. These profiles are
 	/// converted to Window Layouts when a profile loads, so the page only shows them.
 	/// </summary>
-	public class WindowSnapperRootPage : PropertyTreePanel
+	public class WindowSnapperRootPage : BottomSplitterRootPage
 	{
-		private System.ComponentModel.IContainer components;
-
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public WindowSnapperProfile WindowSnapperProfile { get; private set; }
 
 		public WindowSnapperRootPage(WindowSnapperProfile wsprofile)
 		{
 			WindowSnapperProfile = wsprofile;
-			InitializeComponent();
-			SplitterDistance = 100;
-			splitContainer1.SplitterMoved += new SplitterEventHandler(splitContainer1_SplitterMoved);
 
 			WindowSnapperRoot = new BasicTreeNode(this, wsprofile.Name, wsprofile)
 			{
@@ -40,21 +35,6 @@ namespace ISBoxer_Toolkit.Pages.Root
 
 			ResetChanges();
 			Tree.ExpandAll();
-		}
-
-		protected override void OnLayout(LayoutEventArgs e)
-		{
-			base.OnLayout(e);
-			if (Program.GlobalSettings.LastBottomSplitter > 0)
-			{
-				SplitterDistance = Program.GlobalSettings.LastBottomSplitter;
-			}
-		}
-
-		void splitContainer1_SplitterMoved(object sender, SplitterEventArgs e)
-		{
-			if (!LayoutChanging)
-				Program.GlobalSettings.LastBottomSplitter = SplitterDistance;
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -82,20 +62,6 @@ namespace ISBoxer_Toolkit.Pages.Root
 		public override void OnLabelEdit(string newtext)
 		{
 			WindowSnapperRoot.Text = newtext;
-		}
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && components != null)
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		private void InitializeComponent()
-		{
-			this.components = new System.ComponentModel.Container();
 		}
 	}
 }

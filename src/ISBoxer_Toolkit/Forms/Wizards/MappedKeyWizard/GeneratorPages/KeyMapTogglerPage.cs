@@ -15,51 +15,20 @@ namespace ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard.GeneratorPages
 	/// turns on or off (the second press reverses it), the popup texts for each press, and the
 	/// Hotkey, name, mode and target of the new Mapped Key.
 	/// </summary>
-	public class KeyMapTogglerPage : WizardPage
+	public class KeyMapTogglerPage : NamedMappedKeyPage
 	{
-		private MappedKeyWizard Wizard;
 		public KeyMapTogglerPage(MappedKeyWizard wizard)
+			: base(wizard, "Key Map Toggler", "Target (windows to toggle in)")
 		{
-			this.Wizard = wizard;
 			InitializeComponent();
-			// The "Default" mode is offered only when the wizard has a key map to inherit the mode
-			// from; otherwise the page starts on OnRelease.
-			if (this.Wizard != null && this.Wizard.pgKeyMap != null && this.Wizard.pgKeyMap.KeyMap != null)
-			{
-				comboBox1.AddDefaultOption(this.Wizard.pgKeyMap.KeyMap.Mode);
-				MappedKeyMode = MappedKeyMode.Default;
-			}
-			else
-			{
-				MappedKeyMode = MappedKeyMode.OnRelease;
-			}
-			targetPicker1.RefreshTargets("self", true);
 		}
 
 		#region Accessible Properties
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public string MappedKeyName
-		{
-			get { return textName.Text; }
-			set { textName.Text = value; }
-		}
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ISKeyCombo KeyCombo
 		{
-			get { return hotkeyControl1.Hotkey; }
-			set { hotkeyControl1.Hotkey = value; }
-		}
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public MappedKeyMode MappedKeyMode
-		{
-			get { return comboBox1.SelectedValue; }
-			set { comboBox1.SelectedValue = value; }
-		}
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public string SelectedTargetString
-		{
-			get { return targetPicker1.SelectedTargetString; }
-			set { targetPicker1.RefreshTargets(value, true); }
+			get { return Hotkey; }
+			set { Hotkey = value; }
 		}
 		/// <summary>
 		/// Turned off by the first press and back on by the second.
@@ -170,40 +139,21 @@ namespace ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard.GeneratorPages
 		/// </summary>
 		public override bool OnFinish()
 		{
-			if (string.IsNullOrEmpty(textName.Text))
-			{
-				MessageBox.Show("You must name the new Mapped Key!");
-				textName.Focus();
+			if (!NameAndHotkeyGiven())
 				return false;
-			}
-			if (ISKeyCombo.IsNullOrInvalid(KeyCombo)) { MessageBox.Show("You must pick a Hotkey!"); return false; }
 			if (listOnFirst.Items.Count == 0 && listOffFirst.Items.Count == 0)
 			{
 				MessageBox.Show("You must add at least one Key Map or Mapped Key to toggle!");
 				mappedKeyControl1.Focus();
 				return false;
 			}
-			if (string.IsNullOrEmpty(targetPicker1.SelectedTargetString))
-			{
-				MessageBox.Show("You must select a Target!");
-				targetPicker1.Focus();
+			if (!TargetSelected("You must select a Target!"))
 				return false;
-			}
 			return base.OnFinish();
 		}
 		#endregion
 
 		#region Component Designer generated code
-		private System.ComponentModel.IContainer components = null;
-
-		private System.Windows.Forms.Label labelName;
-		private System.Windows.Forms.TextBox textName;
-		private System.Windows.Forms.Label labelHotkey;
-		private ISBoxer_Toolkit.Controls.HotkeyControl hotkeyControl1;
-		private System.Windows.Forms.Label label1;
-		private ISBoxer_Toolkit.Controls.MappedKeyModePicker comboBox1;
-		private System.Windows.Forms.Label labelTarget;
-		private ISBoxer_Toolkit.Controls.TargetPicker targetPicker1;
 		private System.Windows.Forms.Label labelPick;
 		private ISBoxer_Toolkit.Controls.MiniMappedKeyControl mappedKeyControl1;
 		private System.Windows.Forms.Button buttonAddOn;
@@ -218,25 +168,8 @@ namespace ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard.GeneratorPages
 		private System.Windows.Forms.Label labelPopup2;
 		private System.Windows.Forms.TextBox textPopup2;
 
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null) components.Dispose();
-			}
-			base.Dispose( disposing );
-		}
-
 		private void InitializeComponent()
 		{
-			this.labelName = new System.Windows.Forms.Label();
-			this.textName = new System.Windows.Forms.TextBox();
-			this.labelHotkey = new System.Windows.Forms.Label();
-			this.hotkeyControl1 = new ISBoxer_Toolkit.Controls.HotkeyControl();
-			this.label1 = new System.Windows.Forms.Label();
-			this.comboBox1 = new ISBoxer_Toolkit.Controls.MappedKeyModePicker();
-			this.labelTarget = new System.Windows.Forms.Label();
-			this.targetPicker1 = new ISBoxer_Toolkit.Controls.TargetPicker();
 			this.labelPick = new System.Windows.Forms.Label();
 			this.mappedKeyControl1 = new ISBoxer_Toolkit.Controls.MiniMappedKeyControl();
 			this.buttonAddOn = new System.Windows.Forms.Button();
@@ -251,72 +184,6 @@ namespace ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard.GeneratorPages
 			this.labelPopup2 = new System.Windows.Forms.Label();
 			this.textPopup2 = new System.Windows.Forms.TextBox();
 			this.SuspendLayout();
-			// 
-			// labelName
-			// 
-			this.labelName.AutoSize = true;
-			this.labelName.Location = new System.Drawing.Point(17, 9);
-			this.labelName.Name = "labelName";
-			this.labelName.Size = new System.Drawing.Size(121, 13);
-			this.labelName.Text = "Name of the Mapped Key";
-			// 
-			// textName
-			// 
-			this.textName.Location = new System.Drawing.Point(39, 25);
-			this.textName.Name = "textName";
-			this.textName.Size = new System.Drawing.Size(200, 20);
-			this.textName.TabIndex = 0;
-			this.textName.Text = "Key Map Toggler";
-			// 
-			// labelHotkey
-			// 
-			this.labelHotkey.AutoSize = true;
-			this.labelHotkey.Location = new System.Drawing.Point(260, 9);
-			this.labelHotkey.Name = "labelHotkey";
-			this.labelHotkey.Size = new System.Drawing.Size(41, 13);
-			this.labelHotkey.Text = "Hotkey";
-			// 
-			// hotkeyControl1
-			// 
-			this.hotkeyControl1.AllowInputDevices = true;
-			this.hotkeyControl1.AllowRightModifiers = false;
-			this.hotkeyControl1.Location = new System.Drawing.Point(282, 25);
-			this.hotkeyControl1.Name = "hotkeyControl1";
-			this.hotkeyControl1.Size = new System.Drawing.Size(138, 20);
-			this.hotkeyControl1.TabIndex = 1;
-			this.hotkeyControl1.Tooltip = null;
-			// 
-			// label1
-			// 
-			this.label1.AutoSize = true;
-			this.label1.Location = new System.Drawing.Point(36, 56);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(143, 13);
-			this.label1.Text = "Activate when the Hotkey is ";
-			// 
-			// comboBox1
-			// 
-			this.comboBox1.Location = new System.Drawing.Point(184, 53);
-			this.comboBox1.Name = "comboBox1";
-			this.comboBox1.Size = new System.Drawing.Size(121, 21);
-			this.comboBox1.TabIndex = 2;
-			// 
-			// labelTarget
-			// 
-			this.labelTarget.AutoSize = true;
-			this.labelTarget.Location = new System.Drawing.Point(17, 82);
-			this.labelTarget.Name = "labelTarget";
-			this.labelTarget.Size = new System.Drawing.Size(150, 13);
-			this.labelTarget.Text = "Target (windows to toggle in)";
-			// 
-			// targetPicker1
-			// 
-			this.targetPicker1.AllowSelf = true;
-			this.targetPicker1.IncludeRelayGroups = true;
-			this.targetPicker1.Location = new System.Drawing.Point(39, 98);
-			this.targetPicker1.Name = "targetPicker1";
-			this.targetPicker1.Size = new System.Drawing.Size(378, 21);
-			this.targetPicker1.TabIndex = 3;
 			// 
 			// labelPick
 			// 
@@ -431,14 +298,6 @@ namespace ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard.GeneratorPages
 			// KeyMapTogglerPage
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.Controls.Add(this.labelName);
-			this.Controls.Add(this.textName);
-			this.Controls.Add(this.labelHotkey);
-			this.Controls.Add(this.hotkeyControl1);
-			this.Controls.Add(this.label1);
-			this.Controls.Add(this.comboBox1);
-			this.Controls.Add(this.labelTarget);
-			this.Controls.Add(this.targetPicker1);
 			this.Controls.Add(this.labelPick);
 			this.Controls.Add(this.mappedKeyControl1);
 			this.Controls.Add(this.buttonAddOn);

@@ -13,25 +13,13 @@ namespace ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard.GeneratorPages
 	/// Wizard page for the broadcasting generators: the keys to broadcast (one Mapped Key each),
 	/// the windows they go to, and how they are held and activated.
 	/// </summary>
-	public class StraightBroadcastPage : WizardPage
+	public class StraightBroadcastPage : MappedKeyPage
 	{
-		private MappedKeyWizard Wizard;
 		public StraightBroadcastPage(MappedKeyWizard wizard)
 		{
 			this.Wizard = wizard;
 			InitializeComponent();
-			// The "Default" mode is offered only when the wizard has a key map to inherit the mode
-			// from; otherwise the page starts on OnRelease.
-			if (this.Wizard != null && this.Wizard.pgKeyMap != null && this.Wizard.pgKeyMap.KeyMap != null)
-			{
-				comboBox1.AddDefaultOption(this.Wizard.pgKeyMap.KeyMap.Mode);
-				MappedKeyMode = MappedKeyMode.Default;
-			}
-			else
-			{
-				MappedKeyMode = MappedKeyMode.OnRelease;
-			}
-			targetPicker1.RefreshTargets("all other", true);
+			SetUpModeAndTarget("all other");
 		}
 
 		#region Accessible Properties
@@ -54,18 +42,6 @@ namespace ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard.GeneratorPages
 		{
 			get { return labelTargetForKeystrokes.Text; }
 			set { labelTargetForKeystrokes.Text = value; }
-		}
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public MappedKeyMode MappedKeyMode
-		{
-			get { return comboBox1.SelectedValue; }
-			set { comboBox1.SelectedValue = value; }
-		}
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public string SelectedTargetString
-		{
-			get { return targetPicker1.SelectedTargetString; }
-			set { targetPicker1.RefreshTargets(value, true); }
 		}
 		#endregion
 
@@ -96,35 +72,18 @@ namespace ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard.GeneratorPages
 				manyKeyCombinationPicker1.Focus();
 				return false;
 			}
-			if (string.IsNullOrEmpty(targetPicker1.SelectedTargetString))
-			{
-				MessageBox.Show("You must select a Target for the keystrokes to be sent to!");
-				targetPicker1.Focus();
+			if (!TargetSelected("You must select a Target for the keystrokes to be sent to!"))
 				return false;
-			}
 			return base.OnFinish();
 		}
 		#endregion
 
 		#region Component Designer generated code
-		private System.ComponentModel.IContainer components = null;
-
 		private System.Windows.Forms.Label label2;
 		private ISBoxer_Toolkit.Controls.ManyKeyCombinationPicker manyKeyCombinationPicker1;
 		private System.Windows.Forms.Label label1;
-		private ISBoxer_Toolkit.Controls.MappedKeyModePicker comboBox1;
 		private System.Windows.Forms.CheckBox checkHold;
 		private System.Windows.Forms.Label labelTargetForKeystrokes;
-		private ISBoxer_Toolkit.Controls.TargetPicker targetPicker1;
-
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null) components.Dispose();
-			}
-			base.Dispose( disposing );
-		}
 
 		private void InitializeComponent()
 		{
