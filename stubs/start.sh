@@ -23,7 +23,7 @@ python3 "$root/stubs/server/server.py" --config "$run/program/ISBoxer Toolkit.ex
 server=$!
 trap 'kill $server' EXIT
 trap 'exit 1' INT TERM
-until grep -q listening "$run/tmp/server.log"; do kill -0 $server; sleep 0.1; done
+until grep -q listening "$run/tmp/server.log" 2>/dev/null; do kill -0 $server; sleep 0.1; done
 export XAUTHORITY="${XAUTHORITY:-$HOME/.Xauthority}" HOME="$run/home" TMPDIR="$run/tmp"
 export MONO_IOMAP=all MONO_REGISTRY_PATH="$run/registry"
 mono "$run/program/ISBoxer Toolkit.exe"

@@ -521,12 +521,14 @@ namespace ISBoxer_Toolkit
 
         private void MainForm_ResizeBegin(object sender, EventArgs e)
         {
-            Program.MainForm.MainPage.CurrentPage.SuspendLayout();
+            if (Program.MainForm.MainPage.CurrentPage != null)
+                Program.MainForm.MainPage.CurrentPage.SuspendLayout();
         }
 
         private void MainForm_ResizeEnd(object sender, EventArgs e)
         {
-            Program.MainForm.MainPage.CurrentPage.ResumeLayout(true);
+            if (Program.MainForm.MainPage.CurrentPage != null)
+                Program.MainForm.MainPage.CurrentPage.ResumeLayout(true);
         }
 
         private void diagnosticsForFrozenGamesToolStripMenuItem_Click(object sender, EventArgs e)

@@ -78,7 +78,10 @@ def point_config(path, url, helper=None):
     proxy.attrib.update(usesystemdefault='False', proxyaddress=url, bypassonlocal='False')
     if hasattr(ET, 'indent'):
         ET.indent(tree, '  ')
-    tree.write(path, encoding='utf-8', xml_declaration=True)
+    # Mono reads no config whose XML declaration uses single quotes, so it is written by hand.
+    with open(path, 'wb') as f:
+        f.write(b'<?xml version="1.0" encoding="utf-8"?>\n')
+        tree.write(f, encoding='utf-8', xml_declaration=False)
 
 
 def main():

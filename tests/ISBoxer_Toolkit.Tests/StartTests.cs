@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.KeyMaps;
@@ -50,6 +51,7 @@ namespace ISBoxer_Toolkit.Tests
                 Program.LoadGlobalSettings();
                 TestHost.UseInnerSpaceCopy();
                 Program.LoadToolkitProfile(Program.GlobalSettings.LastProfileFilename);
+                MainForm before = Program.MainForm;
                 using (var form = new MainForm())
                 {
                     var root = form.MainPage.ISBoxerTreeRoot;
@@ -57,6 +59,13 @@ namespace ISBoxer_Toolkit.Tests
                     Assert.Equal(new[] { "Alpha", "Bravo" }, root.CharactersRoot.Nodes.Cast<TreeNode>().Select(n => n.Text));
                     Assert.Equal(new[] { "Team" }, root.CharacterSetsRoot.Nodes.Cast<TreeNode>().Select(n => n.Text));
                     Assert.Equal(new[] { "General" }, root.KeyMapsRoot.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                    // the window is moved before any page is open
+                    SetMainForm(form);
+                    Assert.Null(form.MainPage.CurrentPage);
+                    typeof(Form).GetMethod("OnResizeBegin", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
+                    typeof(Form).GetMethod("OnResizeEnd", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
+                    SetMainForm(before);
                 }
                 Assert.Equal(path, Program.ToolkitProfile.Filename);
                 Assert.Same(Program.ToolkitProfile.Characters[1], Program.ToolkitProfile.CharacterSets[0].Slots[1].Character);
