@@ -65,44 +65,6 @@ namespace ISBoxer_Toolkit.Tests
             return port;
         }
 
-        /// <summary>
-        /// Runs act on this thread, noting (by type) and dismissing each modal dialog it shows, so an offer is
-        /// declined and an error box cannot block the test.
-        /// </summary>
-        static string[] WithDialogsDismissed(Action act)
-        {
-            var shown = new List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.DialogResult == DialogResult.None).ToList())
-                {
-                    shown.Add(f.GetType().Name);
-                    f.DialogResult = DialogResult.Cancel;
-                }
-            };
-            timer.Start();
-            try
-            {
-                act();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            return shown.ToArray();
-        }
-
-        static MainForm NewMainForm(ISBoxerToolkitProfile profile)
-        {
-            Program.ToolkitProfile = profile;
-            if (Program.GlobalSettings == null) Program.GlobalSettings = new ISBoxerToolkitGlobalSettings();
-            var form = new MainForm();
-            typeof(Program).GetProperty("MainForm").SetValue(null, form);
-            return form;
-        }
-
         static ToolStripItem MenuItem(TreeNode node, string text)
         {
             return node.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == text);
@@ -142,16 +104,14 @@ namespace ISBoxer_Toolkit.Tests
 
                 // The check shows its dialogs (the update offer, or an error) on the calling thread; each is
                 // noted and dismissed, so an offer is declined and nothing is downloaded.
-                string[] shown = WithDialogsDismissed(ISBoxerVersionInfo.UpdateChecker);
+                List<string> shown = TestHost.WithDialogs(ISBoxerVersionInfo.UpdateChecker);
 
                 Assert.Equal(served ?? ISBoxerVersionInfo.CurrentVersion.VersionString, ISBoxerVersionInfo.LatestVersion.VersionString);
                 Assert.Equal(difference, ISBoxerVersionInfo.LatestVersion.IsNewerThan(ISBoxerVersionInfo.CurrentVersion));
                 Assert.Equal(offered ? new[] { "UpdateForm" } : new string[0], shown);
-                lock (server.Log)
-                {
-                    Assert.Contains(server.Log, l => l.Contains("/ISBoxerVersionInfo.php?version=42&minor=0 "));
-                    Assert.DoesNotContain(server.Log, l => l.Contains("ISBoxerSuiteUpdater"));
-                }
+                // the server's log lines are read on another thread
+                Assert.True(WaitFor(() => { lock (server.Log) return server.Log.Any(l => l.Contains("/ISBoxerVersionInfo.php?version=42&minor=0 ")); }, 10));
+                lock (server.Log) Assert.DoesNotContain(server.Log, l => l.Contains("ISBoxerSuiteUpdater"));
             }
         }
 
@@ -175,7 +135,7 @@ namespace ISBoxer_Toolkit.Tests
             File.WriteAllText(Path.Combine(dir, "feeds", "channels.xml"),
                 "<Channels Timestamp=\"1\"><Channel name=\"#isboxer\" url=\"http://chat.invalid/\"><Topic>t</Topic><Member name=\"a\" joined=\"1\" rank=\"\" last=\"1\"/><Member name=\"b\" joined=\"1\" rank=\"\" last=\"1\"/></Channel></Channels>");
 
-            var form = NewMainForm(new ISBoxerToolkitProfile());
+            var form = TestHost.NewMainForm(new ISBoxerToolkitProfile());
             var status = (RichTextBox)typeof(MainForm).GetField("richTextBox1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
             var link = typeof(MainForm).GetField("status_link", BindingFlags.Instance | BindingFlags.NonPublic);
 
@@ -198,7 +158,7 @@ namespace ISBoxer_Toolkit.Tests
                 {
                     WebRequest.DefaultWebProxy = proxy;
                 }
-                lock (server.Log) Assert.Contains(server.Log, l => l.Contains("GET http://multibox.example/feeds/aggregate.zip "));
+                Assert.True(WaitFor(() => { lock (server.Log) return server.Log.Any(l => l.Contains("GET http://multibox.example/feeds/aggregate.zip ")); }, 10));
             }
         }
 
@@ -224,7 +184,7 @@ namespace ISBoxer_Toolkit.Tests
             // This computer: the profile to send, and an Inner Space copy of its own.
             var profile = new ISBoxerToolkitProfile();
             profile.Computers.Add(new Computer { Name = "Computer sent by the test" });
-            var form = NewMainForm(profile);
+            var form = TestHost.NewMainForm(profile);
             string myIS = TestHost.UseInnerSpaceCopy();
             form.MainPage.ResetTree();
             ComputersRoot computers = form.MainPage.ISBoxerTreeRoot.ComputersRoot;
@@ -261,7 +221,7 @@ namespace ISBoxer_Toolkit.Tests
 
                     // File > Export All to Inner Space on all Computers: here, then copy and export there.
                     var item = (ToolStripMenuItem)typeof(MainForm).GetField("exportAllToInnerSpaceOnAllPCsToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                    Assert.Equal(new[] { "MessageBoxForm" }, WithDialogsDismissed(item.PerformClick)); // "Copy and Export completed."
+                    Assert.Equal(new[] { "Copy and Export completed." }, TestHost.WithDialogs(item.PerformClick));
 
                     Assert.Contains("Computer sent by the test", File.ReadAllText(Path.Combine(myIS, "Scripts", "ISBoxer Toolkit Profile.XML")));
                     string exported = Path.Combine(otherIS, "Scripts", "ISBoxer Toolkit Profile.XML");

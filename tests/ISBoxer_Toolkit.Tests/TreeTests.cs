@@ -90,6 +90,21 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
+        public void Paste_OfATakenName_GoesThroughImportConflict()
+        {
+            var form = TestHost.NewMainForm(NewProfile());
+            Clipboard.SetText(Box.BoxObject(NewKeyMap("General", "Other")).Serialize());
+
+            var seen = TestHost.WithDialogs(MenuItem(form.MainPage.ISBoxerTreeRoot.KeyMapsRoot, Localizers.Menus.PasteTerm(Localizers.Terms.KeyMap)).PerformClick,
+                TestHost.ImportConflict("buttonRename", "General 2"));
+
+            Assert.Contains(seen, s => s.StartsWith("ImportConflict"));
+            Assert.Equal("Follow", Program.ToolkitProfile.FindKeyMap("General").Mappings[0].Name);
+            Assert.Equal("Other", Program.ToolkitProfile.FindKeyMap("General 2").Mappings[0].Name);
+            Assert.Equal(3, form.MainPage.ISBoxerTreeRoot.KeyMapsRoot.Nodes.Count);
+        }
+
+        [Fact]
         public void KeyMapNode_OpensAPageShowingItsMappedKeysAndSteps()
         {
             var form = TestHost.NewMainForm(NewProfile());
