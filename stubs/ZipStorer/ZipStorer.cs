@@ -30,8 +30,7 @@ namespace System.IO.Compression
 			FileStream stream = new FileStream(filename, FileMode.Open, access, FileShare.Read);
 			try
 			{
-				ZipArchiveMode mode = access == FileAccess.Read ? ZipArchiveMode.Read : ZipArchiveMode.Update;
-				return new ZipStorer(new ZipArchive(stream, mode, false));
+				return new ZipStorer(new ZipArchive(stream, ZipArchiveMode.Read, false));
 			}
 			catch
 			{

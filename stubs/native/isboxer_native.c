@@ -1,6 +1,6 @@
 /*
  * Native stand-in for the few Windows functions the program calls by P/Invoke and Mono on Linux
- * does not have: user32 MapVirtualKey, GetKeyNameTextW, GetKeyState, GetAsyncKeyState
+ * does not have: user32 MapVirtualKey, GetKeyNameTextW, GetAsyncKeyState
  * (src/ISBoxer_Toolkit/ISKey.cs) and WinMM PlaySound (Pages/MappedKeyActions/SoundActionPage.cs).
  * The program's config file maps user32.dll and WinMM.dll to this library with <dllmap>.
  *
@@ -162,10 +162,8 @@ static unsigned int either_side_vk(unsigned int vk)
 	return (vk >= 0xA0 && vk <= 0xA5) ? 0x10 + (vk - 0xA0) / 2 : vk;
 }
 
-/* uMapType values of MapVirtualKey */
+/* uMapType values of MapVirtualKey that ISKey.cs uses */
 #define MAPVK_VK_TO_VSC     0
-#define MAPVK_VSC_TO_VK     1
-#define MAPVK_VK_TO_CHAR    2
 #define MAPVK_VSC_TO_VK_EX  3
 #define MAPVK_VK_TO_VSC_EX  4
 
@@ -184,27 +182,15 @@ unsigned int MapVirtualKey(unsigned int code, unsigned int type)
 		/* the plain form drops the extended flag; the _EX form gives it as 0xE0 in the high byte */
 		return type == MAPVK_VK_TO_VSC ? (row->sc & 0xFF) : (0xE000 | (row->sc & 0xFF));
 
-	case MAPVK_VSC_TO_VK:
 	case MAPVK_VSC_TO_VK_EX:
 		row = row_by_sc(normalize_sc(code), 0);
-		if (row == NULL)
-			return 0;
-		/* the plain form makes no left/right distinction */
-		return type == MAPVK_VSC_TO_VK ? either_side_vk(row->vk) : row->vk;
-
-	case MAPVK_VK_TO_CHAR:
-		/* the unshifted character of a character key (letters as capitals, like Windows) */
-		row = row_by_vk(code);
-		if (row == NULL || row->name == NULL || row->name[0] == '\0' || row->name[1] != '\0')
-			return 0;
-		return (unsigned char)row->name[0];
+		return row == NULL ? 0 : row->vk;
 	}
 	return 0;
 }
 
 /*
- * lParam as in WM_KEYDOWN: bits 16-23 scan code, bit 24 extended, bit 25 "do not care" about
- * left and right. The name is written as UTF-16 (what the P/Invoke's Unicode StringBuilder
+ * lParam as in WM_KEYDOWN: bits 16-23 scan code, bit 24 extended. The name is written as UTF-16 (what the P/Invoke's Unicode StringBuilder
  * expects) and NUL-terminated; the return value is its length, 0 if the key has no name.
  */
 int GetKeyNameTextW(unsigned int lParam, uint16_t *buffer, int size)
@@ -214,13 +200,6 @@ int GetKeyNameTextW(unsigned int lParam, uint16_t *buffer, int size)
 	const KeyRow *row;
 	int n = 0;
 
-	if ((lParam >> 25) & 1)
-	{
-		if (sc == 0x36)
-			sc = 0x2A;
-		if (ext && (sc == 0x1D || sc == 0x38))
-			ext = 0;
-	}
 	if (buffer == NULL || size <= 0)
 		return 0;
 	row = row_by_sc(sc | (ext << 8), 1);
@@ -297,12 +276,6 @@ static int vk_down(unsigned int vk)
 short GetAsyncKeyState(unsigned int vk)
 {
 	return vk_down(vk) ? (short)0x8000 : 0;
-}
-
-/* Same down bit; the toggle bit of the lock keys is not reported. */
-short GetKeyState(unsigned int vk)
-{
-	return GetAsyncKeyState(vk);
 }
 
 /* ---- WinMM ---- */

@@ -7,8 +7,6 @@ namespace ISBoxer_Toolkit.JSON
     {
         public double Value { get; set; }
 
-        public JsonNumericValue() { }
-
         public JsonNumericValue(string name, double value)
         {
             Name = name;

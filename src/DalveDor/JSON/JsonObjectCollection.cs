@@ -1,20 +1,9 @@
-using System.Collections.Generic;
-
 namespace ISBoxer_Toolkit.JSON
 {
     public class JsonObjectCollection : JsonCollection
     {
-        public JsonObjectCollection() { }
         public JsonObjectCollection(string name)
             : base(name)
-        {
-        }
-        public JsonObjectCollection(IEnumerable<JsonBaseObject> collection)
-            : base(collection)
-        {
-        }
-        public JsonObjectCollection(string name, IEnumerable<JsonBaseObject> collection)
-            : base(name, collection)
         {
         }
 

@@ -6,8 +6,6 @@ namespace ISBoxer_Toolkit.JSON
     {
         public string Value { get; set; }
 
-        public JsonStringValue() { }
-
         public JsonStringValue(string name, string value)
         {
             Name = name;

@@ -4,12 +4,9 @@ namespace ISBoxer_Toolkit.Controls
 {
 	/// <summary>
 	/// An empty UserControl: only IWindowSnapperRegionsViewer names it, and no viewer of that kind
-	/// exists, so it adds no members beyond the default constructor.
+	/// exists, so it adds no members.
 	/// </summary>
 	public class WindowSnapperScreenControl : UserControl
 	{
-		public WindowSnapperScreenControl()
-		{
-		}
 	}
 }

@@ -1,8 +1,8 @@
 namespace ISBoxer_Toolkit.Forms
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
-    using System.Diagnostics;
     using System.Drawing;
     using System.IO;
     using System.Text;
@@ -60,20 +60,11 @@ namespace ISBoxer_Toolkit.Forms
             sb.AppendLine("Running programs:");
             try
             {
-                Process[] processes = Process.GetProcesses();
-                Array.Sort(processes, delegate(Process a, Process b) { return string.Compare(ProcessName(a), ProcessName(b), StringComparison.InvariantCultureIgnoreCase); });
-                foreach (Process p in processes)
+                List<MinidumpForm.ProcessItem> processes = MinidumpForm.GetProcessItems();
+                processes.Sort(delegate(MinidumpForm.ProcessItem a, MinidumpForm.ProcessItem b) { return string.Compare(a.Name, b.Name, StringComparison.InvariantCultureIgnoreCase); });
+                foreach (MinidumpForm.ProcessItem item in processes)
                 {
-                    string title = string.Empty;
-                    try
-                    {
-                        title = p.MainWindowTitle;
-                    }
-                    catch
-                    {
-                    }
-
-                    sb.AppendLine("  " + ProcessName(p) + " (" + p.Id + ")" + (string.IsNullOrEmpty(title) ? "" : " - " + title));
+                    sb.AppendLine("  " + item);
                 }
             }
             catch (Exception ex)
@@ -82,18 +73,6 @@ namespace ISBoxer_Toolkit.Forms
             }
 
             return sb.ToString();
-        }
-
-        private static string ProcessName(Process p)
-        {
-            try
-            {
-                return p.ProcessName;
-            }
-            catch
-            {
-                return "?";
-            }
         }
 
         private void buttonRefresh_Click(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 namespace ISBoxer_Toolkit.Forms
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Diagnostics;
     using System.Drawing;
@@ -26,7 +27,7 @@ namespace ISBoxer_Toolkit.Forms
         /// <summary>
         /// A list entry for one running process
         /// </summary>
-        private class ProcessItem
+        internal class ProcessItem
         {
             public int Id;
             public string Name;
@@ -59,19 +60,16 @@ namespace ISBoxer_Toolkit.Forms
             this.RefreshProcesses();
         }
 
-        private void RefreshProcesses()
+        /// <summary>
+        /// The running processes, each with its main window's title (also listed by DiagnosticsForm)
+        /// </summary>
+        internal static List<ProcessItem> GetProcessItems()
         {
-            this.listProcesses.Items.Clear();
-            int self = Process.GetCurrentProcess().Id;
+            List<ProcessItem> items = new List<ProcessItem>();
             foreach (Process p in Process.GetProcesses())
             {
                 try
                 {
-                    if (p.Id == self || p.Id == 0)
-                    {
-                        continue;
-                    }
-
                     ProcessItem item = new ProcessItem() { Id = p.Id, Name = p.ProcessName };
                     try
                     {
@@ -81,11 +79,26 @@ namespace ISBoxer_Toolkit.Forms
                     {
                     }
 
-                    this.listProcesses.Items.Add(item);
+                    items.Add(item);
                 }
                 catch
                 {
                     // the process ended while being listed
+                }
+            }
+
+            return items;
+        }
+
+        private void RefreshProcesses()
+        {
+            this.listProcesses.Items.Clear();
+            int self = Process.GetCurrentProcess().Id;
+            foreach (ProcessItem item in GetProcessItems())
+            {
+                if (item.Id != self && item.Id != 0)
+                {
+                    this.listProcesses.Items.Add(item);
                 }
             }
 

@@ -19,7 +19,6 @@ namespace ISBoxer_Toolkit.Forms
 		private Button buttonNext;
 		private Button buttonCancel;
 
-		private IWizardPage _FirstPage;
 		private IWizardPage CurrentPage;
 		private Stack<IWizardPage> History = new Stack<IWizardPage>();
 
@@ -31,20 +30,7 @@ namespace ISBoxer_Toolkit.Forms
 		/// <summary>
 		/// The page shown when the wizard opens.
 		/// </summary>
-		public IWizardPage FirstPage
-		{
-			get { return _FirstPage; }
-			set
-			{
-				_FirstPage = value;
-				// Once the dialog is up, a new first page restarts the walk.
-				if (IsHandleCreated && Visible)
-				{
-					History.Clear();
-					ShowPage(value);
-				}
-			}
-		}
+		public IWizardPage FirstPage { get; set; }
 
 		/// <summary>
 		/// Sizes the dialog so the largest of the given pages fits above the buttons.
@@ -80,8 +66,8 @@ namespace ISBoxer_Toolkit.Forms
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			if (CurrentPage == null && _FirstPage != null)
-				ShowPage(_FirstPage);
+			if (CurrentPage == null && FirstPage != null)
+				ShowPage(FirstPage);
 		}
 
 		private void ShowPage(IWizardPage page)

@@ -7,10 +7,6 @@ namespace ISBoxer_Toolkit.Forms
 	/// </summary>
 	public class WizardPage : UserControl, IWizardPage
 	{
-		public WizardPage()
-		{
-		}
-
 		public virtual IWizardPage NextPage
 		{
 			get { return null; }

@@ -214,7 +214,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 
 		public override Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr)
 		{
-			return new MappedKeyExecuteActionSetting(this);
+			return GetSetting();
 		}
 
 		public override string ToString()

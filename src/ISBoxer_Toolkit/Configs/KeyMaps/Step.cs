@@ -119,8 +119,9 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 					Setting s = a.GetSetting(nStep, set, mappedkey, keymap, null);
 					i++;
 					s.Name = "Action_" + i.ToString();
+					// a WoW macro keeps the FTL choice its own setting made
 					Keystroke.KeystrokeSetting ks = s as Keystroke.KeystrokeSetting;
-					if (ks != null)
+					if (ks != null && a is Keystroke)
 						ks.UseFTLModifiers = useFTLModifiers;
 					set.Add(s);
 				}

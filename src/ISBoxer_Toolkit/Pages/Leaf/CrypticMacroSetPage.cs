@@ -19,8 +19,8 @@ namespace ISBoxer_Toolkit.Pages.Leaf
         private ListBox listCharacterSets;
         private Label label1;
         private Label label2;
-        private Label labelDescription;
-        private RichTextBoxAuto richDescription;
+        protected Label labelDescription;
+        protected RichTextBoxAuto richDescription;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public CrypticMacroSet CrypticMacroSet { get; private set; }
