@@ -81,6 +81,50 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
+        public void MacroSetsLinkedToTheSetOrToACharacterAreExportedForEachSlot()
+        {
+            ISBoxerToolkitProfile profile = Program.ToolkitProfile;
+            CharacterSet team = profile.FindCharacterSet("My Team");
+            team.Slots[0].FTLModifiers = new List<FTLModifierEnum> { FTLModifierEnum.LAlt };
+            team.Slots[1].FTLModifiers = new List<FTLModifierEnum> { FTLModifierEnum.LShift };
+            var general = new WoWMacroSet { Name = "General" };
+            general.WoWMacros.Add(new WoWMacro { ClickName = "Assist", MacroCommands = "/cast Smite", PreCommand = WoWMacro.PreCommandType.Assist,
+                UseFTLModifiers = true, Combo = new FullISKeyCombo("Ctrl+1"), AllowCustomModifiers = new FTLModifierSet() });
+            general.WoWMacros.Add(new WoWMacro { ClickName = "Hello", MacroCommands = "/say I am {CHARACTER}", Combo = new FullISKeyCombo("Ctrl+2"), AllowCustomModifiers = new FTLModifierSet() });
+            var healing = new WoWMacroSet { Name = "Healing" };
+            healing.WoWMacros.Add(new WoWMacro { Name = "Heal", ClickName = "Heal", MacroCommands = "/cast Heal", Combo = new FullISKeyCombo("Ctrl+3"), AllowCustomModifiers = new FTLModifierSet() });
+            var cryptic = new CrypticMacroSet { Name = "Binds" };
+            cryptic.CrypticMacros.Add(new CrypticMacro { Name = "Greet", MacroCommands = "say {CHARACTER}\nemote wave", Combo = new FullISKeyCombo("F4") });
+            profile.WoWMacroSets.AddRange(new[] { general, healing });
+            profile.CrypticMacroSets.Add(cryptic);
+            general.SetCharacterSets(new List<CharacterSet> { team });
+            general.SetCharacters(new List<Character> { profile.FindCharacter("Healer") }); // linked twice, written once
+            healing.SetCharacters(new List<Character> { profile.FindCharacter("Healer") });
+            cryptic.SetCharacterSets(new List<CharacterSet> { team });
+
+            Assert.True(InnerSpacePage.ExportToInnerSpace(false));
+
+            const string ftl = "[mod:lalt,nomod:shift,nomod:ctrl]Tank;[nomod:alt,mod:lshift,nomod:ctrl]Healer";
+            Assert.Equal(new[] {
+                "isboxer.SetMacro(\"Assist\",\"CTRL-1\",\"/assist [nomod]player;" + ftl + "\\n/cast Smite\\n\",1,1,nil,1);",
+                "isboxer.SetMacro(\"Hello\",\"CTRL-2\",\"/say I am Tank\\n\",nil,nil,nil,1);",
+            }, File.ReadAllLines(Scripts("ISBoxer Toolkit WoW Macros - My Team - Slot 1.lua")));
+            Assert.Equal(new[] {
+                "isboxer.SetMacro(\"Assist\",\"CTRL-1\",\"/assist [nomod]player;" + ftl + "\\n/cast Smite\\n\",1,1,nil,1);",
+                "isboxer.SetMacro(\"Hello\",\"CTRL-2\",\"/say I am Healer\\n\",nil,nil,nil,1);",
+                "isboxer.SetMacro(\"Heal\",\"CTRL-3\",\"/cast Heal\\n\",nil,nil,nil,1);",
+            }, File.ReadAllLines(Scripts("ISBoxer Toolkit WoW Macros - My Team - Slot 2.lua")));
+            Assert.Equal(new[] { "F4 \"say Tank$$emote wave\"" }, File.ReadAllLines(Scripts("ISBoxer Toolkit Cryptic Macros - My Team - Slot 1.txt")));
+
+            // a macro that the generator cannot read stops the export before anything is written
+            File.Delete(Scripts("ISBoxer Toolkit Profile.XML"));
+            healing.WoWMacros[0].MacroCommands = "!if (nonsense) /cast Heal";
+            List<string> shown = TestHost.WithDialogs(() => Assert.False(InnerSpacePage.ExportToInnerSpace(false)));
+            Assert.Contains("in WoW Macro 'Heal' of WoW Macro Set 'Healing' for Character Set 'My Team' slot 2", Assert.Single(shown));
+            Assert.False(File.Exists(Scripts("ISBoxer Toolkit Profile.XML")));
+        }
+
+        [Fact]
         public void LaunchingTheSetOrASlotStartsInnerSpaceWithItsCommandLines()
         {
             CharacterSet team = Program.ToolkitProfile.FindCharacterSet("My Team");

@@ -7,6 +7,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using ISBoxer_Toolkit.Configs;
+using ISBoxer_Toolkit.Configs.KeyMaps;
 using ISBoxer_Toolkit.Games;
 using ISBoxer_Toolkit.Games.AC2;
 using ISBoxer_Toolkit.Games.ArcheAge;
@@ -88,6 +89,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
                 Set repeaterSettings = profile.GenerateRepeaterSettings();
                 Set menuManSettings = profile.GenerateMenuManSettings();
                 string clickBars = profile.GenerateClickBarsXML();
+                Dictionary<string, string> macroFiles = GenerateMacroFiles(profile);
 
                 CheckGameConfigFiles();
 
@@ -104,6 +106,8 @@ namespace ISBoxer_Toolkit.Pages.Leaf
                     return false;
                 }
                 File.WriteAllText(scripts + "\\" + ClickBarsFilename, clickBars, Encoding.UTF8);
+                foreach (KeyValuePair<string, string> file in macroFiles)
+                    File.WriteAllText(scripts + "\\" + file.Key, file.Value);
 
                 ToolkitOptionsPage.PostExportSave();
 
@@ -121,6 +125,48 @@ namespace ISBoxer_Toolkit.Pages.Leaf
                 MessageBox.Show(e.ToString());
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The macros of each slot of each Character Set, from the WoW and Cryptic Macro Sets linked
+        /// to the Character Set or to the slot's Character: a file of the WoW macros' Lua lines and
+        /// one of the Cryptic macros' key bindings, by file name.
+        /// </summary>
+        static Dictionary<string, string> GenerateMacroFiles(ISBoxerToolkitProfile profile)
+        {
+            Dictionary<string, string> files = new Dictionary<string, string>();
+            foreach (CharacterSet cs in profile.CharacterSets)
+            {
+                FTLModifierSet conditionalmods = WoWMacro.GenerateCompoundFTLModifierSet(cs);
+                for (int slot = 0; slot < cs.Slots.Count; slot++)
+                {
+                    Character character = cs.Slots[slot].Character;
+                    if (character == null) continue;
+                    string name = " - " + cs.Name + " - Slot " + (slot + 1);
+                    string where = " for Character Set '" + cs.Name + "' slot " + (slot + 1);
+
+                    List<WoWMacroSet> wowSets = profile.WoWMacroSets.FindAll(s => cs.FindWoWMacroSet(s) != null || character.FindWoWMacroSet(s) != null);
+                    WoWMacroSet.Validate(wowSets, where);
+                    string conditionals = WoWMacro.GenerateConditionalsFor(cs, slot);
+                    string lua = string.Empty;
+                    foreach (WoWMacroSet set in wowSets)
+                        foreach (WoWMacro macro in set.WoWMacros)
+                            lua += macro.GenerateLua(" in WoW Macro '" + macro.Name + "' of WoW Macro Set '" + set.Name + "'" + where, cs, slot, conditionals, conditionalmods);
+                    if (wowSets.Count > 0)
+                        files.Add("ISBoxer Toolkit WoW Macros" + name + ".lua", lua);
+
+                    List<CrypticMacroSet> crypticSets = profile.CrypticMacroSets.FindAll(s => cs.FindCrypticMacroSet(s) != null || character.FindCrypticMacroSet(s) != null);
+                    CrypticMacroSet.Validate(crypticSets, where);
+                    string binds = string.Empty;
+                    foreach (CrypticMacroSet set in crypticSets)
+                        foreach (CrypticMacro macro in set.CrypticMacros)
+                            if (!FullISKeyCombo.IsNullOrInvalid(macro.Combo))
+                                binds += macro.Combo.CrypticCombo + " \"" + macro.GetCrypticMacroText(" in Cryptic Macro '" + macro.Name + "' of Cryptic Macro Set '" + set.Name + "'" + where, cs, slot) + "\"\n";
+                    if (crypticSets.Count > 0)
+                        files.Add("ISBoxer Toolkit Cryptic Macros" + name + ".txt", binds);
+                }
+            }
+            return files;
         }
 
         /// <summary>
