@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.Configs.KeyMaps;
+using ISBoxer_Toolkit.Pages.Leaf;
 using ISBoxer_Toolkit.Pages.Root;
 using ISBoxer_Toolkit.TreeNodes;
 using ISBoxer_Toolkit.Utils;
@@ -123,6 +124,33 @@ namespace ISBoxer_Toolkit.Tests
             Assert.Contains("Key String -> all", steps[0]);
             Assert.Equal("Step 2", steps[1]);
             form.Close();
+        }
+
+        [Fact]
+        public void WindowLayoutRegionsPage_AddAndRemove_ReachTheLayoutOnApply()
+        {
+            var layout = new WindowLayout { Name = "Made by hand" };
+            var page = new WindowLayoutRegionsPage(layout);
+            using (var form = new Form())
+            {
+                form.Controls.Add(page);
+                form.Show();
+                var add = (Button)page.Controls.Find("buttonAddRegion", true).Single();
+                add.PerformClick();
+                add.PerformClick();
+                Assert.Null(layout.Regions);
+                page.ApplyChanges();
+                Assert.Equal(new uint[] { 1, 2 }, layout.Regions.Select(r => r.CharacterSetSlot));
+                Assert.Equal(Screen.AllScreens[0].Bounds.Location, layout.Regions[1].Rect.Location);
+
+                // the first region is the selected one; a swap group on the second follows it down
+                layout.SwapGroups[0].ActiveRegion = 1;
+                page.ResetChanges();
+                ((Button)page.Controls.Find("buttonRemoveRegion", true).Single()).PerformClick();
+                page.ApplyChanges();
+                Assert.Equal(new uint[] { 2 }, layout.Regions.Select(r => r.CharacterSetSlot));
+                Assert.Equal(0, layout.SwapGroups[0].ActiveRegion);
+            }
         }
     }
 }

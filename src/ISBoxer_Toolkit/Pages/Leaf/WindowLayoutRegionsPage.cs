@@ -429,6 +429,31 @@ namespace ISBoxer_Toolkit.Pages.Leaf {
                 r.SwapGroup = 0;
             }
         }
+        private void buttonAddRegion_Click(object sender, EventArgs e) {
+            // The new region takes the lowest character set slot no region has yet.
+            List<WindowLayout.Region> regions = Regions;
+            uint slot = 1;
+            while (regions.Exists(r => r.CharacterSetSlot == slot)) slot++;
+            Rectangle rect = new Rectangle(windowLayoutView1.UserScreenSet.AllScreens[0].Bounds.Location, new Size(640, 480));
+            AddRegion(new WindowLayout.Region() { CharacterSetSlot = slot, Rect = new WindowSnapperProfile.Rect(rect) });
+        }
+
+        private void buttonRemoveRegion_Click(object sender, EventArgs e) {
+            // Swap groups refer to regions by Number, so those after the removed one move down
+            // and those on it become -1. A selection kept from before Undo may be past the end.
+            List<WindowLayout.Region> regions = Regions;
+            if (SelectedRegion == null || SelectedRegion.Number >= regions.Count) return;
+            int n = SelectedRegion.Number;
+            regions.RemoveAt(n);
+            foreach (WindowLayout.SwapGroup sg in SwapGroups) {
+                if (sg.ActiveRegion >= n) sg.ActiveRegion = sg.ActiveRegion == n ? -1 : sg.ActiveRegion - 1;
+                if (sg.ResetRegion >= n) sg.ResetRegion = sg.ResetRegion == n ? -1 : sg.ResetRegion - 1;
+            }
+            SelectedRegion = null;
+            Regions = regions;
+            UpdateSwapGroupInfo();
+        }
+
         private void comboAlwaysOnTop_SelectedIndexChanged(object sender, EventArgs e) {
         }
 
@@ -738,6 +763,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf {
             this.buttonAddRegion.TabIndex = 13;
             this.buttonAddRegion.Text = "Add";
             this.buttonAddRegion.UseVisualStyleBackColor = true;
+            this.buttonAddRegion.Click += new EventHandler(this.buttonAddRegion_Click);
             //
             // buttonRemoveRegion
             //
@@ -747,6 +773,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf {
             this.buttonRemoveRegion.TabIndex = 12;
             this.buttonRemoveRegion.Text = "Remove";
             this.buttonRemoveRegion.UseVisualStyleBackColor = true;
+            this.buttonRemoveRegion.Click += new EventHandler(this.buttonRemoveRegion_Click);
             //
             // comboSelectedRegion
             //
