@@ -111,6 +111,36 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
+        public void Sample_ImportedTwice_KeepsItsOwnObjects()
+        {
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = TestHost.NewFolder("samples");
+            try
+            {
+                ForgetLoadedSamples();
+                var profile = ProfileWith();
+                TestHost.NewMainForm(profile);
+                Clipboard.SetText(Box.BoxObject(NewKeyMap("Shared", "Follow")).Serialize());
+                using (var form = new SamplesForm())
+                {
+                    form.Show();
+                    Find<Button>(form, "buttonCreate").PerformClick();
+                    var import = Find<Button>(form, "buttonImport");
+                    import.PerformClick();
+                    // renamed once; a second conflict (a rename meeting itself again) is stopped
+                    int conflicts = 0;
+                    TestHost.WithDialogs(import.PerformClick, f => TestHost.ImportConflict(conflicts++ == 0 ? "buttonRename" : "buttonStop", "Shared 2")(f));
+                }
+                Assert.Equal(new[] { "Shared", "Shared 2" }, profile.KeyMaps.Select(k => k.Name));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                ForgetLoadedSamples();
+            }
+        }
+
+        [Fact]
         public void WindowPlacement_StoredAtExit_IsRestoredAtStart()
         {
             string cwd = Environment.CurrentDirectory;

@@ -154,7 +154,8 @@ namespace ISBoxer_Toolkit.Forms
                 return;
             }
 
-            Program.ToolkitProfile.Import(sample);
+            // A copy is imported, as a paste does, so that the sample keeps its own objects
+            Program.ToolkitProfile.Import(Box.BoxObject(sample).UnboxObject<Sample>());
             Program.DelayedLoad();
             Program.MainForm.MainPage.ResetTree();
         }
