@@ -8,6 +8,7 @@ using System.Xml.Linq;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.KeyMaps;
 using ISBoxer_Toolkit.Controls;
+using ISBoxer_Toolkit.Forms;
 using Xunit;
 
 namespace ISBoxer_Toolkit.Tests
@@ -71,6 +72,19 @@ namespace ISBoxer_Toolkit.Tests
             Assert.Equal(key, box.Key);
             Assert.False(box.Shift);
             Assert.Equal(key, box.ISKeyCombo.ToString());
+        }
+
+        [Fact]
+        public void FullHotkeyPicker_CapturesTheKeyPressedUnderMono()
+        {
+            using (var picker = new FullHotkeyPicker(null, true))
+            {
+                picker.Show();
+                // F5: X keycode 71 is the scan code of "Num 7"
+                Message m = MonoKeyDown(picker.Controls.Find("textAutoKey", true).Single(), 0x74, 71);
+                Assert.True(new FullHotkeyPicker.MsgFilter(picker).PreFilterMessage(ref m));
+                Assert.Equal("F5", picker.KeyCombo.ToString());
+            }
         }
 
         [Fact]

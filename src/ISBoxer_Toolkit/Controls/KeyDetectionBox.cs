@@ -90,16 +90,7 @@ namespace ISBoxer_Toolkit.Controls
                     // combinations arrive as the second one.
                     if (m.Msg == 256 || m.Msg == 260)
                     {
-                        IntPtr lparam = m.LParam;
-                        // This keeps lParam bits 16 to 24, the scan code plus the extended-key
-                        // bit. For example, 0x01380001 >> 16 is 0x0138, and & 511 leaves 0x138.
-                        uint l1 = (uint)(lparam.ToInt32() >> 16 & 511);
-                        VirtualKeys k1 = (VirtualKeys)m.WParam.ToInt32();
-                        // Under Mono these lParam bits hold the X keycode ("A" arrives as the code
-                        // of "L"), so there the scan code is found from the virtual key.
-                        if (Type.GetType("Mono.Runtime") != null)
-                            l1 = ISKey.GetScanCodeByName(ISKey.GetKeyName(k1));
-                        this.KeyDetectionBox.OnKey(k1, l1);
+                        this.KeyDetectionBox.OnKey((VirtualKeys)m.WParam.ToInt32(), GetScanCode(m));
                         // Returning true swallows the message, so the text box and its KeyDown
                         // handler do not get it.
                         return true;
@@ -107,6 +98,18 @@ namespace ISBoxer_Toolkit.Controls
                 }
                 return false;
             }
+        }
+        /// <summary>
+        /// The scan code of a key-down message: lParam bits 16 to 24, the scan code plus the
+        /// extended-key bit. For example, 0x01380001 >> 16 is 0x0138, and & 511 leaves 0x138.
+        /// Under Mono these bits hold the X keycode ("A" arrives as the code of "L"), so there the
+        /// scan code is found from the virtual key.
+        /// </summary>
+        internal static uint GetScanCode(Message m)
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+                return ISKey.GetScanCodeByName(ISKey.GetKeyName((VirtualKeys)m.WParam.ToInt32()));
+            return (uint)(m.LParam.ToInt32() >> 16 & 511);
         }
         private MsgFilter msgFilter;
         /// <summary>

@@ -106,13 +106,9 @@ namespace ISBoxer_Toolkit.Forms
 				{
 					if(m.Msg == 0x100 || m.Msg == 0x104)
 					{ //WM_KEYDOWN==0x100,WM_SYSKEYDOWN==0x104
-						UInt32 scancode;
-						IntPtr lParam = m.LParam;
-						// Bits 16-24 of lParam hold the 8-bit scan code plus the extended-key
-						// flag, so 511 keeps both. For example, lParam 0x011D0001 shifted right by
-						// 16 gives 0x011D, and masking with 511 keeps 0x11D (285) rather than
-						// 0x1D.
-						scancode = (UInt32)((lParam.ToInt32()>>16)&511);
+						// The scan code is read as the key detection box reads it, Mono's X keycode
+						// translated.
+						UInt32 scancode = KeyDetectionBox.GetScanCode(m);
 						Keys key = (Keys)m.WParam.ToInt32();
 						this.HotkeyPicker.OnKey(key,scancode);
 						
