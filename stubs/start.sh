@@ -5,7 +5,7 @@
 #                settings, samples and Language/ files beside itself (first profile: stubs/SampleProfile.XML)
 #   InnerSpace/  copy of the stand-in Inner Space folder stubs/InnerSpace (the export writes here),
 #                found through the registry value under registry/ (MONO_REGISTRY_PATH)
-#   home/, tmp/  the program's HOME and TMPDIR
+#   home/, tmp/  the program's HOME (with Desktop/, where desktop shortcuts go) and TMPDIR
 # The update check and the status bar feeds go to the stand-in server stubs/server/server.py on 127.0.0.1,
 # which points program/ISBoxer Toolkit.exe.config at itself and stops when the program ends.
 # Later starts keep what earlier ones wrote. With no display: xvfb-run -a sh stubs/start.sh
@@ -14,7 +14,7 @@ root=$(cd "$(dirname "$0")/.." && pwd)
 mkdir -p "${1:-$root/run}"
 run=$(cd "${1:-$root/run}" && pwd)
 key="$run/registry/LocalMachine/software/microsoft/windows/currentversion/app paths/innerspace.exe"
-mkdir -p "$run/program/Language" "$run/home" "$run/tmp" "$key"
+mkdir -p "$run/program/Language" "$run/home/Desktop" "$run/tmp" "$key"
 cp -R "$root/src/ISBoxer_Toolkit/bin/Debug/net48/." "$run/program/"
 [ -d "$run/InnerSpace" ] || cp -R "$root/stubs/InnerSpace" "$run/InnerSpace"
 [ -f "$run/program/ISBoxerToolkitProfile.XML" ] || cp "$root/stubs/SampleProfile.XML" "$run/program/ISBoxerToolkitProfile.XML"
