@@ -830,6 +830,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyToggleHotkeys
 			// 
+			this.labelHotkeyToggleHotkeys.AutoSize = true;
 			this.labelHotkeyToggleHotkeys.Location = new System.Drawing.Point(10, 13);
 			this.labelHotkeyToggleHotkeys.Name = "labelHotkeyToggleHotkeys";
 			this.labelHotkeyToggleHotkeys.Size = new System.Drawing.Size(190, 13);
@@ -847,6 +848,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyToggleBroadcasting
 			// 
+			this.labelHotkeyToggleBroadcasting.AutoSize = true;
 			this.labelHotkeyToggleBroadcasting.Location = new System.Drawing.Point(370, 13);
 			this.labelHotkeyToggleBroadcasting.Name = "labelHotkeyToggleBroadcasting";
 			this.labelHotkeyToggleBroadcasting.Size = new System.Drawing.Size(190, 13);
@@ -864,6 +866,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyNextWindow
 			// 
+			this.labelHotkeyNextWindow.AutoSize = true;
 			this.labelHotkeyNextWindow.Location = new System.Drawing.Point(10, 39);
 			this.labelHotkeyNextWindow.Name = "labelHotkeyNextWindow";
 			this.labelHotkeyNextWindow.Size = new System.Drawing.Size(190, 13);
@@ -881,6 +884,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyAssist
 			// 
+			this.labelHotkeyAssist.AutoSize = true;
 			this.labelHotkeyAssist.Location = new System.Drawing.Point(370, 39);
 			this.labelHotkeyAssist.Name = "labelHotkeyAssist";
 			this.labelHotkeyAssist.Size = new System.Drawing.Size(190, 13);
@@ -898,6 +902,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyFollow
 			// 
+			this.labelHotkeyFollow.AutoSize = true;
 			this.labelHotkeyFollow.Location = new System.Drawing.Point(10, 65);
 			this.labelHotkeyFollow.Name = "labelHotkeyFollow";
 			this.labelHotkeyFollow.Size = new System.Drawing.Size(190, 13);
@@ -915,6 +920,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyInteract
 			// 
+			this.labelHotkeyInteract.AutoSize = true;
 			this.labelHotkeyInteract.Location = new System.Drawing.Point(370, 65);
 			this.labelHotkeyInteract.Name = "labelHotkeyInteract";
 			this.labelHotkeyInteract.Size = new System.Drawing.Size(190, 13);
@@ -932,6 +938,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyGUIToggle
 			// 
+			this.labelHotkeyGUIToggle.AutoSize = true;
 			this.labelHotkeyGUIToggle.Location = new System.Drawing.Point(10, 91);
 			this.labelHotkeyGUIToggle.Name = "labelHotkeyGUIToggle";
 			this.labelHotkeyGUIToggle.Size = new System.Drawing.Size(190, 13);
@@ -949,6 +956,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyISConsole
 			// 
+			this.labelHotkeyISConsole.AutoSize = true;
 			this.labelHotkeyISConsole.Location = new System.Drawing.Point(370, 91);
 			this.labelHotkeyISConsole.Name = "labelHotkeyISConsole";
 			this.labelHotkeyISConsole.Size = new System.Drawing.Size(190, 13);
@@ -966,6 +974,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyVideoFXFocus
 			// 
+			this.labelHotkeyVideoFXFocus.AutoSize = true;
 			this.labelHotkeyVideoFXFocus.Location = new System.Drawing.Point(10, 117);
 			this.labelHotkeyVideoFXFocus.Name = "labelHotkeyVideoFXFocus";
 			this.labelHotkeyVideoFXFocus.Size = new System.Drawing.Size(190, 13);
@@ -983,6 +992,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyHoldSlot1
 			// 
+			this.labelHotkeyHoldSlot1.AutoSize = true;
 			this.labelHotkeyHoldSlot1.Location = new System.Drawing.Point(370, 117);
 			this.labelHotkeyHoldSlot1.Name = "labelHotkeyHoldSlot1";
 			this.labelHotkeyHoldSlot1.Size = new System.Drawing.Size(190, 13);
@@ -1000,6 +1010,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyHoldSlot2
 			// 
+			this.labelHotkeyHoldSlot2.AutoSize = true;
 			this.labelHotkeyHoldSlot2.Location = new System.Drawing.Point(10, 143);
 			this.labelHotkeyHoldSlot2.Name = "labelHotkeyHoldSlot2";
 			this.labelHotkeyHoldSlot2.Size = new System.Drawing.Size(190, 13);
@@ -1017,6 +1028,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyHoldSlot3
 			// 
+			this.labelHotkeyHoldSlot3.AutoSize = true;
 			this.labelHotkeyHoldSlot3.Location = new System.Drawing.Point(370, 143);
 			this.labelHotkeyHoldSlot3.Name = "labelHotkeyHoldSlot3";
 			this.labelHotkeyHoldSlot3.Size = new System.Drawing.Size(190, 13);
@@ -1034,6 +1046,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyHoldSlot4
 			// 
+			this.labelHotkeyHoldSlot4.AutoSize = true;
 			this.labelHotkeyHoldSlot4.Location = new System.Drawing.Point(10, 169);
 			this.labelHotkeyHoldSlot4.Name = "labelHotkeyHoldSlot4";
 			this.labelHotkeyHoldSlot4.Size = new System.Drawing.Size(190, 13);
@@ -1051,6 +1064,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyHoldSlot5
 			// 
+			this.labelHotkeyHoldSlot5.AutoSize = true;
 			this.labelHotkeyHoldSlot5.Location = new System.Drawing.Point(370, 169);
 			this.labelHotkeyHoldSlot5.Name = "labelHotkeyHoldSlot5";
 			this.labelHotkeyHoldSlot5.Size = new System.Drawing.Size(190, 13);
@@ -1068,6 +1082,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelHotkeyHoldSlot6
 			// 
+			this.labelHotkeyHoldSlot6.AutoSize = true;
 			this.labelHotkeyHoldSlot6.Location = new System.Drawing.Point(10, 195);
 			this.labelHotkeyHoldSlot6.Name = "labelHotkeyHoldSlot6";
 			this.labelHotkeyHoldSlot6.Size = new System.Drawing.Size(190, 13);
@@ -1085,6 +1100,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelKeybindFollow
 			// 
+			this.labelKeybindFollow.AutoSize = true;
 			this.labelKeybindFollow.Location = new System.Drawing.Point(10, 73);
 			this.labelKeybindFollow.Name = "labelKeybindFollow";
 			this.labelKeybindFollow.Size = new System.Drawing.Size(190, 13);
@@ -1102,6 +1118,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelKeybindAssist
 			// 
+			this.labelKeybindAssist.AutoSize = true;
 			this.labelKeybindAssist.Location = new System.Drawing.Point(370, 73);
 			this.labelKeybindAssist.Name = "labelKeybindAssist";
 			this.labelKeybindAssist.Size = new System.Drawing.Size(190, 13);
@@ -1119,6 +1136,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelKeybindInteract
 			// 
+			this.labelKeybindInteract.AutoSize = true;
 			this.labelKeybindInteract.Location = new System.Drawing.Point(10, 99);
 			this.labelKeybindInteract.Name = "labelKeybindInteract";
 			this.labelKeybindInteract.Size = new System.Drawing.Size(190, 13);
@@ -1136,6 +1154,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelKeybindFocus
 			// 
+			this.labelKeybindFocus.AutoSize = true;
 			this.labelKeybindFocus.Location = new System.Drawing.Point(370, 99);
 			this.labelKeybindFocus.Name = "labelKeybindFocus";
 			this.labelKeybindFocus.Size = new System.Drawing.Size(190, 13);
@@ -1153,6 +1172,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelKeybindFollowMain
 			// 
+			this.labelKeybindFollowMain.AutoSize = true;
 			this.labelKeybindFollowMain.Location = new System.Drawing.Point(10, 125);
 			this.labelKeybindFollowMain.Name = "labelKeybindFollowMain";
 			this.labelKeybindFollowMain.Size = new System.Drawing.Size(190, 13);
@@ -1170,6 +1190,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelKeybindAssistMain
 			// 
+			this.labelKeybindAssistMain.AutoSize = true;
 			this.labelKeybindAssistMain.Location = new System.Drawing.Point(370, 125);
 			this.labelKeybindAssistMain.Name = "labelKeybindAssistMain";
 			this.labelKeybindAssistMain.Size = new System.Drawing.Size(190, 13);
@@ -1187,6 +1208,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelKeybindTargetPartyLeader
 			// 
+			this.labelKeybindTargetPartyLeader.AutoSize = true;
 			this.labelKeybindTargetPartyLeader.Location = new System.Drawing.Point(10, 151);
 			this.labelKeybindTargetPartyLeader.Name = "labelKeybindTargetPartyLeader";
 			this.labelKeybindTargetPartyLeader.Size = new System.Drawing.Size(190, 13);
@@ -1204,6 +1226,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelKeybindftlFollow
 			// 
+			this.labelKeybindftlFollow.AutoSize = true;
 			this.labelKeybindftlFollow.Location = new System.Drawing.Point(370, 151);
 			this.labelKeybindftlFollow.Name = "labelKeybindftlFollow";
 			this.labelKeybindftlFollow.Size = new System.Drawing.Size(190, 13);
@@ -1221,6 +1244,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 			// 
 			// labelKeybindftlAssist
 			// 
+			this.labelKeybindftlAssist.AutoSize = true;
 			this.labelKeybindftlAssist.Location = new System.Drawing.Point(10, 177);
 			this.labelKeybindftlAssist.Name = "labelKeybindftlAssist";
 			this.labelKeybindftlAssist.Size = new System.Drawing.Size(190, 13);
