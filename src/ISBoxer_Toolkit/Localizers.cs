@@ -392,11 +392,11 @@ namespace ISBoxer_Toolkit {
                 var fs = Directory.GetFiles(Program.ISBoxerPath + @"\Language\", "ISBoxer.Locale.*.xml", SearchOption.TopDirectoryOnly);
                 foreach (var f in fs)
                 {
-                    // A matching path is split on every dot. For a file named
-                    // ISBoxer.Locale.0409.English.xml the pieces are "...\ISBoxer", "Locale",
+                    // A matching file name is split on every dot. For a file named
+                    // ISBoxer.Locale.0409.English.xml the pieces are "ISBoxer", "Locale",
                     // "0409", "English" and "xml", so index 2 holds the LCID and index 3 the
                     // language. Names with fewer than five pieces are skipped.
-                    var parts = f.Split('.');
+                    var parts = Path.GetFileName(f).Split('.');
                     if (parts.Length >= 5)
                     {
                         int LCID = 0;
