@@ -2,6 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ISBoxer_Toolkit.Configs.MenuMan;
+using ISBoxer_Toolkit.Pages;
+using ISBoxer_Toolkit.Pages.MappedKeyActions;
+using ISBoxer_Toolkit.TreeNodes;
 
 namespace ISBoxer_Toolkit.Configs.KeyMaps
 {
@@ -69,6 +72,11 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 		public override MappedKeyAction DeepCopy()
 		{
 			return new RepeaterStateAction(this);
+		}
+
+		public override ISBoxerPageBase GetPage(ISBoxerTreeNode tn)
+		{
+			return new RepeaterStateActionPage(tn, this);
 		}
 
 		public override Setting GetSetting(int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap, MenuButtonLooseRef mblr)
