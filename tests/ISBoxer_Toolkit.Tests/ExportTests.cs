@@ -6,6 +6,8 @@ using System.Threading;
 using System.Windows.Forms;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Configs.KeyMaps;
+using ISBoxer_Toolkit.Controls;
+using ISBoxer_Toolkit.Pages.MappedKeyActions;
 using ISBoxer_Toolkit.Pages.Leaf;
 using ISBoxer_Toolkit.TreeNodes;
 using Xunit;
@@ -54,6 +56,32 @@ namespace ISBoxer_Toolkit.Tests
             Assert.Equal("162+160+F1", assist.FindSetting("Hotkey").Value);
             Assert.IsType<Keystroke.KeystrokeSetting>(assist.FindSet("Step 1").FindSetting("Action_1"));
             Assert.Contains("<ISUI>", File.ReadAllText(Scripts("ISBoxer Toolkit Click Bars.XML")));
+        }
+
+        [Fact]
+        public void KeystrokeAddedToAStepAndSetOnItsPageIsExported()
+        {
+            KeyMap keymap = Program.ToolkitProfile.FindKeyMap("General");
+            MappedKey follow = keymap.FindMappedKey("Follow");
+            var panel = new MappedKeyStepLeafPanel();
+            panel.SetStep(follow.Steps[0], 1, keymap, follow);
+            panel.ResetChanges();
+            var group = (ToolStripMenuItem)panel.ActionsRoot.ContextMenuStrip.Items[0];
+            group.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == Localizers.Actions.KeystrokeAction).PerformClick();
+
+            var page = Assert.IsType<KeystrokeActionPage>(panel.CurrentPage);
+            var keystroke = (TargetKeystrokeControl)page.Controls["targetKeystrokeControl1"];
+            keystroke.Hotkey = new FullISKeyCombo("Ctrl+F5");
+            keystroke.SelectedTarget = "all";
+            panel.ApplyChanges();
+
+            var action = Assert.IsType<Keystroke>(follow.Steps[0].Actions[1]);
+            Assert.Equal("Ctrl+F5 -> all", action.ToString());
+            Assert.True(InnerSpacePage.ExportToInnerSpace(false));
+            Set keymapper = InnerSpaceSettings.Load(Scripts("ISBoxer Toolkit KeyMapper.XML"));
+            var setting = Assert.IsType<Keystroke.KeystrokeSetting>(keymapper.FindSet("Key Maps").FindSet("General").FindSet("Follow").FindSet("Step 1").FindSetting("Action_2"));
+            Assert.Equal(new FullISKeyCombo("Ctrl+F5").NumericCombo, setting.Value);
+            Assert.Equal("all", setting.Target);
         }
 
         [Fact]

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Controls;
 using ISBoxer_Toolkit.Configs.KeyMaps;
+using ISBoxer_Toolkit.Pages;
+using ISBoxer_Toolkit.Pages.Leaf;
 using ISBoxer_Toolkit.Pages.Root;
 using ISBoxer_Toolkit.TreeNodes;
 using ISBoxer_Toolkit.Utils;
@@ -102,6 +104,29 @@ namespace ISBoxer_Toolkit.Tests
             Assert.Equal("Follow", Program.ToolkitProfile.FindKeyMap("General").Mappings[0].Name);
             Assert.Equal("Other", Program.ToolkitProfile.FindKeyMap("General 2").Mappings[0].Name);
             Assert.Equal(3, form.MainPage.ISBoxerTreeRoot.KeyMapsRoot.Nodes.Count);
+        }
+
+        [Fact]
+        public void EveryActionOfTheAddActionMenu_OpensItsOwnPage()
+        {
+            TestHost.NewMainForm(NewProfile());
+            TestHost.UseInnerSpaceCopy(); // the Twitch page reads its scenes there
+            KeyMap keymap = Program.ToolkitProfile.KeyMaps[0];
+            var panel = new MappedKeyStepLeafPanel();
+            panel.SetStep(keymap.Mappings[0].Steps[0], 1, keymap, keymap.Mappings[0]);
+            panel.ResetChanges();
+            var items = panel.ActionsRoot.ContextMenuStrip.Items.Cast<ToolStripMenuItem>()
+                .SelectMany(i => i.HasDropDownItems ? i.DropDownItems.Cast<ToolStripMenuItem>() : new[] { i });
+
+            var notYetImplemented = new List<string>();
+            foreach (ToolStripMenuItem item in items)
+            {
+                item.PerformClick();
+                if (panel.CurrentPage == null || panel.CurrentPage is DefaultPage) notYetImplemented.Add(item.Text);
+                // a page may refuse to finish while its action is blank
+                panel.ClearCurrentPage();
+            }
+            Assert.Empty(notYetImplemented);
         }
 
         [Fact]
