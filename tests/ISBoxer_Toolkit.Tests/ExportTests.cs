@@ -118,7 +118,7 @@ namespace ISBoxer_Toolkit.Tests
             var general = new WoWMacroSet { Name = "General" };
             general.WoWMacros.Add(new WoWMacro { ClickName = "Assist", MacroCommands = "/cast Smite", PreCommand = WoWMacro.PreCommandType.Assist,
                 UseFTLModifiers = true, Combo = new FullISKeyCombo("Ctrl+1"), AllowCustomModifiers = new FTLModifierSet() });
-            general.WoWMacros.Add(new WoWMacro { ClickName = "Hello", MacroCommands = "/say I am {CHARACTER}", Combo = new FullISKeyCombo("Ctrl+2"), AllowCustomModifiers = new FTLModifierSet() });
+            general.WoWMacros.Add(new WoWMacro { ClickName = "Hello", MacroCommands = "/say I am {CHARACTER}", Combo = new FullISKeyCombo("Ctrl+2") }); // no AllowCustomModifiers, as the Quick Setup's
             var healing = new WoWMacroSet { Name = "Healing" };
             healing.WoWMacros.Add(new WoWMacro { Name = "Heal", ClickName = "Heal", MacroCommands = "/cast Heal", Combo = new FullISKeyCombo("Ctrl+3"), AllowCustomModifiers = new FTLModifierSet() });
             var cryptic = new CrypticMacroSet { Name = "Binds" };
@@ -143,6 +143,13 @@ namespace ISBoxer_Toolkit.Tests
                 "isboxer.SetMacro(\"Heal\",\"CTRL-3\",\"/cast Heal\\n\",nil,nil,nil,1);",
             }, File.ReadAllLines(Scripts("ISBoxer Toolkit WoW Macros - My Team - Slot 2.lua")));
             Assert.Equal(new[] { "F4 \"say Tank$$emote wave\"" }, File.ReadAllLines(Scripts("ISBoxer Toolkit Cryptic Macros - My Team - Slot 1.txt")));
+
+            // the next export removes the files of the slots whose sets were unlinked
+            general.SetCharacterSets(null);
+            cryptic.SetCharacterSets(null);
+            Assert.True(InnerSpacePage.ExportToInnerSpace(false));
+            Assert.Equal(new[] { "ISBoxer Toolkit WoW Macros - My Team - Slot 2.lua" },
+                Directory.GetFiles(Scripts(""), "ISBoxer Toolkit * Macros - *").Select(Path.GetFileName));
 
             // a macro that the generator cannot read stops the export before anything is written
             File.Delete(Scripts("ISBoxer Toolkit Profile.XML"));

@@ -112,6 +112,9 @@ namespace ISBoxer_Toolkit.Configs
 			{
 				if (conditionalmods == null)
 					conditionalmods = new FTLModifierSet();
+				FTLModifierSet allowedmods = AllowCustomModifiers;
+				if (allowedmods == null)
+					allowedmods = new FTLModifierSet();
 
 				if (FullISKeyCombo.IsNullOrInvalid(Combo))
 				{
@@ -147,17 +150,17 @@ namespace ISBoxer_Toolkit.Configs
 				s += macrocommands;
 				s += "\"";
 				s += ",";
-				if (AllowCustomModifiers.Shift || (UseFTLModifiers && conditionalmods.Shift))
+				if (allowedmods.Shift || (UseFTLModifiers && conditionalmods.Shift))
 					s += "1";
 				else
 					s += "nil";
 				s += ",";
-				if (AllowCustomModifiers.Alt || (UseFTLModifiers && conditionalmods.Alt))
+				if (allowedmods.Alt || (UseFTLModifiers && conditionalmods.Alt))
 					s += "1";
 				else
 					s += "nil";
 				s += ",";
-				if (AllowCustomModifiers.Ctrl || (UseFTLModifiers && conditionalmods.Ctrl))
+				if (allowedmods.Ctrl || (UseFTLModifiers && conditionalmods.Ctrl))
 					s += "1";
 				else
 					s += "nil";

@@ -108,6 +108,11 @@ namespace ISBoxer_Toolkit.Pages.Leaf
                 File.WriteAllText(scripts + "\\" + ClickBarsFilename, clickBars, Encoding.UTF8);
                 foreach (KeyValuePair<string, string> file in macroFiles)
                     File.WriteAllText(scripts + "\\" + file.Key, file.Value);
+                // Macro files of an earlier export that this one no longer writes are removed.
+                foreach (string pattern in new string[] { "ISBoxer Toolkit WoW Macros - *.lua", "ISBoxer Toolkit Cryptic Macros - *.txt" })
+                    foreach (string old in Directory.GetFiles(scripts, pattern))
+                        if (!macroFiles.ContainsKey(Path.GetFileName(old)))
+                            File.Delete(old);
 
                 ToolkitOptionsPage.PostExportSave();
 
