@@ -2,7 +2,9 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using ISBoxer_Toolkit.Configs;
 using ISBoxer_Toolkit.Forms;
+using ISBoxer_Toolkit.Pages;
 using Xunit;
 
 namespace ISBoxer_Toolkit.Tests
@@ -33,7 +35,13 @@ namespace ISBoxer_Toolkit.Tests
                     ((Button)editor.Controls["buttonSave"]).PerformClick();
                 }
 
-                Localizers.Instance.Preferred_Localizer = Localizers.Instance.GetAvailableLocalizers().Single(l => l.GetFilename() == file);
+                // chosen on the Options page with the mouse, which under Mono leaves the combo unfocused
+                using (TestHost.NewMainForm(new ISBoxerToolkitProfile()))
+                using (var options = new ToolkitOptionsPage())
+                {
+                    var combo = (ComboBox)options.Controls["comboLanguage"];
+                    combo.SelectedItem = combo.Items.OfType<Localizer>().Single(l => l.GetFilename() == file);
+                }
                 Assert.Equal("Personnages", Localizers.Terms.Characters);
                 Assert.Equal("Character", Localizers.Terms.Character);
             }

@@ -25,6 +25,7 @@ namespace ISBoxer_Toolkit.Pages
 
 		private void RefreshLanguages(List<Localizer> list, Localizer select)
 		{
+			comboLanguage.SelectedIndexChanged -= comboLanguage_SelectedIndexChanged;
 			comboLanguage.Items.Clear();
 
 			int iDefault = comboLanguage.Items.Add("<Default>");
@@ -45,6 +46,7 @@ namespace ISBoxer_Toolkit.Pages
 			{
 				comboLanguage.SelectedIndex = iDefault;
 			}
+			comboLanguage.SelectedIndexChanged += comboLanguage_SelectedIndexChanged;
 		}
 
 		private void axBrowser_NewWindow3(ref object ppDisp, ref bool Cancel, uint dwFlags, string bstrUrlContext, string bstrUrl)
@@ -218,11 +220,6 @@ namespace ISBoxer_Toolkit.Pages
 
 		private void comboLanguage_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (!comboLanguage.Focused)
-			{
-				return;
-			}
-
 			SelectLocalizer(comboLanguage.SelectedItem as Localizer);
 		}
 
