@@ -73,8 +73,8 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
             {
                 FromKeyMap = vmk.FromMappedKey.KeyMapString;
                 FromMappedKey = vmk.FromMappedKey.MappedKeyString;
-                ToKeyMap = vmk.ToMappedKey.KeyMapString;
-                ToMappedKey = vmk.ToMappedKey.MappedKeyString;
+                ToKeyMap = vmk.ToMappedKey != null ? vmk.ToMappedKey.KeyMapString : null;
+                ToMappedKey = vmk.ToMappedKey != null ? vmk.ToMappedKey.MappedKeyString : null;
             }
         }
     }
