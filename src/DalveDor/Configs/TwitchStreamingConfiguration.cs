@@ -25,7 +25,7 @@ namespace ISBoxer_Toolkit.Configs
         [DefaultValue(false)]
         public bool CaptureAudio;
 
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool CaptureMicrophone;
 
         [DefaultValue(false)]
