@@ -70,9 +70,10 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup
                     // Hyper-threading is assumed only when logical processors exceed cores and the
                     // manufacturer is exactly "GenuineIntel". Any WMI or cast failure leaves it
                     // false.
-                    ManagementClass mc = new ManagementClass("Win32_Processor");
-                    ManagementObjectCollection moc1 = mc.GetInstances();
+                    using (ManagementClass mc = new ManagementClass("Win32_Processor"))
+                    using (ManagementObjectCollection moc1 = mc.GetInstances())
                     foreach (ManagementObject mo in moc1)
+                    using (mo)
                     {
                         var manuf = mo.Properties["Manufacturer"].Value.ToString();
                         var cores = (uint)mo.Properties["NumberOfCores"].Value;
