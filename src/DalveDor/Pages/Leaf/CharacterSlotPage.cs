@@ -516,6 +516,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
                 this.Slot.TwitchConfig.AdaptiveBitrate = this.checkTwitchAdaptiveBitrate.Checked;
                 this.Slot.TwitchConfig.CaptureAudio = this.checkTwitchAudio.Checked;
                 this.Slot.TwitchConfig.CaptureCursor = this.checkTwitchCursor.Checked;
+                this.Slot.TwitchConfig.CaptureMicrophone = this.checkTwitchMicrophone.Checked;
                 if (this.radioTwitchCPUHigh.Checked)
                 {
                     this.Slot.TwitchConfig.CPUUsage_0_to_2 = 2;
@@ -823,8 +824,10 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 
         private void buttonTwitchStreamInfo_Click(object sender, EventArgs e)
         {
-            var form = new TwitchStreamInfoForm();
-            form.ShowDialog();
+            using (var form = new TwitchStreamInfoForm())
+            {
+                form.ShowDialog();
+            }
         }
 
        
