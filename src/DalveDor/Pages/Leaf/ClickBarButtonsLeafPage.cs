@@ -84,14 +84,14 @@ namespace ISBoxer_Toolkit.Pages.Leaf {
 
 			bool hastext = !string.IsNullOrEmpty(b.Text);
 
-			if (!hastext || b.TextStyle == null) {
+			if (!hastext) {
 				checkTextStyle.Enabled = false;
 				checkTextStyle.Checked = false;
 				textStylePicker1.Enabled = false;
 			} else {
 				TextStyle = b.TextStyle;
 				checkTextStyle.Enabled = true;
-				textStylePicker1.Enabled = true;
+				textStylePicker1.Enabled = checkTextStyle.Checked;
 			}
 
 
@@ -185,7 +185,9 @@ namespace ISBoxer_Toolkit.Pages.Leaf {
 				// its image reference.
 				try {
 					ClickBar.Image i = b.BackgroundImage.Image;
+					System.Drawing.Image old = bcell.BackgroundImage;
 					bcell.BackgroundImage = System.Drawing.Image.FromFile(i.Filename);
+					if (old != null) old.Dispose();
 				} catch {
 					bcell.BackgroundImage = null;
 				}
