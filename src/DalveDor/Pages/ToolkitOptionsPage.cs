@@ -169,26 +169,28 @@ namespace ISBoxer_Toolkit.Pages
 
 			while (true)
 			{
-				FolderBrowserDialog dlg = new FolderBrowserDialog();
-				dlg.SelectedPath = path;
-				dlg.ShowNewFolderButton = false;
-				dlg.Description = "Please locate the Inner Space folder";
+				using (FolderBrowserDialog dlg = new FolderBrowserDialog())
+				{
+					dlg.SelectedPath = path;
+					dlg.ShowNewFolderButton = false;
+					dlg.Description = "Please locate the Inner Space folder";
 
-				if (dlg.ShowDialog() != DialogResult.OK)
-				{
-					break;
-				}
+					if (dlg.ShowDialog() != DialogResult.OK)
+					{
+						break;
+					}
 
-				if (File.Exists(dlg.SelectedPath + "\\innerspace.exe"))
-				{
-					textISPath.Text = dlg.SelectedPath;
-					break;
-				}
-				else
-				{
-					path = dlg.SelectedPath;
-					System.Windows.Forms.MessageBox.Show(
-						@"Inner Space is not installed to the selected folder. Please locate the Inner Space folder, or hit Cancel.");
+					if (File.Exists(dlg.SelectedPath + "\\innerspace.exe"))
+					{
+						textISPath.Text = dlg.SelectedPath;
+						break;
+					}
+					else
+					{
+						path = dlg.SelectedPath;
+						System.Windows.Forms.MessageBox.Show(
+							@"Inner Space is not installed to the selected folder. Please locate the Inner Space folder, or hit Cancel.");
+					}
 				}
 			}
 		}
@@ -231,8 +233,10 @@ namespace ISBoxer_Toolkit.Pages
 				selected = Localizers.Instance.Fallback_Localizer;
 			}
 
-			LanguageEditor le = new LanguageEditor(selected);
-			le.ShowDialog();
+			using (LanguageEditor le = new LanguageEditor(selected))
+			{
+				le.ShowDialog();
+			}
 
 			RefreshLanguages(comboLanguage.SelectedItem as Localizer);
 			SelectLocalizer(comboLanguage.SelectedItem as Localizer);
