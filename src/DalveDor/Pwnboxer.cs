@@ -692,14 +692,16 @@ namespace ISBoxer_Toolkit
                 }
                 else
                 {
-                    Forms.PwnboxerKeySetPicker p = new Forms.PwnboxerKeySetPicker(dict);
-                    if (p.ShowDialog() == DialogResult.OK)
+                    using (Forms.PwnboxerKeySetPicker p = new Forms.PwnboxerKeySetPicker(dict))
                     {
-                        k = p.SelectedKeyList;
-                    }
-                    else
-                    {
-                        return false;
+                        if (p.ShowDialog() == DialogResult.OK)
+                        {
+                            k = p.SelectedKeyList;
+                        }
+                        else
+                        {
+                            return false;
+                        }
                     }
                 }
                 if (k == null)
@@ -709,6 +711,11 @@ namespace ISBoxer_Toolkit
 
                 foreach (KeyCombo kc in k.List)
                 {
+                    if (kc.Key == null)
+                    {
+                        continue;
+                    }
+
                     MappedKey mk = new MappedKey()
                     {
                         Combo = new ISKeyCombo(kc.Modifiers, kc.Key.Key),
