@@ -257,6 +257,9 @@ namespace ISBoxer_Toolkit
             // Add the icon images to the GlobalSettings
             AddImages();
 
+            // Create the Characters and their Slots
+            GenerateCharacters();
+
             switch (this.Wizard.pgConfigStyle.ConfigStyle)
             {
                 case QSWStyleEnum.StandardMMO:
@@ -264,9 +267,6 @@ namespace ISBoxer_Toolkit
                     AddVariableKeystrokes();
                     break;
             }
-
-            // Create the Characters and their Slots
-            GenerateCharacters();
 
             // this is what is requested, right now.
             ApplyWoWMacroSets(false);
@@ -967,7 +967,7 @@ namespace ISBoxer_Toolkit
                     NumButtons = 3,
                     Grid_Size = new System.Drawing.Size(3, 1),
 
-                    frameSize = new System.Drawing.Size(102, 52),
+                    frameSize = new System.Drawing.Size(152, 52),
                 };
                 Program.ToolkitProfile.MenuTemplates.Add(Formations);
             }
@@ -1085,9 +1085,9 @@ namespace ISBoxer_Toolkit
         {
             // Create standard 
             CreateMenuHotkeySet("Standard", "Quick Setup Wizard 42 - Standard 12-button Menu Hotkeys", string.Empty);
-            CreateMenuHotkeySet("Standard SHIFT", "Quick Setup Wizard 42 - Standard 12-button Menu Hotkeys with SHIFT", string.Empty);
-            CreateMenuHotkeySet("Standard ALT", "Quick Setup Wizard 42 - Standard 12-button Menu Hotkeys with ALT", string.Empty);
-            CreateMenuHotkeySet("Standard CTRL", "Quick Setup Wizard 42 - Standard 12-button Menu Hotkeys with CTRL", string.Empty);
+            CreateMenuHotkeySet("Standard SHIFT", "Quick Setup Wizard 42 - Standard 12-button Menu Hotkeys with SHIFT", ISKey.Shift + "+");
+            CreateMenuHotkeySet("Standard ALT", "Quick Setup Wizard 42 - Standard 12-button Menu Hotkeys with ALT", ISKey.Alt + "+");
+            CreateMenuHotkeySet("Standard CTRL", "Quick Setup Wizard 42 - Standard 12-button Menu Hotkeys with CTRL", ISKey.Ctrl + "+");
         }
 
         static bool StepHasKeyMapAction(Step step, string keymap)
@@ -1723,6 +1723,7 @@ namespace ISBoxer_Toolkit
                 rg = new RelayGroup() 
                 { 
                     Name = name,
+                    Description = description,
                 };
                 Program.ToolkitProfile.RelayGroups.Add(rg);
             }
