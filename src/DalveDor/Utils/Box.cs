@@ -75,7 +75,19 @@ namespace ISBoxer_Toolkit.Utils
             {
                 // Null when the stored name cannot be resolved, and then Object and UnboxObject
                 // return null.
-                return Type.GetType(this.ObjectType);
+                Type t = Type.GetType(this.ObjectType);
+                if (t == null && !string.IsNullOrEmpty(this.ObjectType))
+                {
+                    foreach (System.Reflection.Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                    {
+                        t = asm.GetType(this.ObjectType);
+                        if (t != null)
+                        {
+                            break;
+                        }
+                    }
+                }
+                return t;
             }
             set
             {
@@ -149,9 +161,9 @@ namespace ISBoxer_Toolkit.Utils
 
         public bool Is(Type t)
         {
-            // Exact string match on full names such as "System.String"; base types and interfaces
-            // never match, and a null t throws.
-            return t.ToString() == this.ObjectType;
+            // Exact string match on full names such as "System.String" or on assembly-qualified
+            // names; base types and interfaces never match, and a null t throws.
+            return t.ToString() == this.ObjectType || t.AssemblyQualifiedName == this.ObjectType;
         }
 
         public object UnboxObject()
