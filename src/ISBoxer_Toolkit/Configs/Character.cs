@@ -57,6 +57,8 @@ namespace ISBoxer_Toolkit.Configs
 
             this.VideoFeedViewersPermanent = copyfrom.VideoFeedViewersPermanent;
             this.MuteBroadcasts = copyfrom.MuteBroadcasts;
+            this.KeyMapWhiteOrBlackListType = copyfrom.KeyMapWhiteOrBlackListType;
+            this.KeyMapWhiteOrBlackList = copyfrom.KeyMapWhiteOrBlackList == null ? null : new List<KeyMapLooseRef>(copyfrom.KeyMapWhiteOrBlackList);
 
             if (copyfrom.KeyMaps != null)
             {
@@ -986,7 +988,7 @@ namespace ISBoxer_Toolkit.Configs
                 return null;
 
             foreach (VirtualMappedKey vmk in this.VirtualMappedKeys)
-                if (vmk.FromMappedKey.KeyMapString == keymap && vmk.FromMappedKey.MappedKeyString == mappedkey)
+                if (vmk.FromMappedKey != null && vmk.FromMappedKey.KeyMapString == keymap && vmk.FromMappedKey.MappedKeyString == mappedkey)
                     return vmk;
 
             return null;
@@ -1058,7 +1060,10 @@ namespace ISBoxer_Toolkit.Configs
                 string bindingpath = WoWexe.DirectoryName + @"\WTF\Account\" + this.SubAccountName + @"\bindings-cache.wtf";
                 this._WoWBindings = WoWBindings.Get(bindingpath);
                 if (this._WoWBindings.Bindings.Count == 0)
+                {
+                    this._WoWBindings = null;
                     return null;
+                }
                 return this._WoWBindings;
             }
             catch
@@ -1216,24 +1221,26 @@ namespace ISBoxer_Toolkit.Configs
                 }
                 else
                 {
-                    ImportConflict ic = new ImportConflict(Localizers.Terms.Character, this.Name);
-                    ic.ShowDialog();
-
-                    switch (ic.Resolution)
+                    using (ImportConflict ic = new ImportConflict(Localizers.Terms.Character, this.Name))
                     {
-                        case ImportConflict.ImportResolution.Rename:
-                            this.Name = ic.NewName;
-                            continue;
-                        case ImportConflict.ImportResolution.Replace:
-                            existing.Copy(this);
-                            return existing;
-                        case ImportConflict.ImportResolution.Skip:
-                            return null;
-                        case ImportConflict.ImportResolution.Stop:
-                            stop = true;
-                            return null;
-                        default:
-                            continue;
+                        ic.ShowDialog();
+
+                        switch (ic.Resolution)
+                        {
+                            case ImportConflict.ImportResolution.Rename:
+                                this.Name = ic.NewName;
+                                continue;
+                            case ImportConflict.ImportResolution.Replace:
+                                existing.Copy(this);
+                                return existing;
+                            case ImportConflict.ImportResolution.Skip:
+                                return null;
+                            case ImportConflict.ImportResolution.Stop:
+                                stop = true;
+                                return null;
+                            default:
+                                continue;
+                        }
                     }
                 }
             }
@@ -1256,23 +1263,25 @@ namespace ISBoxer_Toolkit.Configs
                 else
                 {
 
-                    ImportConflict ic = new ImportConflict(Localizers.Terms.Character, this.Name);
-                    ic.ShowDialog();
-
-                    switch (ic.Resolution)
+                    using (ImportConflict ic = new ImportConflict(Localizers.Terms.Character, this.Name))
                     {
-                        case ImportConflict.ImportResolution.Rename:
-                            this.Name = ic.NewName;
-                            continue;
-                        case ImportConflict.ImportResolution.Replace:
-                            existing.Copy(this);
-                            return true;
-                        case ImportConflict.ImportResolution.Skip:
-                            return true;
-                        case ImportConflict.ImportResolution.Stop:
-                            return false;
-                        default:
-                            continue;
+                        ic.ShowDialog();
+
+                        switch (ic.Resolution)
+                        {
+                            case ImportConflict.ImportResolution.Rename:
+                                this.Name = ic.NewName;
+                                continue;
+                            case ImportConflict.ImportResolution.Replace:
+                                existing.Copy(this);
+                                return true;
+                            case ImportConflict.ImportResolution.Skip:
+                                return true;
+                            case ImportConflict.ImportResolution.Stop:
+                                return false;
+                            default:
+                                continue;
+                        }
                     }
                 }
             }
