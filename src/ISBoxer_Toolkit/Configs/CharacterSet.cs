@@ -71,7 +71,7 @@ namespace ISBoxer_Toolkit.Configs
             if (copyfrom.Slots != null)
             {
                 foreach (var slot in copyfrom.Slots)
-                    this.Slots.Add(new Slot(slot));
+                    this.Slots.Add(new Slot(slot) { CharacterSet = this });
             }
             if (copyfrom.KeyMaps != null)
             {
@@ -101,6 +101,8 @@ namespace ISBoxer_Toolkit.Configs
                 foreach (var vft in copyfrom.VirtualFileTargets)
                     this.VirtualFileTargets.Add(new VirtualFileTarget(vft));
             }
+            else
+                this.VirtualFileTargets = null;
             if (copyfrom.VirtualMappedKeys != null)
             {
                 this.VirtualMappedKeys = new List<VirtualMappedKey>();
@@ -113,28 +115,37 @@ namespace ISBoxer_Toolkit.Configs
                 foreach (var wms in copyfrom.WoWMacroSets)
                     this.WoWMacroSets.Add(new WoWMacroSetLooseRef(wms));
             }
+            else
+                this.WoWMacroSets = null;
             if (copyfrom.CrypticMacroSets != null)
             {
                 this.CrypticMacroSets = new List<CrypticMacroSetLooseRef>();
                 foreach (var wms in copyfrom.CrypticMacroSets)
                     this.CrypticMacroSets.Add(new CrypticMacroSetLooseRef(wms));
             }
+            else
+                this.CrypticMacroSets = null;
             if (copyfrom.MenuInstances != null)
             {
                 this.MenuInstances = new List<MenuInstance>();
                 foreach (var wmi in copyfrom.MenuInstances)
                     this.MenuInstances.Add(new MenuInstance(wmi));
             }
+            else
+                this.MenuInstances = null;
             if (copyfrom.WindowLayout != null)
             {
                 this.WindowLayout = new WindowLayoutLooseRef(copyfrom.WindowLayout);
             }
+            else
+                this.WindowLayout = null;
             this.VariableKeystrokeInstances = new List<VariableKeystrokeInstance>();
             if (copyfrom.VariableKeystrokeInstances != null)
             {
                 foreach (var wmi in copyfrom.VariableKeystrokeInstances)
                     this.VariableKeystrokeInstances.Add(new VariableKeystrokeInstance(wmi));
             }
+            this._Computer = copyfrom._Computer;
             this.ComputerString = copyfrom.ComputerString;
             this.Description = copyfrom.Description;
             this.RepeaterSettings = copyfrom.RepeaterSettings;
@@ -1200,6 +1211,7 @@ namespace ISBoxer_Toolkit.Configs
                 this.GenerateFollowEnablesJambaStrobing = copyfrom.GenerateFollowEnablesJambaStrobing;
                 this.LoadTwitch = copyfrom.LoadTwitch;
                 this.LoadOBSRemote = copyfrom.LoadOBSRemote;
+                this.WindowTitle = copyfrom.WindowTitle;
                 if (copyfrom.TwitchConfig != null)
                     this.TwitchConfig = new TwitchStreamingConfiguration(copyfrom.TwitchConfig);
                 else
@@ -1702,7 +1714,8 @@ namespace ISBoxer_Toolkit.Configs
                     Program.ToolkitProfile.CharacterSets.Add(this);
                     return this;
                 }
-                ImportConflict ic = new ImportConflict(Localizers.Terms.CharacterSet, this.Name);
+                using (ImportConflict ic = new ImportConflict(Localizers.Terms.CharacterSet, this.Name))
+                {
                 ic.ShowDialog();
                 switch(ic.Resolution)
                 {
@@ -1718,6 +1731,7 @@ namespace ISBoxer_Toolkit.Configs
                         stop = true;
                         return null;
                 }
+                }
             }
         }
         public bool OnImported()
@@ -1730,7 +1744,8 @@ namespace ISBoxer_Toolkit.Configs
                     Program.ToolkitProfile.CharacterSets.Add(this);
                     return true;
                 }
-                ImportConflict ic = new ImportConflict(Localizers.Terms.CharacterSet, this.Name);
+                using (ImportConflict ic = new ImportConflict(Localizers.Terms.CharacterSet, this.Name))
+                {
                 ic.ShowDialog();
                 switch (ic.Resolution)
                 {
@@ -1744,6 +1759,7 @@ namespace ISBoxer_Toolkit.Configs
                         return true;
                     case ImportConflict.ImportResolution.Stop:
                         return false;
+                }
                 }
             }
         }
@@ -1774,6 +1790,8 @@ namespace ISBoxer_Toolkit.Configs
         }
         public bool Import(Slot s)
         {
+            if (this.Slots == null)
+                this.Slots = new List<Slot>();
             foreach(var slot in this.Slots)
             {
                 if (s.CharacterString == slot.CharacterString)
