@@ -60,7 +60,7 @@ namespace ISBoxer_Toolkit.Configs
                 this.Buttons = new List<Button>();
                 foreach (Button button in copyfrom.Buttons)
                 {
-                    this.Buttons.Add(new Button(button));
+                    this.Buttons.Add(button != null ? new Button(button) : null);
                 }
             }
         }
@@ -246,7 +246,7 @@ namespace ISBoxer_Toolkit.Configs
             ret += "		<Width>" + (this.Columns * this.ColumnWidth).ToString() + "</Width>" + Environment.NewLine;
             ret += "		<Height>" + (this.Rows * this.RowHeight + TitleBarHeight).ToString() + "</Height>" + Environment.NewLine;
             ret += "		<BackgroundColor>00000000</BackgroundColor>" + Environment.NewLine;
-            ret += "		<Alpha>" + this.Alpha.ToString() + "</Alpha>" + Environment.NewLine;
+            ret += "		<Alpha>" + this.Alpha.ToString(System.Globalization.CultureInfo.InvariantCulture) + "</Alpha>" + Environment.NewLine;
             ret += "		<Children>" + Environment.NewLine;
             ret += "			<Table Name=\"buttons\">" + Environment.NewLine;
             ret += "			<Height>100%</Height>" + Environment.NewLine + "			<Width>100%</Width>" + Environment.NewLine;
@@ -304,7 +304,8 @@ namespace ISBoxer_Toolkit.Configs
                 }
                 else
                 {
-                    ISBoxer_Toolkit.Forms.ImportConflict msg = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.ClickBar, this.Name);
+                    using (ISBoxer_Toolkit.Forms.ImportConflict msg = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.ClickBar, this.Name))
+                    {
                     msg.ShowDialog();
                     switch (msg.Resolution)
                     {
@@ -323,6 +324,7 @@ namespace ISBoxer_Toolkit.Configs
                         default:
                             repeat = true;
                             break;
+                    }
                     }
                 }
             }
@@ -345,7 +347,8 @@ namespace ISBoxer_Toolkit.Configs
                 }
                 else
                 {
-                    ISBoxer_Toolkit.Forms.ImportConflict msg = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.ClickBar, this.Name);
+                    using (ISBoxer_Toolkit.Forms.ImportConflict msg = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.ClickBar, this.Name))
+                    {
                     msg.ShowDialog();
                     switch (msg.Resolution)
                     {
@@ -363,6 +366,7 @@ namespace ISBoxer_Toolkit.Configs
                         default:
                             repeat = true;
                             break;
+                    }
                     }
                 }
             }
@@ -471,6 +475,9 @@ namespace ISBoxer_Toolkit.Configs
                     }
                 }
                 this.Text = copyfrom.Text;
+                this.Tooltip = copyfrom.Tooltip;
+                this.ClickThrough = copyfrom.ClickThrough;
+                this.Enabled = copyfrom.Enabled;
                 if (copyfrom.TextStyle != null) this.TextStyle = new TextStyle(copyfrom.TextStyle);
                 if (copyfrom.MouseOverAction != null) this.MouseOverAction = new ClickAction(copyfrom.MouseOverAction);
                 else this.MouseOverAction = new ClickAction();
@@ -1039,7 +1046,8 @@ namespace ISBoxer_Toolkit.Configs
                     }
                     else
                     {
-                        ISBoxer_Toolkit.Forms.ImportConflict msg = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.Image, this.Name);
+                        using (ISBoxer_Toolkit.Forms.ImportConflict msg = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.Image, this.Name))
+                        {
                         msg.ShowDialog();
                         switch (msg.Resolution)
                         {
@@ -1058,6 +1066,7 @@ namespace ISBoxer_Toolkit.Configs
                             default:
                                 repeat = true;
                                 break;
+                        }
                         }
                     }
                 }
@@ -1081,7 +1090,8 @@ namespace ISBoxer_Toolkit.Configs
                     else
                     {
 
-                        ISBoxer_Toolkit.Forms.ImportConflict msg = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.Image, this.Name);
+                        using (ISBoxer_Toolkit.Forms.ImportConflict msg = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.Image, this.Name))
+                        {
                         msg.ShowDialog();
                         switch (msg.Resolution)
                         {
@@ -1099,6 +1109,7 @@ namespace ISBoxer_Toolkit.Configs
                             default:
                                 repeat = true;
                                 break;
+                        }
                         }
                     }
                 }
