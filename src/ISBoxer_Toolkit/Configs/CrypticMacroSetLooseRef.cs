@@ -14,6 +14,7 @@ namespace ISBoxer_Toolkit.Configs {
 				return;
 			}
 			this.CrypticMacroSet = copyfrom.CrypticMacroSet;
+			this._CrypticMacroSetString = copyfrom.CrypticMacroSetString;
 		}
 
 		[System.ComponentModel.DefaultValue(null)]
