@@ -472,13 +472,19 @@ namespace ISBoxer_Toolkit.Configs
 			try
 			{
 				string tempFileName = GetTempFileName();
-				var serializer = new XmlSerializer(typeof (ISBoxerToolkitProfile));
-				using (TextWriter writer = new StreamWriter(tempFileName, false, UTF8))
-				{ 
-					serializer.Serialize(writer, this); 
+				try
+				{
+					var serializer = new XmlSerializer(typeof (ISBoxerToolkitProfile));
+					using (TextWriter writer = new StreamWriter(tempFileName, false, UTF8))
+					{ 
+						serializer.Serialize(writer, this); 
+					}
+					Copy(tempFileName, filename, true);
 				}
-				Copy(tempFileName, filename, true);
-				Delete(tempFileName);
+				finally
+				{
+					Delete(tempFileName);
+				}
 
 				Program.StoreGlobalSettings();
 				return true;
