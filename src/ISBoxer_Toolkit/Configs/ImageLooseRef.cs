@@ -67,7 +67,7 @@ namespace ISBoxer_Toolkit.Configs
 
 		public void Resolve()
 		{
-			if (_Image != null) {
+			if (Image != null) {
 				Image.GetType();
 			}
 		}
