@@ -161,9 +161,10 @@ namespace ISBoxer_Toolkit.Configs
             string basePath = fi.DirectoryName + "\\";
 
             PrepareForStorage(basePath);
+            string tmpfile = null;
             try
             {
-                string tmpfile = Path.GetTempFileName();
+                tmpfile = Path.GetTempFileName();
                 XmlSerializer serializer = new XmlSerializer(typeof(ImageSet));
                 using (TextWriter tw = new StreamWriter(tmpfile, false, Encoding.UTF8))
                 {
@@ -179,6 +180,11 @@ namespace ISBoxer_Toolkit.Configs
             {
                 MessageBox.Show(e.ToString());
                 return false;
+            }
+            finally
+            {
+                try { if (tmpfile != null && File.Exists(tmpfile)) File.Delete(tmpfile); }
+                catch { }
             }
         }
 
