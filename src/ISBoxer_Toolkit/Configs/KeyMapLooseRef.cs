@@ -23,7 +23,8 @@ namespace ISBoxer_Toolkit.Configs
 			if (copyfrom == null) {
 				return;
 			}
-			KeyMap = copyfrom.KeyMap;
+			_KeyMapString = copyfrom.KeyMapString;
+			_KeyMap = copyfrom.KeyMap;
 		}
 
 		[DefaultValue(null)]
