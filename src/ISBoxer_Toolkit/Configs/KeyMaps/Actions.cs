@@ -126,6 +126,8 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
         [XmlIgnore]
         public Guid AttachedStep { get; private set; }
 
+        private EventHandler<Step.StepReorderedInfo> _StepReorderedHandler;
+
         public void AttachStep()
         {
             DetachStep();
@@ -137,7 +139,16 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
             if (i >= mk.Steps.Count) return;
             Step s = mk.Steps[i];
             AttachedStep = s.StepID;
-            Program.StepReordered += new EventHandler<Step.StepReorderedInfo>(Program_StepReordered);
+            WeakReference wr = new WeakReference(this);
+            EventHandler<Step.StepReorderedInfo> h = null;
+            h = (sender, e) =>
+            {
+                MappedKeyStepStateAction a = wr.Target as MappedKeyStepStateAction;
+                if (a != null) a.Program_StepReordered(sender, e);
+                else Program.StepReordered -= h;
+            };
+            _StepReorderedHandler = h;
+            Program.StepReordered += h;
         }
 
         void Program_StepReordered(object sender, Step.StepReorderedInfo e)
@@ -152,7 +163,8 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
         {
             if (AttachedStep == Guid.Empty) return;
             AttachedStep = Guid.Empty;
-            Program.StepReordered -= new EventHandler<Step.StepReorderedInfo>(Program_StepReordered);
+            Program.StepReordered -= _StepReorderedHandler;
+            _StepReorderedHandler = null;
         }
 
 
