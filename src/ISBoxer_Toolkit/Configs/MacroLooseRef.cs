@@ -44,6 +44,7 @@ namespace ISBoxer_Toolkit.Configs
         {
             if (null == copyfrom) return;
             this.WoWMacroSet = copyfrom.WoWMacroSet;
+            this.WoWMacroSetString = copyfrom.WoWMacroSetString;
         }
 
         public void Resolve()
@@ -143,8 +144,9 @@ namespace ISBoxer_Toolkit.Configs
         public void Copy(WoWMacroLooseRef copyfrom)
         {
             if (null == copyfrom) return;
-            if (null != copyfrom.WoWMacroSet) this.WoWMacroSet = copyfrom.WoWMacroSet;
-            if (null != copyfrom.WoWMacro) this.WoWMacro = copyfrom.WoWMacro;
+            this._WoWMacroSetLooseRef.Copy(copyfrom._WoWMacroSetLooseRef);
+            this.WoWMacro = copyfrom.WoWMacro;
+            this.WoWMacroString = copyfrom.WoWMacroString;
         }
 
         public void Resolve()
