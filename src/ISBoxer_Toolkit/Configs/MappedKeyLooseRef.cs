@@ -25,6 +25,8 @@ namespace ISBoxer_Toolkit.Configs
 			if (copyfrom == null) {
 				return;
 			}
+			KeyMapString = copyfrom.KeyMapString;
+			MappedKeyString = copyfrom.MappedKeyString;
 			if (copyfrom.KeyMap != null) {
 				KeyMap = copyfrom.KeyMap;
 			}
