@@ -97,7 +97,8 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
             {
                 return;
             }
-            HotkeySet = copyfrom.HotkeySet;
+            _HotkeySet = copyfrom._HotkeySet;
+            _HotkeySetString = copyfrom.HotkeySetString;
         }
 
         /// <summary>
@@ -200,7 +201,8 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                     Program.ToolkitProfile.MenuHotkeySets.Add(this);
                     return true;
                 }
-                ImportConflict conflict = new ImportConflict(Localizers.Terms.HotkeySet, Name);
+                using (ImportConflict conflict = new ImportConflict(Localizers.Terms.HotkeySet, Name))
+                {
                 conflict.ShowDialog();
                 switch (conflict.Resolution)
                 {
@@ -214,6 +216,7 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                         return true;
                     case ImportConflict.ImportResolution.Stop:
                         return false;
+                }
                 }
             }
         }
