@@ -97,6 +97,7 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                 return;
             }
             Menu = copyfrom.Menu;
+            MenuString = copyfrom.MenuString;
         }
 
         /// <summary>
@@ -335,7 +336,8 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                     Program.ToolkitProfile.Menus.Add(this);
                     return true;
                 }
-                ImportConflict conflict = new ImportConflict(Localizers.Terms.Menu, Name);
+                using (ImportConflict conflict = new ImportConflict(Localizers.Terms.Menu, Name))
+                {
                 conflict.ShowDialog();
                 switch (conflict.Resolution)
                 {
@@ -349,6 +351,7 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                         return true;
                     case ImportConflict.ImportResolution.Stop:
                         return false;
+                }
                 }
             }
         }
