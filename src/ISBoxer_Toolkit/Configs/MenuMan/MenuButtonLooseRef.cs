@@ -91,6 +91,8 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                     return;
                 }
                 NumButton = value.NumButton;
+                _Menu = null;
+                _MenuButtonSet = null;
                 _MenuString = value.ParentMenu;
                 _MenuButtonSetString = value.ButtonSet;
             }
