@@ -233,7 +233,7 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                     set.Add(new Setting("ButtonHeight", buttonSize.Height));
                     break;
                 case (TemplateType.XML):
-                    set.Add(new Setting("XMLFilename", XML_FileName.Replace(@"\", @"/")));
+                    set.Add(new Setting("XMLFilename", XML_FileName == null ? null : XML_FileName.Replace(@"\", @"/")));
                     set.Add(new Setting("XMLElement", XML_Element));
                     break;
             }
@@ -253,7 +253,8 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                     return true;
                 }
 
-                var ic = new Forms.ImportConflict(Localizers.Terms.MenuTemplate, this.Name);
+                using (var ic = new Forms.ImportConflict(Localizers.Terms.MenuTemplate, this.Name))
+                {
                 ic.ShowDialog();
                 switch (ic.Resolution)
                 {
@@ -269,6 +270,7 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                         return false;
                     default:
                         continue;
+                }
                 }
             }
         }
