@@ -43,6 +43,7 @@ namespace ISBoxer_Toolkit.Configs
             this.Description = copyfrom.Description;
             this.KeyRepeatEnabled = copyfrom.KeyRepeatEnabled;
             this.MouseRepeatEnabled = copyfrom.MouseRepeatEnabled;
+            this.MouseTransformMode = copyfrom.MouseTransformMode;
             this.Name = copyfrom.Name;
             this.MouseLight = copyfrom.MouseLight;
             this.KeyboardLight = copyfrom.KeyboardLight;
@@ -232,7 +233,8 @@ namespace ISBoxer_Toolkit.Configs
                     return this;
                 }
 
-                var ic = new Forms.ImportConflict(Localizers.Terms.RepeaterProfile, this.Name);
+                using (var ic = new Forms.ImportConflict(Localizers.Terms.RepeaterProfile, this.Name))
+                {
                 ic.ShowDialog();
                 switch (ic.Resolution)
                 {
@@ -252,6 +254,7 @@ namespace ISBoxer_Toolkit.Configs
                     default:
                         continue;
                 }
+                }
             }
         }
 
@@ -267,7 +270,8 @@ namespace ISBoxer_Toolkit.Configs
                     return true;
                 }
 
-                var ic = new Forms.ImportConflict(Localizers.Terms.RepeaterProfile, this.Name);
+                using (var ic = new Forms.ImportConflict(Localizers.Terms.RepeaterProfile, this.Name))
+                {
                 ic.ShowDialog();
                 switch (ic.Resolution)
                 {
@@ -283,6 +287,7 @@ namespace ISBoxer_Toolkit.Configs
                         return false;
                     default:
                         continue;
+                }
                 }
             }
         }
