@@ -406,7 +406,7 @@ namespace ISBoxer_Toolkit.Configs
 
 				// Find the number of distinct swap groups
 				uint nLayouts = 1;
-				foreach (Region r in wl.Regions)
+				foreach (Region r in wl.Regions ?? new List<Region>())
 				{
 					if (r.SwapGroup >= nLayouts)
 					{ nLayouts = r.SwapGroup + 1; }
@@ -491,8 +491,11 @@ namespace ISBoxer_Toolkit.Configs
 							}
 						}
 
-						dxnothing.KeyMaps.Add(kmVFXLayout);
-						bModified = true;
+						if (!dxnothing.KeyMaps.Contains(kmVFXLayout))
+						{
+							dxnothing.KeyMaps.Add(kmVFXLayout);
+							bModified = true;
+						}
 					}
 				}
 			}
@@ -703,7 +706,7 @@ namespace ISBoxer_Toolkit.Configs
 								{
 									while (VFXLayouts.Count <= r.SwapGroup)
 									{
-										VFXLayouts.Add(new VFXLayout(this) { LayoutNumber = VFXLayouts.Count + 1, SwapGroup = r.SwapGroup });
+										VFXLayouts.Add(new VFXLayout(this) { LayoutNumber = VFXLayouts.Count + 1, SwapGroup = (uint)VFXLayouts.Count });
 									}
 								}
 								SwapGroup sg = this.SwapGroups[(int)r.SwapGroup];
@@ -715,7 +718,7 @@ namespace ISBoxer_Toolkit.Configs
 								layout.Regions.Add(vfxregion);
 
 								// create a VFX slot for each slot
-								nRoamingSlot = r.CharacterSetSlot;
+								nRoamingSlot = Math.Max(nRoamingSlot, r.CharacterSetSlot);
 								layout.Slots.Add(new VFXLayout.Slot(layout, (int)r.CharacterSetSlot) { SessionName = "is" + r.CharacterSetSlot, HomeRegion = vfxregion.RegionNumber });
 
 								// add the slot setting referencing the VFX layout
@@ -1473,7 +1476,7 @@ namespace ISBoxer_Toolkit.Configs
 				if (srcType == typeof(string))
 				{ return true; }
 
-				return ExpandableConverter.CanConvertTo(context, srcType);
+				return ExpandableConverter.CanConvertFrom(context, srcType);
 			}
 
 			public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
@@ -1526,22 +1529,24 @@ namespace ISBoxer_Toolkit.Configs
 				}
 				else
 				{
-					ImportConflict resolver = new ImportConflict(Terms.WindowLayout, this.Name);
-					resolver.ShowDialog();
-
-					switch (resolver.Resolution)
+					using (ImportConflict resolver = new ImportConflict(Terms.WindowLayout, this.Name))
 					{
-						case ImportConflict.ImportResolution.Rename:
-							this.Name = resolver.NewName;
-							break;
-						case ImportConflict.ImportResolution.Replace:
-							found.Copy(this);
-							return found;
-						case ImportConflict.ImportResolution.Skip:
-							return null;
-						case ImportConflict.ImportResolution.Stop:
-							stop = true;
-							return null;
+						resolver.ShowDialog();
+
+						switch (resolver.Resolution)
+						{
+							case ImportConflict.ImportResolution.Rename:
+								this.Name = resolver.NewName;
+								break;
+							case ImportConflict.ImportResolution.Replace:
+								found.Copy(this);
+								return found;
+							case ImportConflict.ImportResolution.Skip:
+								return null;
+							case ImportConflict.ImportResolution.Stop:
+								stop = true;
+								return null;
+						}
 					}
 				}
 			}
@@ -1567,21 +1572,23 @@ namespace ISBoxer_Toolkit.Configs
 				}
 				else
 				{
-					ImportConflict resolver = new ImportConflict(Terms.WindowLayout, this.Name);
-					resolver.ShowDialog();
-
-					switch (resolver.Resolution)
+					using (ImportConflict resolver = new ImportConflict(Terms.WindowLayout, this.Name))
 					{
-						case ImportConflict.ImportResolution.Rename:
-							this.Name = resolver.NewName;
-							break;
-						case ImportConflict.ImportResolution.Replace:
-							found.Copy(this);
-							return true;
-						case ImportConflict.ImportResolution.Skip:
-							return true;
-						case ImportConflict.ImportResolution.Stop:
-							return false;
+						resolver.ShowDialog();
+
+						switch (resolver.Resolution)
+						{
+							case ImportConflict.ImportResolution.Rename:
+								this.Name = resolver.NewName;
+								break;
+							case ImportConflict.ImportResolution.Replace:
+								found.Copy(this);
+								return true;
+							case ImportConflict.ImportResolution.Skip:
+								return true;
+							case ImportConflict.ImportResolution.Stop:
+								return false;
+						}
 					}
 				}
 			}
