@@ -67,6 +67,8 @@ namespace ISBoxer_Toolkit.Configs
                 this.WheelSwitcherKey = null;
             this.AlwaysOnTop = copyfrom.AlwaysOnTop;
             this.SometimesOnTop = copyfrom.SometimesOnTop;
+            this.FocusClick = copyfrom.FocusClick;
+            this.RenderSize = copyfrom.RenderSize;
             if (null != copyfrom.UserScreenSet)
             {
                 this.UserScreenSet = new UserScreenSet(copyfrom.UserScreenSet);
@@ -90,7 +92,8 @@ namespace ISBoxer_Toolkit.Configs
                 }
                 else
                 {
-                    ImportConflict ic = new ImportConflict(Terms.WindowLayout, this.Name);
+                    using (ImportConflict ic = new ImportConflict(Terms.WindowLayout, this.Name))
+                    {
                     ic.ShowDialog();
                     switch (ic.Resolution)
                     {
@@ -104,6 +107,7 @@ namespace ISBoxer_Toolkit.Configs
                             return true;
                         case ImportConflict.ImportResolution.Stop:
                             return false;
+                    }
                     }
                 }
             }
@@ -347,6 +351,7 @@ namespace ISBoxer_Toolkit.Configs
                 {
                     try
                     {
+                        if (0 == Height) return 0.0f;
                         return (double)Width / (double)Height;
                     }
                     catch
