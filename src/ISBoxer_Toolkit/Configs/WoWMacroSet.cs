@@ -268,7 +268,8 @@ namespace ISBoxer_Toolkit.Configs
                 }
                 else
                 {
-                    ImportConflict ic = new ImportConflict(Terms.WoWMacroSet, this.Name);
+                    using (ImportConflict ic = new ImportConflict(Terms.WoWMacroSet, this.Name))
+                    {
                     ic.ShowDialog();
                     switch (ic.Resolution)
                     {
@@ -283,6 +284,7 @@ namespace ISBoxer_Toolkit.Configs
                         case ImportConflict.ImportResolution.Stop:
                             stop = true;
                             return null;
+                    }
                     }
                 }
             }
@@ -301,7 +303,8 @@ namespace ISBoxer_Toolkit.Configs
                 }
                 else
                 {
-                    ImportConflict ic = new ImportConflict(Terms.WoWMacroSet, this.Name);
+                    using (ImportConflict ic = new ImportConflict(Terms.WoWMacroSet, this.Name))
+                    {
                     ic.ShowDialog();
                     switch (ic.Resolution)
                     {
@@ -315,6 +318,7 @@ namespace ISBoxer_Toolkit.Configs
                             return true;
                         case ImportConflict.ImportResolution.Stop:
                             return false;
+                    }
                     }
                 }
             }
