@@ -218,6 +218,7 @@ namespace ISBoxer_Toolkit.Controls {
 			this.OnValidateLabelEdit(args);
 			// A rejected name is reverted and the editor reopens so the user can correct it.
 			if(args.Cancel) {
+				e.CancelEdit = true;
 				e.Node.Text = this.editedLabel;
 				this.LabelEdit = true;
 				e.Node.BeginEdit();
@@ -276,7 +277,7 @@ namespace ISBoxer_Toolkit.Controls {
 			if(e.Button == MouseButtons.Left) {
 				var node = this.SelectedNode;
 				// Only a release over the node that is already selected can arm a rename.
-				if(node == this.GetNodeAt(e.X, e.Y)) {
+				if(node != null && node == this.GetNodeAt(e.X, e.Y)) {
 					// A mouse-up that ends a double-click clears the marker instead of arming a
 					// rename.
 					if(this.wasDoubleClick) {
