@@ -33,9 +33,9 @@ namespace ISBoxer_Toolkit.Controls
 			{
 				// GetAsyncKeyState sets the high bit while a key is held, which makes the returned
 				// short negative.
-				_LAlt = (ISKey.GetAsyncKeyState((uint)VirtualKeys.Menu) < 0);
-				_LShift = (ISKey.GetAsyncKeyState((uint)VirtualKeys.Shift) < 0);
-				_LCtrl = (ISKey.GetAsyncKeyState((uint)VirtualKeys.Control) < 0);
+				_LAlt = (ISKey.GetAsyncKeyState((uint)VirtualKeys.LMenu) < 0);
+				_LShift = (ISKey.GetAsyncKeyState((uint)VirtualKeys.LShiftKey) < 0);
+				_LCtrl = (ISKey.GetAsyncKeyState((uint)VirtualKeys.LControlKey) < 0);
 				_RAlt = (ISKey.GetAsyncKeyState((uint)VirtualKeys.RMenu) < 0);
 				_RShift = (ISKey.GetAsyncKeyState((uint)VirtualKeys.RShiftKey) < 0);
 				_RCtrl = (ISKey.GetAsyncKeyState((uint)VirtualKeys.RControlKey) < 0);
@@ -46,9 +46,9 @@ namespace ISBoxer_Toolkit.Controls
 			}
 			if (e.Delta > 0)
 			{
-				_LAlt = (ISKey.GetAsyncKeyState((uint)VirtualKeys.Menu) < 0);
-				_LShift = (ISKey.GetAsyncKeyState((uint)VirtualKeys.Shift) < 0);
-				_LCtrl = (ISKey.GetAsyncKeyState((uint)VirtualKeys.Control) < 0);
+				_LAlt = (ISKey.GetAsyncKeyState((uint)VirtualKeys.LMenu) < 0);
+				_LShift = (ISKey.GetAsyncKeyState((uint)VirtualKeys.LShiftKey) < 0);
+				_LCtrl = (ISKey.GetAsyncKeyState((uint)VirtualKeys.LControlKey) < 0);
 				_RAlt = (ISKey.GetAsyncKeyState((uint)VirtualKeys.RMenu) < 0);
 				_RShift = (ISKey.GetAsyncKeyState((uint)VirtualKeys.RShiftKey) < 0);
 				_RCtrl = (ISKey.GetAsyncKeyState((uint)VirtualKeys.RControlKey) < 0);
@@ -121,9 +121,9 @@ namespace ISBoxer_Toolkit.Controls
         {
             // Modifiers are read before Key is set, because Key raises KeyChanged and listeners
             // read the modifiers then.
-            this._LAlt = (ISKey.GetAsyncKeyState((uint)VirtualKeys.Menu) < 0);
-            this._LShift = (ISKey.GetAsyncKeyState((uint)VirtualKeys.Shift) < 0);
-            this._LCtrl = (ISKey.GetAsyncKeyState((uint)VirtualKeys.Control) < 0);
+            this._LAlt = (ISKey.GetAsyncKeyState((uint)VirtualKeys.LMenu) < 0);
+            this._LShift = (ISKey.GetAsyncKeyState((uint)VirtualKeys.LShiftKey) < 0);
+            this._LCtrl = (ISKey.GetAsyncKeyState((uint)VirtualKeys.LControlKey) < 0);
             this._RAlt = (ISKey.GetAsyncKeyState((uint)VirtualKeys.RMenu) < 0);
             this._RShift = (ISKey.GetAsyncKeyState((uint)VirtualKeys.RShiftKey) < 0);
             this._RCtrl = (ISKey.GetAsyncKeyState((uint)VirtualKeys.RControlKey) < 0);
