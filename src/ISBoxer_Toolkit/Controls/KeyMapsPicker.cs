@@ -55,6 +55,7 @@ namespace ISBoxer_Toolkit.Controls
 				set
 				{
 					this.listUseKeyMaps.ClearSelected();
+					this.listUseKeyMaps.Items.Clear();
 					if (value != null)
 						foreach (KeyMap km in value)
 						    this.listUseKeyMaps.Items.Add(km);
