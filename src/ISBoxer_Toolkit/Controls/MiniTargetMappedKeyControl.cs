@@ -39,16 +39,18 @@ namespace ISBoxer_Toolkit.Controls
         private void buttonPicker_Click( object sender, EventArgs e )
         {
 
-            TargetedMappedKeyPicker form = new TargetedMappedKeyPicker();
-            form.Action = this.MappedKeyExecuteAction;
-            if( form.ShowDialog() != System.Windows.Forms.DialogResult.OK ) return;
+            using( TargetedMappedKeyPicker form = new TargetedMappedKeyPicker() )
+            {
+                form.Action = this.MappedKeyExecuteAction;
+                if( form.ShowDialog() != System.Windows.Forms.DialogResult.OK ) return;
 
-            MappedKeyExecuteAction newAction = form.Action;
-            // Fields are copied into the held instance instead of replacing it, so code holding
-            // that same object sees the new key and target.
-            MappedKeyExecuteAction.KeyMap = newAction.KeyMap;
-            MappedKeyExecuteAction.MappedKey = newAction.MappedKey;
-            MappedKeyExecuteAction.Target = newAction.Target;
+                MappedKeyExecuteAction newAction = form.Action;
+                // Fields are copied into the held instance instead of replacing it, so code holding
+                // that same object sees the new key and target.
+                MappedKeyExecuteAction.KeyMap = newAction.KeyMap;
+                MappedKeyExecuteAction.MappedKey = newAction.MappedKey;
+                MappedKeyExecuteAction.Target = newAction.Target;
+            }
 
             textMappedKey.Text = MappedKeyExecuteAction.ToString();
         }
