@@ -47,14 +47,16 @@ namespace ISBoxer_Toolkit.Controls
 
         private void buttonPicker_Click(object sender, EventArgs e)
         {
-            WoWMacroPicker picker = new WoWMacroPicker()
+            using (WoWMacroPicker picker = new WoWMacroPicker()
             {
                 WoWMacro = this.WoWMacro
-            };
-            // Cancelling the picker leaves the current reference as it is and raises no event.
-            if (picker.ShowDialog() != DialogResult.OK)
-                return;
-            this.WoWMacro = new WoWMacroLooseRef(picker.WoWMacro);
+            })
+            {
+                // Cancelling the picker leaves the current reference as it is and raises no event.
+                if (picker.ShowDialog() != DialogResult.OK)
+                    return;
+                this.WoWMacro = new WoWMacroLooseRef(picker.WoWMacro);
+            }
             this.textWoWMacro.Text = this.WoWMacro.ToString();
             if (this.WoWMacroChanged != null)
                 this.WoWMacroChanged(this, null);
