@@ -178,6 +178,7 @@ namespace ISBoxer_Toolkit.Controls {
 			this.comboVariableKeystroke.Size = new Size(199, 21);
 			this.comboVariableKeystroke.TabIndex = 3;
 			this.comboVariableKeystroke.SelectedIndexChanged += new EventHandler(this.comboVariableKeystroke_SelectedIndexChanged);
+			this.comboVariableKeystroke.TextChanged += new EventHandler(this.comboVariableKeystroke_SelectedIndexChanged);
 			// 
 			// VariableKeystrokeInstanceControl
 			// 
