@@ -72,6 +72,12 @@ namespace ISBoxer_Toolkit.Forms
 			}
 			else
 			{
+				if(!allow_right_modifiers)
+				{
+					this.checkRAlt.Visible = false;
+					this.checkRShift.Visible = false;
+					this.checkRCtrl.Visible = false;
+				}
 				this.isKeyPickerCombo1.RefreshKeys(null,false);
 			}
 		}
@@ -156,10 +162,10 @@ namespace ISBoxer_Toolkit.Forms
 			if(e.Delta < 0)
 			{
 				// A negative result means the high bit is set, that is, the key is down now.
-				// Keys.Menu covers either Alt key.
-				this.checkAlt.Checked = (ISKey.GetAsyncKeyState((int)Keys.Menu) < 0);
-				this.checkShift.Checked = (ISKey.GetAsyncKeyState((int)Keys.ShiftKey) < 0);
-				this.checkCtrl.Checked = (ISKey.GetAsyncKeyState((int)Keys.ControlKey) < 0);
+				// Without right-modifier support, Keys.Menu covers either Alt key.
+				this.checkAlt.Checked = (ISKey.GetAsyncKeyState(this.AllowRightModifiers ? Keys.LMenu : Keys.Menu) < 0);
+				this.checkShift.Checked = (ISKey.GetAsyncKeyState(this.AllowRightModifiers ? Keys.LShiftKey : Keys.ShiftKey) < 0);
+				this.checkCtrl.Checked = (ISKey.GetAsyncKeyState(this.AllowRightModifiers ? Keys.LControlKey : Keys.ControlKey) < 0);
 				if(this.AllowRightModifiers)
 				{
 					this.checkRAlt.Checked = (ISKey.GetAsyncKeyState((int)Keys.RMenu) < 0);
@@ -170,9 +176,9 @@ namespace ISBoxer_Toolkit.Forms
 			}
 			else if(e.Delta > 0)
 			{
-				this.checkAlt.Checked = (ISKey.GetAsyncKeyState((int)Keys.Menu) < 0);
-				this.checkShift.Checked = (ISKey.GetAsyncKeyState((int)Keys.ShiftKey) < 0);
-				this.checkCtrl.Checked = (ISKey.GetAsyncKeyState((int)Keys.ControlKey) < 0);
+				this.checkAlt.Checked = (ISKey.GetAsyncKeyState(this.AllowRightModifiers ? Keys.LMenu : Keys.Menu) < 0);
+				this.checkShift.Checked = (ISKey.GetAsyncKeyState(this.AllowRightModifiers ? Keys.LShiftKey : Keys.ShiftKey) < 0);
+				this.checkCtrl.Checked = (ISKey.GetAsyncKeyState(this.AllowRightModifiers ? Keys.LControlKey : Keys.ControlKey) < 0);
 				if(this.AllowRightModifiers)
 				{
 					this.checkRAlt.Checked = (ISKey.GetAsyncKeyState((int)Keys.RMenu) < 0);
@@ -186,9 +192,9 @@ namespace ISBoxer_Toolkit.Forms
 
 		private void textAutoKey_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			this.checkAlt.Checked = (ISKey.GetAsyncKeyState((int)Keys.Menu) < 0);
-			this.checkShift.Checked = (ISKey.GetAsyncKeyState((int)Keys.ShiftKey) < 0);
-			this.checkCtrl.Checked = (ISKey.GetAsyncKeyState((int)Keys.ControlKey) < 0);
+			this.checkAlt.Checked = (ISKey.GetAsyncKeyState(this.AllowRightModifiers ? Keys.LMenu : Keys.Menu) < 0);
+			this.checkShift.Checked = (ISKey.GetAsyncKeyState(this.AllowRightModifiers ? Keys.LShiftKey : Keys.ShiftKey) < 0);
+			this.checkCtrl.Checked = (ISKey.GetAsyncKeyState(this.AllowRightModifiers ? Keys.LControlKey : Keys.ControlKey) < 0);
 			if(this.AllowRightModifiers)
 			{
 				this.checkRAlt.Checked = (ISKey.GetAsyncKeyState((int)Keys.RMenu) < 0);
@@ -237,9 +243,9 @@ namespace ISBoxer_Toolkit.Forms
 			}
 			// The key being pressed is left out, so pressing Alt alone picks Alt as the key rather
 			// than as a modifier.
-			this.checkAlt.Checked = ((ISKey.GetAsyncKeyState((int)Keys.LMenu)< 0) && (key!=Keys.LMenu) && (key!=Keys.Menu));
-			this.checkShift.Checked = ((ISKey.GetAsyncKeyState((int)Keys.LShiftKey)< 0) && (key!=Keys.LShiftKey) && (key!=Keys.ShiftKey));
-			this.checkCtrl.Checked = ((ISKey.GetAsyncKeyState((int)Keys.LControlKey)< 0) && (key!=Keys.LControlKey) && (key!=Keys.ControlKey));
+			this.checkAlt.Checked = (((ISKey.GetAsyncKeyState((int)Keys.LMenu)< 0) || (!this.AllowRightModifiers && ISKey.GetAsyncKeyState((int)Keys.RMenu)< 0)) && (key!=Keys.LMenu) && (key!=Keys.Menu));
+			this.checkShift.Checked = (((ISKey.GetAsyncKeyState((int)Keys.LShiftKey)< 0) || (!this.AllowRightModifiers && ISKey.GetAsyncKeyState((int)Keys.RShiftKey)< 0)) && (key!=Keys.LShiftKey) && (key!=Keys.ShiftKey));
+			this.checkCtrl.Checked = (((ISKey.GetAsyncKeyState((int)Keys.LControlKey)< 0) || (!this.AllowRightModifiers && ISKey.GetAsyncKeyState((int)Keys.RControlKey)< 0)) && (key!=Keys.LControlKey) && (key!=Keys.ControlKey));
 			if(this.AllowRightModifiers)
 			{
 				this.checkRAlt.Checked = ((ISKey.GetAsyncKeyState((int)Keys.RMenu)< 0) && (key!=Keys.RMenu));
@@ -272,9 +278,9 @@ namespace ISBoxer_Toolkit.Forms
 		/// </summary>
 		private void textAutoKey_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			this.checkAlt.Checked = ((ISKey.GetAsyncKeyState((int)Keys.LMenu)< 0) && (e.KeyCode!=Keys.LMenu) && (e.KeyCode!=Keys.Menu));
-			this.checkShift.Checked = ((ISKey.GetAsyncKeyState((int)Keys.LShiftKey)< 0) && (e.KeyCode!=Keys.LShiftKey) && (e.KeyCode!=Keys.ShiftKey));
-			this.checkCtrl.Checked = ((ISKey.GetAsyncKeyState((int)Keys.LControlKey)< 0) && (e.KeyCode!=Keys.LControlKey) && (e.KeyCode!=Keys.ControlKey));
+			this.checkAlt.Checked = (((ISKey.GetAsyncKeyState((int)Keys.LMenu)< 0) || (!this.AllowRightModifiers && ISKey.GetAsyncKeyState((int)Keys.RMenu)< 0)) && (e.KeyCode!=Keys.LMenu) && (e.KeyCode!=Keys.Menu));
+			this.checkShift.Checked = (((ISKey.GetAsyncKeyState((int)Keys.LShiftKey)< 0) || (!this.AllowRightModifiers && ISKey.GetAsyncKeyState((int)Keys.RShiftKey)< 0)) && (e.KeyCode!=Keys.LShiftKey) && (e.KeyCode!=Keys.ShiftKey));
+			this.checkCtrl.Checked = (((ISKey.GetAsyncKeyState((int)Keys.LControlKey)< 0) || (!this.AllowRightModifiers && ISKey.GetAsyncKeyState((int)Keys.RControlKey)< 0)) && (e.KeyCode!=Keys.LControlKey) && (e.KeyCode!=Keys.ControlKey));
 			if(this.AllowRightModifiers)
 			{
 				this.checkRAlt.Checked = ((ISKey.GetAsyncKeyState((int)Keys.RMenu)< 0) && (e.KeyCode!=Keys.RMenu));
