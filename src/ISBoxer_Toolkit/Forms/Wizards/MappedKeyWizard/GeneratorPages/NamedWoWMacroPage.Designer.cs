@@ -105,6 +105,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.MappedKeyWizard.GeneratorPages {
             this.checkHold.TabIndex = 51;
             this.checkHold.Text = "Hold broadcasted keys while you hold the Hotkey (e.g. for movement keys)";
             this.checkHold.UseVisualStyleBackColor = true;
+            this.checkHold.CheckedChanged += new System.EventHandler(this.checkHold_CheckedChanged);
             // 
             // labelTargetForKeystrokes
             // 
