@@ -66,8 +66,8 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup
 				return null;
 			}
 
+			using (var wizard = new QuickSetupWizard(computer))
 			{
-				var wizard = new QuickSetupWizard(computer);
 				wizard.ShowDialog();
 				return wizard.GeneratedCharacterSet;
 			}
