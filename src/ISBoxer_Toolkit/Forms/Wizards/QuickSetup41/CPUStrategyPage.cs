@@ -111,18 +111,21 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 				// for GenuineIntel parts with more logical processors than cores. A WMI failure or
 				// a missing value lands in the empty catch and leaves it off.
 				try {
-					ManagementClass cpuClass = new ManagementClass ("Win32_Processor");
-					ManagementObjectCollection cpuList = cpuClass.GetInstances ();
-					foreach (ManagementObject cpu in cpuList) {
-						var manufacturer = cpu.Properties ["Manufacturer"].Value.ToString ();
-						var cores = (uint)cpu.Properties ["NumberOfCores"].Value;
-						var threads = (uint)cpu.Properties ["NumberOfLogicalProcessors"].Value;
-						if (cores == threads || !manufacturer.Equals ("GenuineIntel")) {
-							break;
-						}
+					using (ManagementClass cpuClass = new ManagementClass ("Win32_Processor"))
+					using (ManagementObjectCollection cpuList = cpuClass.GetInstances ()) {
+						foreach (ManagementObject cpu in cpuList) {
+							using (cpu) {
+								var manufacturer = cpu.Properties ["Manufacturer"].Value.ToString ();
+								var cores = (uint)cpu.Properties ["NumberOfCores"].Value;
+								var threads = (uint)cpu.Properties ["NumberOfLogicalProcessors"].Value;
+								if (cores == threads || !manufacturer.Equals ("GenuineIntel")) {
+									break;
+								}
 
-						generator.UseHyperThreading = true;
-						break;
+								generator.UseHyperThreading = true;
+								break;
+							}
+						}
 					}
 				} catch {
 				}
