@@ -100,9 +100,9 @@ namespace ISBoxer_Toolkit.Games.AC2
                 {
                     bool autofix = false;
 
-                    if (fixoption == ConfigCheckOption.Ask)
+                    if (fixoption == ConfigCheckOption.Prompt)
                     {
-                        ConfigFileUpdatePrompt configFileUpdatePrompt = new ConfigFileUpdatePrompt(filename, detailText);
+                        using (ConfigFileUpdatePrompt configFileUpdatePrompt = new ConfigFileUpdatePrompt(filename, detailText))
                         if (configFileUpdatePrompt.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                         {
                             autofix = true;
