@@ -151,7 +151,7 @@ namespace ISBoxer_Toolkit.Games.D3
 
                     if (fixoption == ConfigCheckOption.Prompt)
                     {
-                        ConfigFileUpdatePrompt fixprompt = new ConfigFileUpdatePrompt(filename, recommendations);
+                        using (ConfigFileUpdatePrompt fixprompt = new ConfigFileUpdatePrompt(filename, recommendations))
                         if (fixprompt.ShowDialog() == DialogResult.Yes)
                         {
                             dowrite = true;
