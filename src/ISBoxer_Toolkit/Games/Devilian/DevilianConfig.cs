@@ -70,6 +70,7 @@ namespace ISBoxer_Toolkit.Games.Devilian
                     return null;
                 }
                 String subKeyValue = subKey.GetValue("InstallLocation") as String;
+                subKey.Close();
                 return subKeyValue;
             }
         }
@@ -204,6 +205,7 @@ namespace ISBoxer_Toolkit.Games.Devilian
                         {
                             if (fixprompt.DontAsk) fixoption = ConfigCheckOption.DontFix;
                         }
+                        fixprompt.Dispose();
                     }
                     else if (fixoption == ConfigCheckOption.AutoFix)
                     {
