@@ -20,7 +20,7 @@ namespace ISBoxer_Toolkit.Games.EQ2
             {
                 if (game.Value == null) { continue; }
                 Dictionary<String, Set> profile_dict = Program.ProfilesFor(game.Value);
-                if (profile_dict == null) { return list; }
+                if (profile_dict == null) { continue; }
                 foreach (KeyValuePair<String, Set> profile in profile_dict)
                 {
                     if (profile.Value == null) { continue; }
@@ -222,7 +222,7 @@ namespace ISBoxer_Toolkit.Games.EQ2
                     bool update = false;
                     if (fixoption == ConfigCheckOption.Ask)
                     {
-                        ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, note);
+                        using (ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, note))
                         if (prompt.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
                         {
                             update = true;
