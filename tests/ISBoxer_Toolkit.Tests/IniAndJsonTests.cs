@@ -31,11 +31,13 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
-        public void IniFileWithARepeatedSectionOrNoFileGivesNull()
+        public void IniFileWithARepeatedSectionIsReadAsOneAndNoFileGivesNull()
         {
             string path = Path.GetTempFileName();
             File.WriteAllText(path, "[A]\nx=1\n[a]\ny=2\n");
-            Assert.Null(INIFile.ParseFile(path));
+            var a = INIFile.ParseFile(path).GetSection("A").GetValuesDictionary();
+            Assert.Equal("1", INIFile.Section.GetValue(a, "x"));
+            Assert.Equal("2", INIFile.Section.GetValue(a, "y"));
             File.Delete(path);
             Assert.Null(INIFile.ParseFile(path));
         }

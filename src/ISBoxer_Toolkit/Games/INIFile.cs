@@ -144,8 +144,12 @@ namespace ISBoxer_Toolkit.Games
                 if (line[0] == ';') continue; //comment line
                 if (line[0] == '[')//section
                 {
-                    CurrentSection = new Section(line.Substring(1, line.Length - 2));
-                    Sections.Add(CurrentSection.Name, CurrentSection);
+                    string sectionName = line.Substring(1, line.Length - 2);
+                    if (!Sections.TryGetValue(sectionName, out CurrentSection))
+                    {
+                        CurrentSection = new Section(sectionName);
+                        Sections.Add(CurrentSection.Name, CurrentSection);
+                    }
                     continue;
                 }
                 int split = line.IndexOf('=');
