@@ -127,7 +127,7 @@ namespace ISBoxer_Toolkit.Games.LOTRO
             bool write = false;
             if (ConfigCheckOption.AskFix == fixoption)
             {
-                ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info);
+                using (ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info))
                 if (DialogResult.Yes == prompt.ShowDialog())
                 {
                     write = true;
@@ -148,9 +148,12 @@ namespace ISBoxer_Toolkit.Games.LOTRO
             {
                 try
                 {
-                    ini.Write(filename, Encoding.ASCII);
+                    ini.Write(filename, new UTF8Encoding(false));
                 }
-                catch { }
+                catch
+                {
+                    throw;
+                }
             }
         }
         private static void CheckLauncherSection(Character character, INIFile.Section section, ref int nFixes, ref string moreinfo)
@@ -310,7 +313,7 @@ namespace ISBoxer_Toolkit.Games.LOTRO
             bool write = false;
             if (ConfigCheckOption.AskFix == fixoption)
             {
-                ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info);
+                using (ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info))
                 if (DialogResult.Yes == prompt.ShowDialog())
                 {
                     write = true;
@@ -331,7 +334,7 @@ namespace ISBoxer_Toolkit.Games.LOTRO
             {
                 try
                 {
-                    ini.Write(filename, Encoding.ASCII);
+                    ini.Write(filename, new UTF8Encoding(false));
                 }
                 catch
                 {
