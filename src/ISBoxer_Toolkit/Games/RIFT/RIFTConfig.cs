@@ -118,7 +118,7 @@ namespace ISBoxer_Toolkit.Games.RIFT
                                 bool write = false;
                                 if (ConfigCheckOption.AskFix == fixoption)
                                 {
-                                    ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info);
+                                    using (ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info))
                                     if (DialogResult.Yes == prompt.ShowDialog())
                                     {
                                         write = true;
@@ -139,10 +139,11 @@ namespace ISBoxer_Toolkit.Games.RIFT
                                 {
                                     try
                                     {
-                                        ini.Write(filename, Encoding.ASCII);
+                                        ini.Write(filename, new UTF8Encoding(false));
                                     }
                                     catch 
                                     {
+                                        throw;
                                     }
                                 }
                             }
@@ -200,7 +201,7 @@ namespace ISBoxer_Toolkit.Games.RIFT
             bool write = false;
             if (ConfigCheckOption.AskFix == fixoption)
             {
-                ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info);
+                using (ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info))
                 if (DialogResult.Yes == prompt.ShowDialog())
                 {
                     write = true;
@@ -221,7 +222,7 @@ namespace ISBoxer_Toolkit.Games.RIFT
             {
                 try
                 {
-                    ini.Write(filename, Encoding.ASCII);
+                    ini.Write(filename, new UTF8Encoding(false));
                 }
                 catch
                 {
