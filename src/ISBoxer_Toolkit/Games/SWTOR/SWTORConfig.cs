@@ -157,7 +157,7 @@ namespace ISBoxer_Toolkit.Games.SWTOR
                     bool write = false;
                     if (ConfigCheckOption.AskFix == fixoption)
                     {
-                        ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info);
+                        using (ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info))
                         if (DialogResult.Yes == prompt.ShowDialog())
                         {
                             write = true;
@@ -217,13 +217,13 @@ namespace ISBoxer_Toolkit.Games.SWTOR
                         continue;
 
                     string ltrim = line.ToLower().Trim();
-                    if (ltrim[0] == '[' && ltrim.EndsWith("]"))
+                    if (ltrim.Length > 0 && ltrim[0] == '[' && ltrim.EndsWith("]"))
                     {
                         currsection = ltrim.Substring(1, ltrim.Length - 2);
                         continue;
                     }
 
-                    int eqIndex = line.IndexOf('=');
+                    int eqIndex = ltrim.IndexOf('=');
                     if (eqIndex <= 0)
                         continue;
 
@@ -285,7 +285,7 @@ namespace ISBoxer_Toolkit.Games.SWTOR
                     bool write = false;
                     if (ConfigCheckOption.AskFix == fixoption)
                     {
-                        ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info);
+                        using (ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, info))
                         if (DialogResult.Yes == prompt.ShowDialog())
                         {
                             write = true;
@@ -304,7 +304,7 @@ namespace ISBoxer_Toolkit.Games.SWTOR
 
                     if (write)
                     {
-                        File.WriteAllLines(filename, lines, Encoding.ASCII);
+                        File.WriteAllLines(filename, lines, new UTF8Encoding(false));
                     }
                 }
             }
