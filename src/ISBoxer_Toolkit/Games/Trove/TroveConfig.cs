@@ -71,7 +71,7 @@ namespace ISBoxer_Toolkit.Games.Trove
                             bool overwrite = false;
                             if (fixoption == ConfigCheckOption.Prompt)
                             {
-                                ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename,info);
+                                using (ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename,info))
                                 if (prompt.ShowDialog() == DialogResult.Yes)
                                 {
                                     overwrite = true;
@@ -90,10 +90,11 @@ namespace ISBoxer_Toolkit.Games.Trove
                             {
                                 try
                                 {
-                                    inifile.Write(filename, Encoding.ASCII);
+                                    inifile.Write(filename, new UTF8Encoding(false));
                                 }
                                 catch
                                 {
+                                    throw;
                                 }
                             }
                         }
@@ -157,7 +158,7 @@ namespace ISBoxer_Toolkit.Games.Trove
             bool overwrite = false;
             if (fixoption == ConfigCheckOption.Prompt)
             {
-                ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, moreinfo);
+                using (ConfigFileUpdatePrompt prompt = new ConfigFileUpdatePrompt(filename, moreinfo))
                 if (prompt.ShowDialog() == DialogResult.Yes)
                 {
                     overwrite = true;
@@ -177,7 +178,7 @@ namespace ISBoxer_Toolkit.Games.Trove
             {
                 try
                 {
-                    inifile.Write(filename, Encoding.ASCII);
+                    inifile.Write(filename, new UTF8Encoding(false));
                 }
                 catch
                 {
