@@ -51,7 +51,7 @@ namespace ISBoxer_Toolkit.Games.WoW
                         {
                             if (Bindings.ContainsKey(tokens[2]))
                             {
-                                Bindings.Add(tokens[2] + " Alternate", tokens[1]);
+                                Bindings[tokens[2] + " Alternate"] = tokens[1];
                             }
                             else
                             {
