@@ -382,7 +382,7 @@ namespace ISBoxer_Toolkit.Games.WoW
 					bool dofix = false;
 					if (fixoption == ConfigCheckOption.Ask)
 					{
-						var dlg = new ConfigFileUpdatePrompt(filename, explanation);
+						using (var dlg = new ConfigFileUpdatePrompt(filename, explanation))
 						if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
 						{
 							dofix = true;
@@ -401,7 +401,7 @@ namespace ISBoxer_Toolkit.Games.WoW
 
 					if (dofix)
 					{
-						using (TextWriter tw = new StreamWriter(filename, false, System.Text.Encoding.ASCII))
+						using (TextWriter tw = new StreamWriter(filename, false, new System.Text.UTF8Encoding(false)))
 						{
 							jbo.WriteTo(tw);
 						}
@@ -558,7 +558,6 @@ namespace ISBoxer_Toolkit.Games.WoW
 							fixable++;
 							lines[i] = "SET maxfpsbk \"0\"";
 							explanation += " * Game has Background Maximum FPS enabled for Character '" + character.Name + "', but ISBoxer is configured to handle that (this can be disabled in your Character Set Slots).\n";
-							break;
 						}
 					}
 					else if (character != null && low.Contains("maxfps "))
@@ -569,7 +568,6 @@ namespace ISBoxer_Toolkit.Games.WoW
 							fixable++;
 							lines[i] = "SET maxfps \"0\"";
 							explanation += " * Game has Foreground Maximum FPS enabled for Character '" + character.Name + "', but ISBoxer is configured to handle that (this can be disabled in your Character Set Slots).\n";
-							break;
 						}
 					}
 					else if (character != null && !string.IsNullOrEmpty(character.AccountName) && low.Contains("accountname "))
@@ -706,7 +704,7 @@ namespace ISBoxer_Toolkit.Games.WoW
 					bool dofix = false;
 					if (fixoption == ConfigCheckOption.Ask)
 					{
-						var dlg = new ConfigFileUpdatePrompt(filename,explanation);
+						using (var dlg = new ConfigFileUpdatePrompt(filename,explanation))
 						if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
 						{
 							dofix = true;
