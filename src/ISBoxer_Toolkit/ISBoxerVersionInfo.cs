@@ -168,8 +168,13 @@ namespace ISBoxer_Toolkit
 						{
 							firstTry = true;
 							System.Threading.Thread.Sleep(500);
+							updateString = cli.DownloadString(
+								UpdateCheckURL + "?version=" + ISBoxerVersionInfo.CurrentVersion.BuildNumber.ToString() + "&minor=" + ISBoxerVersionInfo.CurrentVersion.BuildNumberMinor.ToString());
 						}
-						throw;
+						else
+						{
+							throw;
+						}
 					}
 					if (string.IsNullOrEmpty(updateString))
 					{
