@@ -31,6 +31,8 @@ namespace ISBoxer_Toolkit
             {
                 /* special cases */
                 string Key = this.Key;
+                if (Key == null)
+                    return null;
                 // 106 and 111 are the decimal virtual-key codes given for these two
                 // layout-specific numpad names.
                 if (Key.Equals("* (ZEHNERTASTATUR)"))
