@@ -95,6 +95,7 @@ namespace ISBoxer_Toolkit {
                 try {
                     KCLFile file = new KCLFile(filename);
                     file.ParseFile(tr);
+                    tr.Dispose();
                     return file;
                 }
                 catch {
@@ -177,6 +178,7 @@ namespace ISBoxer_Toolkit {
                 try {
                     MAXFile file = new MAXFile(filename);
                     file.ParseFile(tr);
+                    tr.Dispose();
                     return file;
                 }
                 catch {
@@ -302,7 +304,7 @@ namespace ISBoxer_Toolkit {
 
             public KCLFile GetKCLFile(string trypath) {
                 KCLFile ou = KCLFile.ParseFile(this.Keymap, false);
-                if (ou != null) {
+                if (ou != null || this.Keymap == null) {
                     return ou;
                 }
 
