@@ -153,7 +153,7 @@ namespace ISBoxer_Toolkit
 
         public void newISBoxerToolkitProfileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ClearProfileForm frm = new ClearProfileForm();
+            using (ClearProfileForm frm = new ClearProfileForm())
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 Program.SaveOnExit = false;
