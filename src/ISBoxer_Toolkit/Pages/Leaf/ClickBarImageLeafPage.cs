@@ -210,6 +210,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			// The swatch changes only on OK. Cancel leaves the previous color.
 			if (Picker.ShowDialog() == DialogResult.OK)
 				colorBoxTransparency.BackColor = Picker.Color;
+			Picker.Dispose();
 		}
 
 		private void colorBoxMask_MouseClick(object sender, MouseEventArgs e)
@@ -220,6 +221,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			};
 			if (Picker.ShowDialog() == DialogResult.OK)
 				colorBoxMask.BackColor = Picker.Color;
+			Picker.Dispose();
 		}
 
 		#region Designer Related Code / Component Dispose
