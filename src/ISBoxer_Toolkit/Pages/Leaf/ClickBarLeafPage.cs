@@ -86,9 +86,9 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			}
 			set
 			{
-				// Truncates rather than rounds: 0.5 becomes 127, which reads back as about 0.498.
+				// Rounds to the nearest step: 0.5 becomes 128, which reads back as about 0.502.
 				// Out-of-range floats are clamped by Opacity.
-				this.Opacity = (int)(value * 255.0f);
+				this.Opacity = (int)Math.Round(value * 255.0f);
 			}
 		}
 		// Cell border color of this ClickBar.
@@ -181,12 +181,14 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 		/// </summary>
 		private void colorButtonBackground_MouseClick(object sender, EventArgs e)
 		{
-			ISBoxer_Toolkit.Forms.ColorPicker Picker = new ISBoxer_Toolkit.Forms.ColorPicker()
+			using (ISBoxer_Toolkit.Forms.ColorPicker Picker = new ISBoxer_Toolkit.Forms.ColorPicker()
 			{
 				Color = CellBorderColor
-			};
-			if (Picker.ShowDialog() == DialogResult.OK)
-				this.CellBorderColor = Picker.Color;
+			})
+			{
+				if (Picker.ShowDialog() == DialogResult.OK)
+					this.CellBorderColor = Picker.Color;
+			}
 		}
 		#endregion
 
