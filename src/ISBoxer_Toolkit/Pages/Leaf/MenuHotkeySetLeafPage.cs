@@ -129,6 +129,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
                         HotkeySet.Hotkeys[e.RowIndex] = new FullISKeyCombo(picker.KeyCombo);
                         dataGridView1.Refresh();
                     }
+                    picker.Dispose();
                     break;
 
             }
