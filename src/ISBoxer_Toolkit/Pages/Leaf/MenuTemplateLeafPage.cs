@@ -714,47 +714,55 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 
         private void colorBorder_MouseClick(object sender, MouseEventArgs e)
         {
-            ARGBColorPicker frmPicker = new ARGBColorPicker();
-            frmPicker.Color = FrameBorderColor;
-            // On cancel, the colour is left as it was.
-            if (frmPicker.ShowDialog() != DialogResult.OK)
+            using (ARGBColorPicker frmPicker = new ARGBColorPicker())
             {
-                return;
+                frmPicker.Color = FrameBorderColor;
+                // On cancel, the colour is left as it was.
+                if (frmPicker.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                FrameBorderColor = frmPicker.Color;
             }
-            FrameBorderColor = frmPicker.Color;
         }
 
         private void colorBackground_MouseClick(object sender, MouseEventArgs e)
         {
-            ARGBColorPicker frmPicker = new ARGBColorPicker();
-            frmPicker.Color = FrameBackgroundColor;
-            if (frmPicker.ShowDialog() != DialogResult.OK)
+            using (ARGBColorPicker frmPicker = new ARGBColorPicker())
             {
-                return;
+                frmPicker.Color = FrameBackgroundColor;
+                if (frmPicker.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                FrameBackgroundColor = frmPicker.Color;
             }
-            FrameBackgroundColor = frmPicker.Color;
         }
 
         private void colorButtonBorder_MouseClick(object sender, MouseEventArgs e)
         {
-            ARGBColorPicker frmPicker = new ARGBColorPicker();
-            frmPicker.Color = ButtonBorderColor;
-            if (frmPicker.ShowDialog() != DialogResult.OK)
+            using (ARGBColorPicker frmPicker = new ARGBColorPicker())
             {
-                return;
+                frmPicker.Color = ButtonBorderColor;
+                if (frmPicker.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                ButtonBorderColor = frmPicker.Color;
             }
-            ButtonBorderColor = frmPicker.Color;
         }
 
         private void colorButtonBackground_MouseClick(object sender, MouseEventArgs e)
         {
-            ARGBColorPicker frmPicker = new ARGBColorPicker();
-            frmPicker.Color = ButtonBackgroundColor;
-            if (frmPicker.ShowDialog() != DialogResult.OK)
+            using (ARGBColorPicker frmPicker = new ARGBColorPicker())
             {
-                return;
+                frmPicker.Color = ButtonBackgroundColor;
+                if (frmPicker.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                ButtonBackgroundColor = frmPicker.Color;
             }
-            ButtonBackgroundColor = frmPicker.Color;
         }
 
         private void buttonBrowseXMLFile_Click(object sender, EventArgs e)
