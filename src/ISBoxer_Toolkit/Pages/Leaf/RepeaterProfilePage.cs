@@ -124,10 +124,11 @@ namespace ISBoxer_Toolkit.Pages.Leaf {
             if( argb == null ) {
                 argb = new ARGBColor() { Alpha = 255, Red = 255, Green = 255, Blue = 255 };
             }
-            ARGBColorPicker argpp = new ARGBColorPicker() { Color = argb.Color };
-            DialogResult dr = argpp.ShowDialog();
-            if( dr != DialogResult.OK ) return;
-            this.colorCursor.BackColor = argpp.Color;
+            using( ARGBColorPicker argpp = new ARGBColorPicker() { Color = argb.Color } ) {
+                DialogResult dr = argpp.ShowDialog();
+                if( dr != DialogResult.OK ) return;
+                this.colorCursor.BackColor = argpp.Color;
+            }
         }
 
     }
