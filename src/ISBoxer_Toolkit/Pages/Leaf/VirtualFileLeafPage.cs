@@ -23,7 +23,8 @@ namespace ISBoxer_Toolkit.Pages.Leaf
             // Replaces the fixed label text set in InitializeComponent, so it must run after that
             // call.
             labelDescription.Text = Localizers.Pages.DescriptionOfTerm(Localizers.Terms.VirtualFile);
-            var menu = new System.Windows.Forms.ContextMenuStrip();
+            components = new System.ComponentModel.Container();
+            var menu = new System.Windows.Forms.ContextMenuStrip(components);
             menu.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
             menu.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
             ContextMenuStrip = menu;
