@@ -26,6 +26,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 			cms.Items.Add(Localizers.Menus.UndoPage, null, OnUndo);
 			cms.Items.Add(Localizers.Menus.ApplyPage, null, OnApply);
 			this.ContextMenuStrip = cms;
+			this.Disposed += (s, e) => cms.Dispose();
 		}
 
 		public override void ResetChanges()
