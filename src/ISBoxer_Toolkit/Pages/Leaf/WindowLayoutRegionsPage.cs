@@ -9,7 +9,7 @@ using ISBoxer_Toolkit.Controls.WindowLayoutV2;
 namespace ISBoxer_Toolkit.Pages.Leaf {
     /// <summary>
     /// This page edits one WindowLayout's regions and swap groups on RegionInfo and _SwapGroups
-    /// objects it builds itself. ApplyChanges, through Apply or Finish, assigns them to
+    /// objects it builds itself. ApplyChanges, through Apply or Finish, assigns copies of them to
     /// WindowLayout, and ResetChanges reloads them from it.
     /// </summary>
     class WindowLayoutRegionsPage :ISBoxerPageBase {
@@ -264,9 +264,9 @@ namespace ISBoxer_Toolkit.Pages.Leaf {
             if (region == null) return;
             numericCharacterSetSlot.Value = region.CharacterSetSlot;
             // The combo lists 1..8 while SwapGroup is zero-based, so SwapGroup 2 shows as "3".
-            // SwapGroup must be below MaxSwapGroups here, because SelectedIndex accepts only an
-            // existing item or -1.
-            comboRegionSwapGroup.SelectedIndex = (int)region.SwapGroup;
+            // A SwapGroup of MaxSwapGroups or more shows blank, because SelectedIndex accepts only
+            // an existing item or -1.
+            comboRegionSwapGroup.SelectedIndex = region.SwapGroup < MaxSwapGroups ? (int)region.SwapGroup : -1;
             comboBorderStyle.Text = region.BorderStyle.ToString();
             comboAlwaysOnTop.Text = region.AlwaysOnTopMode.ToString();
             WindowLayoutRegionControl wlrc = SelectedRegion.Control;
@@ -356,8 +356,8 @@ namespace ISBoxer_Toolkit.Pages.Leaf {
         }
 
         public override void ApplyChanges() {
-            WindowLayout.SwapGroups = SwapGroups;
-            WindowLayout.Regions = Regions;
+            WindowLayout.SwapGroups = SwapGroups.ConvertAll(sg => new WindowLayout.SwapGroup(sg));
+            WindowLayout.Regions = Regions.ConvertAll(r => new WindowLayout.Region(r));
         }
 
         public override bool Finish() {
