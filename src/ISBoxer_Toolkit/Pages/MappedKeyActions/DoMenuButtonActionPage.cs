@@ -80,8 +80,10 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions {
             // that mode, so the two must stay in step.
             if (string.IsNullOrEmpty(this.DoMenuButtonAction.Menu.MenuString)) {
                 this.radioMouseover.Checked = true;
+                this.radioSpecificButton.Checked = false;
             } else {
                 this.radioSpecificButton.Checked = true;
+                this.radioMouseover.Checked = false;
             }
             // NumericUpDown throws if NumButton is outside 1–200.
             this.numericNumButton.Value = this.DoMenuButtonAction.NumButton;
