@@ -92,7 +92,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 
             // An unmatched name is still appended so it stays available to pick.
             if (!found && !String.IsNullOrEmpty(select))
-                combo.Items.Add(select);
+                combo.SelectedIndex = combo.Items.Add(select);
         }
 
         //events
