@@ -227,9 +227,9 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 				if (keymap2 != null)
 				{
 					var csets = keymap2.GetCharacterSets();
-					// If the conflicting action's Key Map has zero character sets, the message
-					// instead recommends changing the other action's Target.
-					if (csets.Count == 0)
+					// If the conflicting action's Key Map belongs to exactly one character set, the
+					// message instead recommends changing the other action's Target.
+					if (csets.Count == 1)
 					{
 						msg = "Your Target='" + e.Action.Target + "', but " + rewrite.MappedKeyString + " has at least one Action being sent to a specific Target already (" + e.TargetAction.ToString() + ")." +
 							Environment.NewLine +
@@ -261,7 +261,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 		private void UpdateControls()
 		{
 			// The radio buttons are usable only while the Conditional Key checkbox is checked.
-			this.hotkeyConditionalKey.Enabled = this.radioKeyPressed.Checked;
+			this.hotkeyConditionalKey.Enabled = this.radioKeyPressed.Checked && this.checkConditionalKey.Checked;
 			this.radioKeyPressed.Enabled = this.checkConditionalKey.Checked;
 			this.radioNoModifiers.Enabled = this.checkConditionalKey.Checked;
 		}
