@@ -472,7 +472,6 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
                 {
                     this.MappedKeyLooseRef = new Configs.MappedKeyLooseRef ();
                 }
-                this.MappedKeyStepStateAction.Step = 1;
                 // Steps are numbered from 1, so 0 fills the list without selecting anything.
                 this.RefreshMappedKeySteps (0);
                 this.radioCurrentStep.Checked = true;
