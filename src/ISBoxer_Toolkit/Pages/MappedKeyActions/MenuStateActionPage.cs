@@ -39,6 +39,8 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			this.ISBoxerTreeNode = tn;
 			this.MenuStateAction = lou;
 			InitializeComponent();
+			foreach (RadioButton rb in new RadioButton[] { radioLoad, radioUnload, radioPauseOne, radioUnpauseOne, radioClear, radioPauseHotkeys, radioUnpauseHotkeys })
+				rb.CheckedChanged += OnRadioCheckedChanged;
 			labelTarget.Text = Localizers.Terms.Target;
 			labelTimer.Text = Localizers.Terms.Timer;
 			ContextMenuStrip cms = new ContextMenuStrip();
@@ -201,6 +203,20 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			this.MenuStateAction.ActionTimer = actionTimer.ActionTimer;
 			// Keeps the tree label in step with the applied values.
 			ISBoxerTreeNode.Text = MenuStateAction.ToString();
+		}
+
+		private void OnRadioCheckedChanged(object sender, EventArgs e)
+		{
+			RadioButton rb = sender as RadioButton;
+			if (rb == null || !rb.Checked)
+				return;
+			GroupBox other = rb.Parent == groupBox1 ? groupBox2 : groupBox1;
+			foreach (Control c in other.Controls)
+			{
+				RadioButton orb = c as RadioButton;
+				if (orb != null)
+					orb.Checked = false;
+			}
 		}
 
 		void OnUndo(object sender, EventArgs e)
