@@ -84,7 +84,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
             }
 
             if (!found && !String.IsNullOrEmpty(select))
-                combo.Items.Add(select);
+                combo.SelectedIndex = combo.Items.Add(select);
         }
 
         //events
