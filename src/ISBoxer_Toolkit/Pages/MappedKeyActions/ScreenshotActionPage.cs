@@ -195,6 +195,8 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
             // coordinates are forced on.
             if( checkDirectX.Checked )
             {
+                if( radioFullDesktop.Checked )
+                    radioGameWindowClient.Checked = true;
                 radioFullDesktop.Enabled = false;
                 checkClientCoordinates.Checked = true;
                 checkClientCoordinates.Enabled = false;
