@@ -300,17 +300,19 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 
 		private void colorBox1_Click( object sender, EventArgs e )
 		{
-			ColorPicker picker = new ColorPicker();
-			picker.Color = this.colorBox1.BackColor;
-			DialogResult result = picker.ShowDialog();
-			if( result != DialogResult.OK )
+			using( ColorPicker picker = new ColorPicker() )
 			{
-				return;
-			}
+				picker.Color = this.colorBox1.BackColor;
+				DialogResult result = picker.ShowDialog();
+				if( result != DialogResult.OK )
+				{
+					return;
+				}
 
-			// Going through OutputBorderColor also ticks Border, so picking a colour turns the
-			// border on. Cancel leaves both unchanged.
-			this.OutputBorderColor = new RGBColor() { Color = picker.Color };
+				// Going through OutputBorderColor also ticks Border, so picking a colour turns the
+				// border on. Cancel leaves both unchanged.
+				this.OutputBorderColor = new RGBColor() { Color = picker.Color };
+			}
 		}
 
 
