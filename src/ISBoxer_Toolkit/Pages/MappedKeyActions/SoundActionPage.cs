@@ -148,7 +148,8 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 
 		private void buttonBrowse_Click( object sender, EventArgs e )
 		{
-			OpenFileDialog dialog = new OpenFileDialog();
+			using( OpenFileDialog dialog = new OpenFileDialog() )
+			{
 			dialog.DefaultExt = "wav";
 			dialog.Filter = "WAV Sound files|*.wav|All Files|*.*";
 			dialog.RestoreDirectory = true;
@@ -161,6 +162,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			}
 
 			this.textFilename.Text = dialog.FileName;
+			}
 		}
 
 		private void buttonTest_Click( object sender, EventArgs e )
