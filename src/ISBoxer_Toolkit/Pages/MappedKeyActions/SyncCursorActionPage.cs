@@ -105,6 +105,10 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			{
 				components.Dispose();
 			}
+			if( disposing && (this.ContextMenuStrip != null) )
+			{
+				this.ContextMenuStrip.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 
