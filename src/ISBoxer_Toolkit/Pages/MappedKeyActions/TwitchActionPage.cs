@@ -190,6 +190,8 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 				}else if(this.TwitchAction.PauseStream==0){
 					this.radioUnpause.Checked = true;
 				}
+			}else{
+				this.checkUseStart.Checked = false;
 			}
 			
 			this.checkUseMute.Checked = (this.TwitchAction.MuteMicrophone>=0);
