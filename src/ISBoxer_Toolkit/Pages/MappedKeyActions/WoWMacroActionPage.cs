@@ -48,9 +48,10 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 			cms.Items.Add(Localizers.Menus.ApplyPage, null, this.OnApply);
 			this.ContextMenuStrip = cms;
 
-            this.AddAllWoWMacros();
-
 			ResetChanges();
+
+            this.AddAllWoWMacros();
+            this.UpdateConflictCount();
 		}
 
         private void woWMacroControl1_MacroTextGenerated(object sender, EventArgs e)
