@@ -235,8 +235,8 @@ namespace ISBoxer_Toolkit.Pages.Root
 
             public override bool OnEditLabel(string newtext)
             {
-                var screen = ComputerRootPage.Computer.ScreenSet.FindScreen(newtext);
-                if (screen != null && screen != UserScreen) return false;
+                foreach (var screen in ComputerRootPage.UserScreens)
+                    if (screen != null && screen != UserScreen && screen.DeviceName == newtext) return false;
                 UserScreen.DeviceName = newtext;
                 return true;
             }
@@ -258,17 +258,19 @@ namespace ISBoxer_Toolkit.Pages.Root
                 Message = NoProperties;
             }
 
+            private ContextMenuStrip _newScreenMenu;
+
             public override ContextMenuStrip ContextMenuStrip
             {
                 get
                 {
-                    return new ContextMenuStrip
+                    return _newScreenMenu ?? (_newScreenMenu = new ContextMenuStrip
                                {
                                    Items =
                                        {
                                            {"New Screen", null, OnNewScreen},
                                        }
-                               };
+                               });
                 }
                 set { base.ContextMenuStrip = value; }
             }
