@@ -147,12 +147,10 @@ namespace ISBoxer_Toolkit.Pages.Root
 
             public override bool OnEditLabel(string newtext)
             {
-                // The name is looked up in UserScreenSet as last applied, not among the nodes
-                // being edited. Returning false rejects the label and leaves DeviceName unchanged.
-                UserScreen other = UserScreenSetRootPage.UserScreenSet.FindScreen(newtext);
-		        if (other != null && other != UserScreen) {
-				    return false;
-			    }
+                // The name is looked up among the screens being edited in the tree. Returning false
+                // rejects the label and leaves DeviceName unchanged.
+                foreach (UserScreen other in UserScreenSetRootPage.UserScreens)
+                    if (other != null && other != UserScreen && other.DeviceName == newtext) return false;
                 UserScreen.DeviceName = newtext;
                 return true;
             }
@@ -173,12 +171,17 @@ namespace ISBoxer_Toolkit.Pages.Root
                 this.UserScreenSetRootPage = panel;
                 Message = DefaultPage.NoProperties;
             }
+            private ContextMenuStrip cm;
+
             public override ContextMenuStrip ContextMenuStrip
             {
                 get
                 {
-                    ContextMenuStrip cm = new ContextMenuStrip();
-                    cm.Items.Add("New Screen", null, new EventHandler(OnNewScreen));
+                    if (cm == null)
+                    {
+                        cm = new ContextMenuStrip();
+                        cm.Items.Add("New Screen", null, new EventHandler(OnNewScreen));
+                    }
                     return cm;
                 }
                 set
