@@ -842,7 +842,13 @@ namespace ISBoxer_Toolkit.Pages.Root
                                 {
                                     if (wm.MacroCommands != existing.MacroCommands)
                                     {
-                                        wm.Name = mk.Name + " macro " + (wms.Count + 1).ToString();
+                                        int n = wms.Count + 1;
+                                        do
+                                        {
+                                            wm.Name = mk.Name + " macro " + n.ToString();
+                                            n++;
+                                        }
+                                        while (ret.FindWoWMacro(wm.Name) != null);
                                         // This is reached only when the name clashes and the
                                         // commands differ. For example, with two generated macros
                                         // the clashing one is renamed "<key> macro 3".
