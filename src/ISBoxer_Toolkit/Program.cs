@@ -134,7 +134,7 @@ namespace ISBoxer_Toolkit
 			}
 			catch { }
 			
-            bool first=true;
+            bool first=false;
 
             try
             {
@@ -427,6 +427,7 @@ namespace ISBoxer_Toolkit
                     {
                         app_key_exe_path.SetValue("Path", _ISPath);
                         app_key_exe_path.SetValue(null, _ISPath+@"\InnerSpace.exe");
+                        app_key_exe_path.Close();
                     }
                 }
                 catch { }
