@@ -549,7 +549,7 @@ namespace ISBoxer_Toolkit
                     RepeaterTargetAction takit = new RepeaterTargetAction();
                     takit.Target = target_followers;
                     takit.RepeaterTarget = "all other";
-                    IfISBoxerStep.Actions.Add(takit);
+                    TurnOnStep.Actions.Add(takit);
 
                     RepeaterStateAction SetState = new RepeaterStateAction();
                     SetState.Target = target_followers;
@@ -859,7 +859,8 @@ namespace ISBoxer_Toolkit
                             QuSet4SlashClickToMoveOnStep2.Actions.Add(act);
                         }
                         mkCTMOn2.Steps.Add(QuSet4SlashClickToMoveOnStep2);
-                        eKeyMap.Mappings.Add(mkCTMOn2);
+                        if (!eKeyMap.Mappings.Exists(m => m.Name == mkCTMOn2.Name))
+                            eKeyMap.Mappings.Add(mkCTMOn2);
                     }
 
                     {            // Follow
