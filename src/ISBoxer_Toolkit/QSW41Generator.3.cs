@@ -229,7 +229,7 @@ namespace ISBoxer_Toolkit
                     buttonSize = new Size(48, 48),
                     NumButtons = 3,
                     Grid_Size = new Size(3, 1),
-                    frameSize = new Size(102, 52)
+                    frameSize = new Size(152, 52)
                 };
                 Program.ToolkitProfile.MenuTemplates.Add(t);
             }
