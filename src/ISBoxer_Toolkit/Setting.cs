@@ -81,7 +81,7 @@ namespace ISBoxer_Toolkit {
 				val = (n!=0);
 				return true;
 			}
-			return bool.TryParse(this.Value.ToLower(), out val);
+			return bool.TryParse((this.Value ?? string.Empty).ToLower(), out val);
 		}
 	}
 }
