@@ -33,6 +33,7 @@ namespace ISBoxer_Toolkit.TreeNodes
         {
             if (!PropertyTreePanel.FinishCurrentPage()) { return; }
             ClickBarImagesRoot root = Parent as ClickBarImagesRoot;
+            if (root == null) { root = Parent.Parent as ClickBarImagesRoot; }
             ClickBarImage New = new ClickBarImage(ClickBarImage);
             New.Name = Localizers.Trees.CopyOfItem(ClickBarImage.Name);
             ClickBarImage.Images.Add(New);
