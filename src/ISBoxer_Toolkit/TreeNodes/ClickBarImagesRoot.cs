@@ -94,7 +94,7 @@ namespace ISBoxer_Toolkit.TreeNodes
 						{
 							ctxMenu.Items.Add(Localizers.Menus.PasteTerm(Localizers.Terms.ImageSet), null, OnPasteBoxFromClipboard);
 						}
-						else if (t == typeof(ImageSet))
+						else if (t == typeof(List<ImageSet>))
 						{
 							ctxMenu.Items.Add(Localizers.Menus.PasteTerm(Localizers.Terms.ImageSets), null, OnPasteBoxFromClipboard);
 						}
@@ -228,7 +228,7 @@ namespace ISBoxer_Toolkit.TreeNodes
 				if (sFileNames.Length == 1)
 				{
 					dir = new FileInfo(sFileNames[0]);
-					if (Image.FindImage(sFileNames[0]) != null) return;
+					if (Image.FindImage(dir.Name) != null) return;
 					Image img = new Image
 						{
 							Name = dir.Name,
@@ -243,7 +243,7 @@ namespace ISBoxer_Toolkit.TreeNodes
 				{
 					foreach (string sFileName in sFileNames)
 					{
-						if (Image.FindImage(sFileName) == null)
+						if (Image.FindImage(Path.GetFileName(sFileName)) == null)
 						{
 							dir = new FileInfo(sFileName);
 
