@@ -149,6 +149,7 @@ namespace ISBoxer_Toolkit.TreeNodes
             {
                 List<BeaconComputer> bcomps = MultiPCBeacon.Instance.GetComputers();
                 Box box = Box.BoxObject(Program.ToolkitProfile);
+                bool failed = false;
                 foreach (BeaconComputer i in bcomps)
                 {
                     MultiPCServer helper = null;
@@ -158,6 +159,7 @@ namespace ISBoxer_Toolkit.TreeNodes
                     }
                     catch
                     {
+                        failed = true;
                         continue;
                     }
                     if (helper != null)
@@ -165,7 +167,12 @@ namespace ISBoxer_Toolkit.TreeNodes
                         {
                             helper.SetISBoxerToolkitProfile(box.SerializedObject);
                         }
-                        catch { }
+                        catch { failed = true; }
+                }
+                if (failed)
+                {
+                    MessageBox.Show("Copy not completed on one or more remote computers.");
+                    return;
                 }
             }
             else
@@ -210,6 +217,7 @@ namespace ISBoxer_Toolkit.TreeNodes
                 }
                 catch
                 {
+                    success = false;
                     continue;
                 }
                 if (helper != null)
@@ -219,11 +227,11 @@ namespace ISBoxer_Toolkit.TreeNodes
                         helper.SetISBoxerToolkitProfile(box.SerializedObject);
                         helper.ExportAllToInnerSpace();
                     }
-                    catch { }
+                    catch { success = false; }
                 }
             }
             if (successmg)
-                MessageBox.Show("Copy and Export completed.");
+                MessageBox.Show(success ? "Copy and Export completed." : "Remote export not completed");
             return success;
         }
         private void OnExportToRemoteComputer(object sender, EventArgs e)
@@ -244,7 +252,11 @@ namespace ISBoxer_Toolkit.TreeNodes
 
             if (tool.Text == "<All Computers>")
             {
-                ExportToAllRemoteComputers(false);
+                if (!ExportToAllRemoteComputers(false))
+                {
+                    MessageBox.Show("Remote export not completed");
+                    return;
+                }
             }
             else
             {
@@ -395,8 +407,9 @@ namespace ISBoxer_Toolkit.TreeNodes
                         Program.MainForm.MainPage.ResetTree();
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("Could not import " + ofd.FileName + Environment.NewLine + Environment.NewLine + ex.ToString());
                     Program.MainForm.MainPage.ResetTree();
                 }
             }
@@ -413,8 +426,9 @@ namespace ISBoxer_Toolkit.TreeNodes
                         Program.MainForm.MainPage.ResetTree();
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("Could not import " + ofd.FileName + Environment.NewLine + Environment.NewLine + ex.ToString());
                     Program.MainForm.MainPage.ResetTree();
                 }
             }
