@@ -161,7 +161,11 @@ namespace ISBoxer_Toolkit.TreeNodes
 							Program.MainForm.MainPage.ResetTree();
 						}
 					}
-					catch { Program.MainForm.MainPage.ResetTree(); }
+					catch (Exception ex)
+					{
+						MessageBox.Show("Could not import Repeater Profiles: " + ex.Message);
+						Program.MainForm.MainPage.ResetTree();
+					}
 				}
 				else if (openFileDialog.FileName.EndsWith(".RepeaterProfile.XML", StringComparison.InvariantCultureIgnoreCase))
 				{
@@ -176,7 +180,11 @@ namespace ISBoxer_Toolkit.TreeNodes
 							Program.MainForm.MainPage.ResetTree();
 						}
 					}
-					catch { Program.MainForm.MainPage.ResetTree(); }
+					catch (Exception ex)
+					{
+						MessageBox.Show("Could not import Repeater Profile: " + ex.Message);
+						Program.MainForm.MainPage.ResetTree();
+					}
 				}
 				else
 				{
