@@ -226,8 +226,9 @@ namespace ISBoxer_Toolkit.TreeNodes
                         Program.MainForm.MainPage.ResetTree();
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("Failed to import Screen Layouts: " + ex.Message);
                     Program.MainForm.MainPage.ResetTree();
                 }
                 return;
@@ -249,8 +250,9 @@ namespace ISBoxer_Toolkit.TreeNodes
                         Program.MainForm.MainPage.ResetTree();
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("Failed to import Screen Layout: " + ex.Message);
                     Program.MainForm.MainPage.ResetTree();
                 }
                 return;
