@@ -144,9 +144,10 @@ namespace ISBoxer_Toolkit.TreeNodes
                             Program.MainForm.MainPage.ResetTree();
                         }
                     }
-                    catch
+                    catch (System.Exception ex)
                     {
                         Program.MainForm.MainPage.ResetTree();
+                        MessageBox.Show("Unable to import Action Target Groups: " + ex.Message);
                         return;
                     }
                 }
@@ -164,9 +165,10 @@ namespace ISBoxer_Toolkit.TreeNodes
                             Program.MainForm.MainPage.ResetTree();
                         }
                     }
-                    catch
+                    catch (System.Exception ex)
                     {
                         Program.MainForm.MainPage.ResetTree();
+                        MessageBox.Show("Unable to import Action Target Group: " + ex.Message);
                         return;
                     }
                 }
