@@ -968,7 +968,8 @@ namespace ISBoxer_Toolkit
 							BorderStyle = WindowLayout.BorderStyleEnum.None,
 							Rect = new WindowSnapperProfile.Rect(screen.GetBounds(options.AvoidTaskbar)),
 							CharacterSetSlot = session,
-							AlwaysOnTopMode = WindowLayout.AlwaysOnTopModeEnum.SometimesOnTop
+							AlwaysOnTopMode = WindowLayout.AlwaysOnTopModeEnum.SometimesOnTop,
+							SwapGroup = (uint)layout.SwapGroups.Count
 						};
 						layout.Regions.Add(region);
 
@@ -1005,7 +1006,8 @@ namespace ISBoxer_Toolkit
 							region = new WindowLayout.Region()
 							{
 								BorderStyle = WindowLayout.BorderStyleEnum.None,
-								Rect = new WindowSnapperProfile.Rect(screen.GetBounds(options.AvoidTaskbar))
+								Rect = new WindowSnapperProfile.Rect(screen.GetBounds(options.AvoidTaskbar)),
+								SwapGroup = (uint)(layout.SwapGroups.Count - 1)
 							};
 							region.Rect.Size = options.ResetRegionSize;
 							layout.Regions.Add(region);
@@ -1641,7 +1643,7 @@ namespace ISBoxer_Toolkit
 						BorderStyle = WindowLayout.BorderStyleEnum.None,
 						Rect = new WindowSnapperProfile.Rect(screenrect),
 						CharacterSetSlot = session,
-						SwapGroup = (uint)monitor,
+						SwapGroup = (uint)(layout.SwapGroups.Count - 1),
 					};
 					if (!options.MainRegionSize.IsEmpty)
 					{
@@ -1659,8 +1661,8 @@ namespace ISBoxer_Toolkit
 						{
 							BorderStyle = WindowLayout.BorderStyleEnum.None,
 							Rect = new WindowSnapperProfile.Rect(screenrect),
-							CharacterSetSlot = session,
-							SwapGroup = (uint)monitor,
+							CharacterSetSlot = 0,
+							SwapGroup = (uint)(layout.SwapGroups.Count - 1),
 						};
 						region.Rect.Size = options.ResetRegionSize;
 
@@ -1849,8 +1851,8 @@ namespace ISBoxer_Toolkit
 						{
 							BorderStyle = WindowLayout.BorderStyleEnum.None,
 							Rect = new WindowSnapperProfile.Rect(screenrect),
-							CharacterSetSlot = session,
-							SwapGroup = (uint)monitor
+							CharacterSetSlot = 0,
+							SwapGroup = sg_idx
 						};
 
 						region.Rect.Size = options.ResetRegionSize;
