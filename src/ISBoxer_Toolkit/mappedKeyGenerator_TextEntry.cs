@@ -67,9 +67,10 @@ namespace ISBoxer_Toolkit {
                         Combo = new FullISKeyCombo(true, false, false, false, false, false, "V"),
                         Target = opts.SelectedTargetString
                     });
-            //This Keystroke action occurs after the text is pasted.
-            map.Steps[releaseStepIndex].Actions.Add(
-                new Keystroke { Combo = new FullISKeyCombo(opts.KeyComboAfter), Target = opts.SelectedTargetString });
+            if (! FullISKeyCombo.IsNullOrInvalid(opts.KeyComboAfter))
+                //This Keystroke action occurs after the text is pasted.
+                map.Steps[releaseStepIndex].Actions.Add(
+                    new Keystroke { Combo = new FullISKeyCombo(opts.KeyComboAfter), Target = opts.SelectedTargetString });
 
             keymap.Import(map);
         }
