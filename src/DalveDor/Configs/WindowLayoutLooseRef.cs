@@ -18,6 +18,7 @@ namespace ISBoxer_Toolkit.Configs
 		{
 			if (copyfrom == null) { return; }
 			WindowLayout = copyfrom.WindowLayout;
+			_WindowLayoutString = copyfrom.WindowLayoutString;
 		}
 
         public string WindowLayoutString { get { if (_WindowLayout != null) { return _WindowLayout.Name; } return _WindowLayoutString; } set { _WindowLayoutString = value; } }
