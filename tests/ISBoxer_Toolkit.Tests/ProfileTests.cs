@@ -92,6 +92,8 @@ namespace ISBoxer_Toolkit.Tests
         {
             string file = Path.Combine(TestHost.NewFolder("profile"), "Profile.xml");
             ISBoxerToolkitProfile made = MakeProfile();
+            // the microphone turned off for streaming, which the slot starts with on
+            made.CharacterSets[0].Slots[0].TwitchConfig = new TwitchStreamingConfiguration { CaptureMicrophone = false };
             Program.ToolkitProfile = made;
             Program.DelayedLoad();
             Assert.True(made.Store(file));
@@ -106,6 +108,7 @@ namespace ISBoxer_Toolkit.Tests
             CharacterSet team = opened.FindCharacterSet("My Team");
             Assert.Same(keymap, team.KeyMaps[0]);
             Assert.Same(opened.FindCharacter("Healer"), team.Slots[1].Character);
+            Assert.False(team.Slots[0].TwitchConfig.CaptureMicrophone);
             Assert.Same(team, TargetPicker.LastCharacterSet);
             List<MappedKeyAction> actions = keymap.FindMappedKey("Assist").Steps[0].Actions;
             Assert.Equal(new[] { typeof(Keystroke), typeof(KeyStringAction), typeof(PopupTextAction) }, actions.ConvertAll(a => a.GetType()));
