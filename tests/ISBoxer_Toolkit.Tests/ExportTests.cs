@@ -109,6 +109,26 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
+        public void CopiedClickBarWithAnEmptyCellIsExportedLikeItsOriginal()
+        {
+            var bar = new ClickBar { Name = "Bar", Rows = 1, Columns = 2, Alpha = 0.5f };
+            bar.Buttons = new List<ClickBar.Button> { new ClickBar.Button { Name = "B" }, null };
+            Program.ToolkitProfile.ClickBars.Add(bar);
+            Program.ToolkitProfile.ClickBars.Add(new ClickBar(bar) { Name = "Copy of Bar" });
+
+            bool exported = false;
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { Assert.Empty(TestHost.WithDialogs(() => exported = InnerSpacePage.ExportToInnerSpace(false))); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.True(exported);
+
+            string xml = File.ReadAllText(Scripts("ISBoxer Toolkit Click Bars.XML"));
+            Assert.Equal(2, xml.Split(new[] { "<Button " }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(2, xml.Split(new[] { "<Alpha>0.5</Alpha>" }, StringSplitOptions.None).Length - 1);
+        }
+
+        [Fact]
         public void MacroSetsLinkedToTheSetOrToACharacterAreExportedForEachSlot()
         {
             ISBoxerToolkitProfile profile = Program.ToolkitProfile;
