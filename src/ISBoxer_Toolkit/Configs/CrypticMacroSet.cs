@@ -178,7 +178,7 @@ namespace ISBoxer_Toolkit.Configs {
 			stop = false;
 			CrypticMacroSet existing = null;
 			while ((existing = Program.ToolkitProfile.FindCrypticMacroSet(this.Name))!=null) {
-				Forms.ImportConflict conflict = new Forms.ImportConflict(Localizers.Terms.CrypticMacroSet, this.Name);
+				using (Forms.ImportConflict conflict = new Forms.ImportConflict(Localizers.Terms.CrypticMacroSet, this.Name)) {
 				conflict.ShowDialog();
 				switch(conflict.Resolution) {
 					case(Forms.ImportConflict.ImportResolution.Rename): {
@@ -200,6 +200,7 @@ namespace ISBoxer_Toolkit.Configs {
 						continue;
 					}
 				}
+				}
 			}
 			Program.ToolkitProfile.CrypticMacroSets.Add(this);
 			return this;
@@ -207,7 +208,7 @@ namespace ISBoxer_Toolkit.Configs {
 		public bool OnImported() {
 			CrypticMacroSet existing = null;
 			while ((existing = Program.ToolkitProfile.FindCrypticMacroSet(this.Name))!=null) {
-				Forms.ImportConflict conflict = new Forms.ImportConflict(Localizers.Terms.CrypticMacroSet, this.Name);
+				using (Forms.ImportConflict conflict = new Forms.ImportConflict(Localizers.Terms.CrypticMacroSet, this.Name)) {
 				conflict.ShowDialog();
 				switch(conflict.Resolution) {
 					case(Forms.ImportConflict.ImportResolution.Rename): {
@@ -227,6 +228,7 @@ namespace ISBoxer_Toolkit.Configs {
 					default: {
 						continue;
 					}
+				}
 				}
 			}
 			Program.ToolkitProfile.CrypticMacroSets.Add(this);
