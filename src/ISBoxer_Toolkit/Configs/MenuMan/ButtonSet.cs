@@ -117,7 +117,8 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                     Program.ToolkitProfile.MenuButtonSets.Add(this);
                     return true;
                 }
-                ImportConflict conflict = new ImportConflict(Localizers.Terms.ButtonSet, Name);
+                using (ImportConflict conflict = new ImportConflict(Localizers.Terms.ButtonSet, Name))
+                {
                 conflict.ShowDialog();
                   switch (conflict.Resolution)
                   {
@@ -132,6 +133,7 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                       case ImportConflict.ImportResolution.Stop:
                           return false;
                   }
+                }
             }
         }
 
