@@ -115,7 +115,7 @@ namespace ISBoxer_Toolkit.Configs
 					Program.ToolkitProfile.Computers.Add(this);
 					return this;
 				} else {
-					ISBoxer_Toolkit.Forms.ImportConflict f = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.Computer,Name);
+					using (ISBoxer_Toolkit.Forms.ImportConflict f = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.Computer,Name)) {
 					f.ShowDialog();
 					switch (f.Resolution) {
 						case ISBoxer_Toolkit.Forms.ImportConflict.ImportResolution.Rename:
@@ -129,6 +129,7 @@ namespace ISBoxer_Toolkit.Configs
 						case ISBoxer_Toolkit.Forms.ImportConflict.ImportResolution.Stop:
 							stop = true;
 							return null;
+					}
 					}
 				}
 			}
@@ -147,7 +148,7 @@ namespace ISBoxer_Toolkit.Configs
 					Program.ToolkitProfile.Computers.Add(this);
 					return true;
 				} else {
-					ISBoxer_Toolkit.Forms.ImportConflict f = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.Computer,Name);
+					using (ISBoxer_Toolkit.Forms.ImportConflict f = new ISBoxer_Toolkit.Forms.ImportConflict(Localizers.Terms.Computer,Name)) {
 					f.ShowDialog();
 					switch (f.Resolution) {
 						case ISBoxer_Toolkit.Forms.ImportConflict.ImportResolution.Rename:
@@ -160,6 +161,7 @@ namespace ISBoxer_Toolkit.Configs
 							return true;
 						case ISBoxer_Toolkit.Forms.ImportConflict.ImportResolution.Stop:
 							return false;
+					}
 					}
 				}
 			}
