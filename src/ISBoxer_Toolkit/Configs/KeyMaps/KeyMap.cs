@@ -164,7 +164,8 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 					return true;
 				}
 
-				ImportConflict ic = new ImportConflict(Localizers.Terms.MappedKey, mappedkey.Name);
+				using (ImportConflict ic = new ImportConflict(Localizers.Terms.MappedKey, mappedkey.Name))
+				{
 				ic.ShowDialog();
 				switch (ic.Resolution)
 				{
@@ -180,6 +181,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 						return false;
 					default:
 						continue;
+				}
 				}
 			}
 		}
@@ -199,7 +201,8 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 					return true;
 				}
 
-				ImportConflict ic = new ImportConflict(Localizers.Terms.KeyMap, Name);
+				using (ImportConflict ic = new ImportConflict(Localizers.Terms.KeyMap, Name))
+				{
 				ic.ShowDialog();
 				switch (ic.Resolution)
 				{
@@ -215,6 +218,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 						return false;
 					default:
 						continue;
+				}
 				}
 			}
 		}
