@@ -110,7 +110,8 @@ namespace ISBoxer_Toolkit.Configs
                 {
                     return true;
                 }
-                Forms.ImportConflict renamedlg = new Forms.ImportConflict(Localizers.Terms.VariableKeystroke, Name);
+                using (Forms.ImportConflict renamedlg = new Forms.ImportConflict(Localizers.Terms.VariableKeystroke, Name))
+                {
                 renamedlg.ShowDialog();
                 switch (renamedlg.Resolution)
                 {
@@ -126,6 +127,7 @@ namespace ISBoxer_Toolkit.Configs
                         return false;
                     default:
                         continue;
+                }
                 }
             }
         }
