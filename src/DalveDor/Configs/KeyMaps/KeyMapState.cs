@@ -233,7 +233,8 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 					return true;
 				}
 
-				ImportConflict ic = new ImportConflict(Terms.ActionTimerPool, this.Name);
+				using (ImportConflict ic = new ImportConflict(Terms.ActionTimerPool, this.Name))
+				{
 				ic.ShowDialog();
 				switch (ic.Resolution)
 				{
@@ -247,6 +248,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 						return true;
 					case ImportConflict.ImportResolution.Stop:
 						return false;
+				}
 				}
 			} while (true);
 		}
