@@ -129,6 +129,16 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
+        public void MenuTemplateOfTheXmlTypeWithNoFileYetIsExported()
+        {
+            Program.ToolkitProfile.MenuTemplates.Add(new ISBoxer_Toolkit.Configs.MenuMan.Template { Name = "From XML", Type = ISBoxer_Toolkit.Configs.MenuMan.TemplateType.XML });
+
+            Assert.Empty(TestHost.WithDialogs(() => Assert.True(InnerSpacePage.ExportToInnerSpace(false))));
+            Set template = InnerSpaceSettings.Load(Scripts("ISBoxer Toolkit MenuMan.XML")).FindSet("Templates").FindSet("From XML");
+            Assert.NotNull(template.FindSetting("XMLFilename"));
+        }
+
+        [Fact]
         public void MacroSetsLinkedToTheSetOrToACharacterAreExportedForEachSlot()
         {
             ISBoxerToolkitProfile profile = Program.ToolkitProfile;
