@@ -60,6 +60,18 @@ namespace ISBoxer_Toolkit.Tests
             Assert.Equal("Original", profile.KeyMaps[0].Mappings[0].Name);
         }
 
+        [Fact]
+        public void Import_ReplacingARepeaterProfile_TakesItsMouseTransformMode()
+        {
+            var profile = ProfileWith();
+            profile.RepeaterProfiles.Add(new RepeaterProfile { Name = "Default" });
+            var imported = new List<RepeaterProfile> { new RepeaterProfile { Name = "Default", MouseTransformMode = RepeaterProfile.MouseTransformModeEnum.Center } };
+
+            TestHost.WithDialogs(() => Assert.True(profile.Import(Box.Deserialize(Box.BoxObject(imported).Serialize()))), TestHost.ImportConflict("buttonReplace"));
+
+            Assert.Equal(RepeaterProfile.MouseTransformModeEnum.Center, Assert.Single(profile.RepeaterProfiles).MouseTransformMode);
+        }
+
         /// <summary>
         /// A new start of the program: the samples file is read again.
         /// </summary>
