@@ -174,6 +174,11 @@ namespace ISBoxer_Toolkit.Tests
                 page.ApplyChanges();
                 Assert.Equal(new uint[] { 2 }, layout.Regions.Select(r => r.CharacterSetSlot));
                 Assert.Equal(0, layout.SwapGroups[0].ActiveRegion);
+
+                // a region whose swap group is past the eight listed opens with its swap group blank
+                layout.Regions[0].SwapGroup = 8;
+                var reopened = new WindowLayoutRegionsPage(layout);
+                Assert.Equal(-1, ((ComboBox)reopened.Controls.Find("comboRegionSwapGroup", true).Single()).SelectedIndex);
             }
         }
     }
