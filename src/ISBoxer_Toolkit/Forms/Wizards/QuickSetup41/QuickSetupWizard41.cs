@@ -82,12 +82,13 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 				return null;
 			}
 
-			var wizard = new QuickSetupWizard41 (computer);
-			wizard.ShowDialog ();
-			// The tree is reset whether or not the wizard finished. GeneratedCharacterSet is
-			// assigned only in OnFinish, so a cancelled wizard returns null.
-			Program.MainForm.MainPage.ResetTree ();
-			return wizard.GeneratedCharacterSet;
+			using (var wizard = new QuickSetupWizard41 (computer)) {
+				wizard.ShowDialog ();
+				// The tree is reset whether or not the wizard finished. GeneratedCharacterSet is
+				// assigned only in OnFinish, so a cancelled wizard returns null.
+				Program.MainForm.MainPage.ResetTree ();
+				return wizard.GeneratedCharacterSet;
+			}
 		}
 
 		protected QuickSetupWizard41 (Computer computer)
