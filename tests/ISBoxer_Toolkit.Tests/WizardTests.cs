@@ -102,6 +102,43 @@ namespace ISBoxer_Toolkit.Tests
             Assert.Equal(new uint[] { 1, 2 }, layout.Regions.Select(r => r.CharacterSetSlot));
             Assert.Equal("Default", cset.RepeaterProfile);
             Assert.Contains(cset.MenuInstances, m => m.MenuString == "ISB42 - Toggles");
+            // the SHIFT, ALT and CTRL menu hotkey sets hold the number keys with their modifier
+            Assert.Equal(FullISKeyCombo.FullModifierKeys.None, Program.ToolkitProfile.FindMenuHotkeySet("Standard").Hotkeys[0].Modifiers);
+            Assert.Equal(FullISKeyCombo.FullModifierKeys.Shift, Program.ToolkitProfile.FindMenuHotkeySet("Standard SHIFT").Hotkeys[0].Modifiers);
+            Assert.Equal(FullISKeyCombo.FullModifierKeys.Alt, Program.ToolkitProfile.FindMenuHotkeySet("Standard ALT").Hotkeys[11].Modifiers);
+            Assert.Equal(FullISKeyCombo.FullModifierKeys.Ctrl, Program.ToolkitProfile.FindMenuHotkeySet("Standard CTRL").Hotkeys[0].Modifiers);
+        }
+
+        [Fact]
+        public void QuickSetupWithFtlFollowMakesEachSlotsFollowAndAssistKeystrokes()
+        {
+            FreshProfile();
+            // RIFT gives each slot FTL modifiers; its Virtual Files need the main window
+            TestHost.NewMainForm(Program.ToolkitProfile);
+            var wizard = new QuickSetup();
+            wizard.pgGame.KnownGame = KnownGameEnum.RIFT;
+            wizard.Characters = new List<CharacterInfo>() { Info("Alpha"), Info("Beta") };
+            wizard.NumCharacters = 2;
+            wizard.pgCharacterSet.OnShow();
+            wizard.pgWindowLayout.OnShow();
+            var styles = Field<WindowLayoutStylesControl>(wizard.pgWindowLayout, "windowLayoutStylesControl1");
+            styles.SelectedWindowLayout = styles.WindowLayoutGenerator.GeneratedWindowLayouts.Single(wl => wl.Name.Contains("tiled"));
+            wizard.pgConfigStyle.OnShow();
+            Field<ComboBox>(wizard.pgConfigStyle, "comboFollowAssistMode").SelectedIndex = 0;
+            Assert.Equal(QSWFollowAssistModeEnum.DirectFTL, wizard.pgConfigStyle.FollowAssistMode);
+            Assert.True(wizard.pgConfigStyle.OnNext());
+
+            var generator = new QSW42Generator(wizard);
+            generator.Generate();
+
+            CharacterSet.Slot beta = generator.CharacterSet.Slots[1];
+            Assert.NotEmpty(beta.FTLModifierString);
+            VariableKeystroke follow = Program.ToolkitProfile.FindVariableKeystroke("Follow Slot 2");
+            VariableKeystroke assist = Program.ToolkitProfile.FindVariableKeystroke("Assist Slot 2");
+            Assert.NotNull(follow);
+            Assert.NotNull(assist);
+            Assert.Equal(new FullISKeyCombo(beta.FTLModifierString + "+" + wizard.pgConfigStyle.keybindftlFollow.FullHotkey.Key).ToString(), follow.DefaultValue.ToString());
+            Assert.Equal(new FullISKeyCombo(beta.FTLModifierString + "+" + wizard.pgConfigStyle.keybindftlAssist.FullHotkey.Key).ToString(), assist.DefaultValue.ToString());
         }
 
         [Fact]
