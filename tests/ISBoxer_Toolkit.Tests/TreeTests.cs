@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -89,6 +90,26 @@ namespace ISBoxer_Toolkit.Tests
             Assert.NotNull(pasted);
             Assert.Equal("Jump", pasted.Mappings[0].Name);
             Assert.Contains("Pasted", page.ISBoxerTreeRoot.KeyMapsRoot.Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+
+        [Fact]
+        public void ClickBelowTheNodes_WithNothingSelected_StartsNoRename()
+        {
+            var tree = new ISBoxerTreeView { Dock = DockStyle.Fill };
+            tree.Nodes.Add("Only");
+            using (var form = new Form())
+            {
+                form.Controls.Add(tree);
+                form.Show();
+                tree.SelectedNode = null;
+
+                // a left click released on the empty space below the node, then the timer message that starts a rename
+                BindingFlags protectedMethod = BindingFlags.NonPublic | BindingFlags.Instance;
+                typeof(TreeView).GetMethod("OnMouseUp", protectedMethod).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, tree.ClientSize.Height - 2, 0) });
+                typeof(Control).GetMethod("OnNotifyMessage", protectedMethod).Invoke(tree, new object[] { Message.Create(tree.Handle, 0x113, IntPtr.Zero, IntPtr.Zero) });
+
+                Assert.Null(tree.SelectedNode);
+            }
         }
 
         [Fact]
