@@ -85,6 +85,24 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
+        public void TwitchMicrophoneTurnedOffOnTheSlotPageIsExportedOff()
+        {
+            CharacterSet team = Program.ToolkitProfile.FindCharacterSet("My Team");
+            team.Slots[0].LoadTwitch = true;
+            team.Slots[0].TwitchConfig = new TwitchStreamingConfiguration(); // captures the microphone
+            using (var page = new CharacterSlotPage(team, 0, team.Slots[0]))
+            {
+                ((CheckBox)page.Controls.Find("checkTwitchMicrophone", true).Single()).Checked = false;
+                page.ApplyChanges();
+            }
+
+            Assert.True(InnerSpacePage.ExportToInnerSpace(false));
+            Set profile = InnerSpaceSettings.Load(Scripts("ISBoxer Toolkit Profile.XML"));
+            Set twitch = profile.FindSet("Character Sets").FindSet("My Team").FindSet("Slots").FindSet("Slot 1").FindSet("Twitch");
+            Assert.Equal("FALSE", twitch.FindSetting("CaptureMicrophone").Value);
+        }
+
+        [Fact]
         public void ClickBarImageThatIsMissingStopsTheExport()
         {
             var logo = new ClickBar.Image { Name = "ISBoxer logo", Filename = Path.Combine(isPath, "gone.png") };
