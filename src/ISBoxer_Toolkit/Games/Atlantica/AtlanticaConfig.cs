@@ -120,7 +120,7 @@ namespace ISBoxer_Toolkit.Games.Atlantica
 
                     if (fixoption == ConfigCheckOption.Prompt)
                     {
-                        ConfigFileUpdatePrompt fixprompt = new ConfigFileUpdatePrompt(filename, recommendations);
+                        using (ConfigFileUpdatePrompt fixprompt = new ConfigFileUpdatePrompt(filename, recommendations))
                         if (fixprompt.ShowDialog() == DialogResult.Yes)
                         {
                             dowrite = true;
