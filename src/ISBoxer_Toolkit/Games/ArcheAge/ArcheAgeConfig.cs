@@ -136,7 +136,7 @@ namespace ISBoxer_Toolkit.Games.ArcheAge
 
                     if (fixoption == ConfigCheckOption.Prompt)
                     {
-                        ConfigFileUpdatePrompt fixprompt = new ConfigFileUpdatePrompt(filename, recommendations);
+                        using (ConfigFileUpdatePrompt fixprompt = new ConfigFileUpdatePrompt(filename, recommendations))
                         if (fixprompt.ShowDialog() == DialogResult.Yes)
                         {
                             dowrite = true;
