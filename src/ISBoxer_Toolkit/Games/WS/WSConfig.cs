@@ -127,7 +127,7 @@ namespace ISBoxer_Toolkit.Games.WS
 					bool dofix = false;
 					if (fixoption == ConfigCheckOption.Ask)
 					{
-						var dlg = new ConfigFileUpdatePrompt(filename,explanation);
+						using (var dlg = new ConfigFileUpdatePrompt(filename,explanation))
 						if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
 						{
 							dofix = true;
