@@ -19,7 +19,7 @@ namespace ISBoxer_Toolkit.Games.EQ1
             {
                 if (game.Value == null) { continue; }
                 Dictionary<String, Set> profile_dict = Program.ProfilesFor(game.Value);
-                if (profile_dict == null) { return list; }
+                if (profile_dict == null) { continue; }
                 foreach (KeyValuePair<String, Set> profile in profile_dict)
                 {
                     if (profile.Value == null) { continue; }
