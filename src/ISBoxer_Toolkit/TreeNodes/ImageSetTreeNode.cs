@@ -181,7 +181,7 @@ namespace ISBoxer_Toolkit.TreeNodes
 
                 if(filenames.Length == 1) {
                     finfo = new FileInfo(filenames[0]);
-                    if(ClickBarImage.FindImage(filenames[0]) != null) {
+                    if(ClickBarImage.FindImage(finfo.Name) != null) {
                         return;
                     }
                     ClickBarImage cbi = new ClickBarImage() {
@@ -193,7 +193,7 @@ namespace ISBoxer_Toolkit.TreeNodes
                     img.SafeBeginEdit();
                 } else {
                     foreach (string file in filenames) {
-                        if(ClickBarImage.FindImage(file) != null) {
+                        if(ClickBarImage.FindImage(Path.GetFileName(file)) != null) {
                             continue;
                         }
                         finfo = new FileInfo(file);
