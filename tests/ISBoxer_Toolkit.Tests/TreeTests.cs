@@ -128,6 +128,23 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
+        public void MakeCopy_OfAnImageInAnImageSet_AddsTheCopyToThatSet()
+        {
+            var form = TestHost.NewMainForm(NewProfile());
+            var saved = Program.GlobalSettings.Images;
+            Program.GlobalSettings.Images = new List<ClickBar.Image> { new ClickBar.Image { Name = "Logo", ImageSet = "Icons" } };
+            try
+            {
+                form.MainPage.ResetTree();
+                TreeNode set = form.MainPage.ISBoxerTreeRoot.Nodes.OfType<ClickBarImagesRoot>().Single().Nodes[0];
+                MenuItem(set.Nodes[0], Localizers.Menus.MakeCopy).PerformClick();
+                Assert.Equal(2, set.Nodes.Count);
+                Assert.Equal(new[] { "Icons", "Icons" }, Program.GlobalSettings.Images.Select(i => i.ImageSet));
+            }
+            finally { Program.GlobalSettings.Images = saved; }
+        }
+
+        [Fact]
         public void EveryActionOfTheAddActionMenu_OpensItsOwnPage()
         {
             TestHost.NewMainForm(NewProfile());
