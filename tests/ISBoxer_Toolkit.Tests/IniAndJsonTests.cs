@@ -43,6 +43,18 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
+        public void SwtorClientSettingsFixKeepsNonAsciiText()
+        {
+            Program.ToolkitProfile = new ISBoxer_Toolkit.Configs.ISBoxerToolkitProfile();
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "[Renderer]\nFullScreen = true\n[Chat]\nName = Zo\u00eb\n");
+            ConfigCheckOption fix = ConfigCheckOption.AutoFix;
+            Assert.True(ISBoxer_Toolkit.Games.SWTOR.SWTORConfig.CheckConfigFile(new ISBoxer_Toolkit.Configs.Character(), path, ref fix));
+            Assert.Equal(new[] { "[Renderer]", "FullScreen = false", "[Chat]", "Name = Zo\u00eb" }, File.ReadAllLines(path));
+            File.Delete(path);
+        }
+
+        [Fact]
         public void JsonTextIsParsedIntoObjectsAndArraysAndWrittenBack()
         {
             string text = "{\"Client\": {\"GameLaunchWindowBehavior\": \"0\", \"Size\": 12.5, \"On\": true, \"Names\": [\"a\\\"b\", null, -3]}}";
