@@ -168,6 +168,34 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
+        public void ActionPages_KeepASetNameTheProfileDoesNotList_WhenApplied()
+        {
+            TestHost.NewMainForm(NewProfile());
+            var node = new BasicTreeNode(null, "action");
+            var hotkeySet = new HotkeySetAction { OtherHotkeySet = "Later" };
+            hotkeySet.HotkeySet.HotkeySetString = "Arena";
+            new Pages.MappedKeyActions.HotkeySetActionPage(node, hotkeySet).ApplyChanges();
+            Assert.Equal("Arena", hotkeySet.HotkeySet.HotkeySetString);
+            Assert.Equal("Later", hotkeySet.OtherHotkeySet);
+
+            var menuStyle = new MenuStyleAction { ButtonSet = "Letters", HotkeySet = "Arena" };
+            new Pages.MappedKeyActions.MenuStyleActionPage(node, menuStyle).ApplyChanges();
+            Assert.Equal("Letters", menuStyle.ButtonSet);
+            Assert.Equal("Arena", menuStyle.HotkeySet);
+        }
+
+        [Fact]
+        public void StepStatePage_KeepsTheCurrentStepThroughUndoAndApply()
+        {
+            TestHost.NewMainForm(NewProfile());
+            var action = new MappedKeyStepStateAction(); // Step -1: the Mapped Key's current step
+            var page = new Pages.MappedKeyActions.MappedKeyStepStateActionPage(new BasicTreeNode(null, "action"), action);
+            page.ResetChanges(); // Undo
+            page.ApplyChanges();
+            Assert.Equal(-1, action.Step);
+        }
+
+        [Fact]
         public void KeyMapNode_OpensAPageShowingItsMappedKeysAndSteps()
         {
             var form = TestHost.NewMainForm(NewProfile());
