@@ -85,6 +85,24 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
+        public void TwitchMicrophoneTurnedOffOnTheSlotPageIsExportedOff()
+        {
+            CharacterSet team = Program.ToolkitProfile.FindCharacterSet("My Team");
+            team.Slots[0].LoadTwitch = true;
+            team.Slots[0].TwitchConfig = new TwitchStreamingConfiguration(); // captures the microphone
+            using (var page = new CharacterSlotPage(team, 0, team.Slots[0]))
+            {
+                ((CheckBox)page.Controls.Find("checkTwitchMicrophone", true).Single()).Checked = false;
+                page.ApplyChanges();
+            }
+
+            Assert.True(InnerSpacePage.ExportToInnerSpace(false));
+            Set profile = InnerSpaceSettings.Load(Scripts("ISBoxer Toolkit Profile.XML"));
+            Set twitch = profile.FindSet("Character Sets").FindSet("My Team").FindSet("Slots").FindSet("Slot 1").FindSet("Twitch");
+            Assert.Equal("FALSE", twitch.FindSetting("CaptureMicrophone").Value);
+        }
+
+        [Fact]
         public void ClickBarImageThatIsMissingStopsTheExport()
         {
             var logo = new ClickBar.Image { Name = "ISBoxer logo", Filename = Path.Combine(isPath, "gone.png") };
@@ -106,6 +124,36 @@ namespace ISBoxer_Toolkit.Tests
             Assert.False(exported);
             Assert.Equal(new[] { "File Not Found for Click Bar/Menu Image 'Own logo': " + logo.Filename }, shown);
             Assert.False(File.Exists(Scripts("ISBoxer Toolkit Profile.XML")));
+        }
+
+        [Fact]
+        public void CopiedClickBarWithAnEmptyCellIsExportedLikeItsOriginal()
+        {
+            var bar = new ClickBar { Name = "Bar", Rows = 1, Columns = 2, Alpha = 0.5f };
+            bar.Buttons = new List<ClickBar.Button> { new ClickBar.Button { Name = "B" }, null };
+            Program.ToolkitProfile.ClickBars.Add(bar);
+            Program.ToolkitProfile.ClickBars.Add(new ClickBar(bar) { Name = "Copy of Bar" });
+
+            bool exported = false;
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { Assert.Empty(TestHost.WithDialogs(() => exported = InnerSpacePage.ExportToInnerSpace(false))); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.True(exported);
+
+            string xml = File.ReadAllText(Scripts("ISBoxer Toolkit Click Bars.XML"));
+            Assert.Equal(2, xml.Split(new[] { "<Button " }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(2, xml.Split(new[] { "<Alpha>0.5</Alpha>" }, StringSplitOptions.None).Length - 1);
+        }
+
+        [Fact]
+        public void MenuTemplateOfTheXmlTypeWithNoFileYetIsExported()
+        {
+            Program.ToolkitProfile.MenuTemplates.Add(new ISBoxer_Toolkit.Configs.MenuMan.Template { Name = "From XML", Type = ISBoxer_Toolkit.Configs.MenuMan.TemplateType.XML });
+
+            Assert.Empty(TestHost.WithDialogs(() => Assert.True(InnerSpacePage.ExportToInnerSpace(false))));
+            Set template = InnerSpaceSettings.Load(Scripts("ISBoxer Toolkit MenuMan.XML")).FindSet("Templates").FindSet("From XML");
+            Assert.NotNull(template.FindSetting("XMLFilename"));
         }
 
         [Fact]

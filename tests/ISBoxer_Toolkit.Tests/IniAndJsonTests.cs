@@ -31,13 +31,27 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
-        public void IniFileWithARepeatedSectionOrNoFileGivesNull()
+        public void IniFileWithARepeatedSectionIsReadAsOneAndNoFileGivesNull()
         {
             string path = Path.GetTempFileName();
             File.WriteAllText(path, "[A]\nx=1\n[a]\ny=2\n");
-            Assert.Null(INIFile.ParseFile(path));
+            var a = INIFile.ParseFile(path).GetSection("A").GetValuesDictionary();
+            Assert.Equal("1", INIFile.Section.GetValue(a, "x"));
+            Assert.Equal("2", INIFile.Section.GetValue(a, "y"));
             File.Delete(path);
             Assert.Null(INIFile.ParseFile(path));
+        }
+
+        [Fact]
+        public void SwtorClientSettingsFixKeepsNonAsciiText()
+        {
+            Program.ToolkitProfile = new ISBoxer_Toolkit.Configs.ISBoxerToolkitProfile();
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "[Renderer]\nFullScreen = true\n[Chat]\nName = Zo\u00eb\n");
+            ConfigCheckOption fix = ConfigCheckOption.AutoFix;
+            Assert.True(ISBoxer_Toolkit.Games.SWTOR.SWTORConfig.CheckConfigFile(new ISBoxer_Toolkit.Configs.Character(), path, ref fix));
+            Assert.Equal(new[] { "[Renderer]", "FullScreen = false", "[Chat]", "Name = Zo\u00eb" }, File.ReadAllLines(path));
+            File.Delete(path);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -92,6 +93,26 @@ namespace ISBoxer_Toolkit.Tests
         }
 
         [Fact]
+        public void ClickBelowTheNodes_WithNothingSelected_StartsNoRename()
+        {
+            var tree = new ISBoxerTreeView { Dock = DockStyle.Fill };
+            tree.Nodes.Add("Only");
+            using (var form = new Form())
+            {
+                form.Controls.Add(tree);
+                form.Show();
+                tree.SelectedNode = null;
+
+                // a left click released on the empty space below the node, then the timer message that starts a rename
+                BindingFlags protectedMethod = BindingFlags.NonPublic | BindingFlags.Instance;
+                typeof(TreeView).GetMethod("OnMouseUp", protectedMethod).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, tree.ClientSize.Height - 2, 0) });
+                typeof(Control).GetMethod("OnNotifyMessage", protectedMethod).Invoke(tree, new object[] { Message.Create(tree.Handle, 0x113, IntPtr.Zero, IntPtr.Zero) });
+
+                Assert.Null(tree.SelectedNode);
+            }
+        }
+
+        [Fact]
         public void Paste_OfATakenName_GoesThroughImportConflict()
         {
             var form = TestHost.NewMainForm(NewProfile());
@@ -104,6 +125,23 @@ namespace ISBoxer_Toolkit.Tests
             Assert.Equal("Follow", Program.ToolkitProfile.FindKeyMap("General").Mappings[0].Name);
             Assert.Equal("Other", Program.ToolkitProfile.FindKeyMap("General 2").Mappings[0].Name);
             Assert.Equal(3, form.MainPage.ISBoxerTreeRoot.KeyMapsRoot.Nodes.Count);
+        }
+
+        [Fact]
+        public void MakeCopy_OfAnImageInAnImageSet_AddsTheCopyToThatSet()
+        {
+            var form = TestHost.NewMainForm(NewProfile());
+            var saved = Program.GlobalSettings.Images;
+            Program.GlobalSettings.Images = new List<ClickBar.Image> { new ClickBar.Image { Name = "Logo", ImageSet = "Icons" } };
+            try
+            {
+                form.MainPage.ResetTree();
+                TreeNode set = form.MainPage.ISBoxerTreeRoot.Nodes.OfType<ClickBarImagesRoot>().Single().Nodes[0];
+                MenuItem(set.Nodes[0], Localizers.Menus.MakeCopy).PerformClick();
+                Assert.Equal(2, set.Nodes.Count);
+                Assert.Equal(new[] { "Icons", "Icons" }, Program.GlobalSettings.Images.Select(i => i.ImageSet));
+            }
+            finally { Program.GlobalSettings.Images = saved; }
         }
 
         [Fact]
@@ -127,6 +165,34 @@ namespace ISBoxer_Toolkit.Tests
                 panel.ClearCurrentPage();
             }
             Assert.Empty(notYetImplemented);
+        }
+
+        [Fact]
+        public void ActionPages_KeepASetNameTheProfileDoesNotList_WhenApplied()
+        {
+            TestHost.NewMainForm(NewProfile());
+            var node = new BasicTreeNode(null, "action");
+            var hotkeySet = new HotkeySetAction { OtherHotkeySet = "Later" };
+            hotkeySet.HotkeySet.HotkeySetString = "Arena";
+            new Pages.MappedKeyActions.HotkeySetActionPage(node, hotkeySet).ApplyChanges();
+            Assert.Equal("Arena", hotkeySet.HotkeySet.HotkeySetString);
+            Assert.Equal("Later", hotkeySet.OtherHotkeySet);
+
+            var menuStyle = new MenuStyleAction { ButtonSet = "Letters", HotkeySet = "Arena" };
+            new Pages.MappedKeyActions.MenuStyleActionPage(node, menuStyle).ApplyChanges();
+            Assert.Equal("Letters", menuStyle.ButtonSet);
+            Assert.Equal("Arena", menuStyle.HotkeySet);
+        }
+
+        [Fact]
+        public void StepStatePage_KeepsTheCurrentStepThroughUndoAndApply()
+        {
+            TestHost.NewMainForm(NewProfile());
+            var action = new MappedKeyStepStateAction(); // Step -1: the Mapped Key's current step
+            var page = new Pages.MappedKeyActions.MappedKeyStepStateActionPage(new BasicTreeNode(null, "action"), action);
+            page.ResetChanges(); // Undo
+            page.ApplyChanges();
+            Assert.Equal(-1, action.Step);
         }
 
         [Fact]
@@ -174,6 +240,11 @@ namespace ISBoxer_Toolkit.Tests
                 page.ApplyChanges();
                 Assert.Equal(new uint[] { 2 }, layout.Regions.Select(r => r.CharacterSetSlot));
                 Assert.Equal(0, layout.SwapGroups[0].ActiveRegion);
+
+                // a region whose swap group is past the eight listed opens with its swap group blank
+                layout.Regions[0].SwapGroup = 8;
+                var reopened = new WindowLayoutRegionsPage(layout);
+                Assert.Equal(-1, ((ComboBox)reopened.Controls.Find("comboRegionSwapGroup", true).Single()).SelectedIndex);
             }
         }
     }
