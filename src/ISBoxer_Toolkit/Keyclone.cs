@@ -505,7 +505,7 @@ namespace ISBoxer_Toolkit {
                 }
 
                 public bool GetValue(string name, bool defaultvalue) {
-                    return this.GetValue(name, (uint)0) != 0;
+                    return this.GetValue(name, 0) != 0;
                 }
             }
 
@@ -523,8 +523,8 @@ namespace ISBoxer_Toolkit {
 
                 ValueReader reader = new ValueReader(values);
 
-                this.Version = reader.GetValue("version", (uint)0);
-                this.Port = reader.GetValue("port", (uint)0);
+                this.Version = reader.GetValue("version", 0);
+                this.Port = reader.GetValue("port", 0);
                 this.Name = reader.GetValue("name");
                 this.BoostPerformance = reader.GetValue("boost_performance", false);
                 this.AutoAdd = reader.GetValue("auto_add");
@@ -543,7 +543,7 @@ namespace ISBoxer_Toolkit {
                 this.LastPosition = reader.GetValue("last_position");
                 this.HasStartupCmd = reader.GetValue("has_startup_cmd", false);
                 this.StartupCmd = reader.GetValue("startup_cmd");
-                this.StartupCmdDelay = reader.GetValue("startup_cmd_delay", (uint)0);
+                this.StartupCmdDelay = reader.GetValue("startup_cmd_delay", 0);
                 this.BringToFront = reader.GetKeyCombo("hotkey_bringtofront");
                 this.MouseFocus = reader.GetValue("mousefocus", false);
             }
@@ -563,7 +563,7 @@ namespace ISBoxer_Toolkit {
                 this.DoNotPassStrict = reader.GetValue("strict", false);
                 this.DoNotPassWhitelist = reader.GetValue("whitelist", false);
 
-                uint count = reader.GetValue("count", (uint)0);
+                uint count = reader.GetValue("count", 0);
 
                 this.DoNotPass = new List<KeyCombo>();
 
@@ -588,7 +588,7 @@ namespace ISBoxer_Toolkit {
 
                 ValueReader reader = new ValueReader(values);
 
-                uint count = reader.GetValue("count", (uint)0);
+                uint count = reader.GetValue("count", 0);
 
                 this.RoundRobinKeys = new List<KeyCombo>();
 
@@ -613,7 +613,7 @@ namespace ISBoxer_Toolkit {
 
                 ValueReader reader = new ValueReader(values);
 
-                uint count = reader.GetValue("count", (uint)0);
+                uint count = reader.GetValue("count", 0);
 
                 this.Commands = new List<Command>();
 
@@ -660,7 +660,7 @@ namespace ISBoxer_Toolkit {
 
                 ValueReader reader = new ValueReader(values);
 
-                uint count = reader.GetValue("count", (uint)0);
+                uint count = reader.GetValue("count", 0);
 
                 this.Regions = new List<Region>();
 
@@ -725,10 +725,10 @@ namespace ISBoxer_Toolkit {
                 this.RoundRobinHotkey = reader.GetKeyCombo("rr_hotkey");
                 this.EnableOverlays = reader.GetValue("enable_overlays", false);
                 this.EnableAudioReminder = reader.GetValue("enable_audio_reminder", false);
-                this.ReminderDelay = reader.GetValue("reminder_delay", (uint)0);
+                this.ReminderDelay = reader.GetValue("reminder_delay", 0);
                 this.ReminderMessage = reader.GetValue("message");
                 this.ReminderFontName = reader.GetValue("font_name");
-                this.ReminderFontSize = reader.GetValue("font_sz", (uint)0);
+                this.ReminderFontSize = reader.GetValue("font_sz", 0);
 
                 try {
                     string rawstring = reader.GetValue("font_color");

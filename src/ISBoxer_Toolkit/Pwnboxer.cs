@@ -159,14 +159,14 @@ namespace ISBoxer_Toolkit
                 EnablePwnboxerBrowser = obj.GetValue("Enable PwnBoxer Browser", false);
                 EnablePwnboxerPanel = obj.GetValue("Enable PwnBoxer Panel", false);
                 FastSwitchEnabled = obj.GetValue("Fast Switch Enabled", false);
-                GridSize = obj.GetValue("Grid Size", (int)0);
-                LastLeftCoord = obj.GetValue("Last Left Coord", (int)0);
-                LastTopCoord = obj.GetValue("Last Top Coord", (int)0);
-                MainWindowLeft = obj.GetValue("Main Window Left", (int)0);
-                MainWindowTop = obj.GetValue("Main Window Top", (int)0);
+                GridSize = obj.GetValue("Grid Size", 0);
+                LastLeftCoord = obj.GetValue("Last Left Coord", 0);
+                LastTopCoord = obj.GetValue("Last Top Coord", 0);
+                MainWindowLeft = obj.GetValue("Main Window Left", 0);
+                MainWindowTop = obj.GetValue("Main Window Top", 0);
                 Minimized = obj.GetValue("Minimized", false);
-                NumLockLocking = obj.GetValue("Numlock Locking", (int)0);
-                NumberOfGames = obj.GetValue("Number Of Games", (int)0);
+                NumLockLocking = obj.GetValue("Numlock Locking", 0);
+                NumberOfGames = obj.GetValue("Number Of Games", 0);
                 OverlayToggleKeystroke = new KeyCombo(obj.GetValue("Overlay Toggle Keystroke", string.Empty));
                 OverlayTransparencyValue = obj.GetValue("Overlay Transparency Value", false);
                 PauseKeystroke = new KeyCombo(obj.GetValue("Pause Keystroke", string.Empty));
@@ -189,13 +189,13 @@ namespace ISBoxer_Toolkit
                 StickyStateEnabled = obj.GetValue("Sticky State Enabled", false);
                 TroubleshootingModeEnabled = obj.GetValue("Troubleshooting Mode Enabled", false);
                 UsePing = obj.GetValue("Use Ping", false);
-                ZoomBottom = obj.GetValue("Zoom Bottom", (int)0);
+                ZoomBottom = obj.GetValue("Zoom Bottom", 0);
                 ZoomEnabled = obj.GetValue("Zoom Enabled", false);
-                ZoomLeft = obj.GetValue("Zoom Left", (int)0);
-                ZoomRight = obj.GetValue("Zoom Right", (int)0);
-                ZoomTop = obj.GetValue("Zoom Top", (int)0);
+                ZoomLeft = obj.GetValue("Zoom Left", 0);
+                ZoomRight = obj.GetValue("Zoom Right", 0);
+                ZoomTop = obj.GetValue("Zoom Top", 0);
                 ZoomTopMost = obj.GetValue("Zoom Top Most", false);
-                ZoomMonitor = obj.GetValue("Zoom Monitor", (int)0);
+                ZoomMonitor = obj.GetValue("Zoom Monitor", 0);
             }
 
             public class _StaticData
@@ -209,21 +209,21 @@ namespace ISBoxer_Toolkit
 
                     AttachProgramName = obj.GetValue("Attach Program Name", string.Empty);
                     AttachToProcess = obj.GetValue("Attach To Process", false);
-                    BattleNetAccount = obj.GetValue("Battle.net Account", (int)3);
-                    CPUAffinityMask = obj.GetValue("CPU Affinity Mask", (int)3);
+                    BattleNetAccount = obj.GetValue("Battle.net Account", 3);
+                    CPUAffinityMask = obj.GetValue("CPU Affinity Mask", 3);
                     DisableSound = obj.GetValue("Dosable Sound", false);
                     EnableBattleNetLogin = obj.GetValue("Enable Battle.net Login", false);
                     EnableCPUAffinity = obj.GetValue("Enable CPU Affinity", false);
                     EnableFPSLimit = obj.GetValue("Enable FPS Limit", false);
                     EnableGraphics = obj.GetValue("Enable Graphics", false);
                     FastSwitchKey = new KeyCombo(obj.GetValue("FastSwitchKey", string.Empty));
-                    GraphicsLevel = obj.GetValue("Graphics Level", (int)0);
-                    MaxBackgroundFPS = obj.GetValue("Max Background FPS", (int)0);
-                    MaxFPS = obj.GetValue("Max FPS", (int)0);
+                    GraphicsLevel = obj.GetValue("Graphics Level", 0);
+                    MaxBackgroundFPS = obj.GetValue("Max Background FPS", 0);
+                    MaxFPS = obj.GetValue("Max FPS", 0);
                     MaximizedMode = obj.GetValue("Maximized Mode", false);
-                    Params = obj.GetValue("Params", string.Empty) as string;
-                    Path = obj.GetValue("Path", string.Empty) as string;
-                    Username = obj.GetValue("Username", string.Empty) as string;
+                    Params = obj.GetValue("Params", string.Empty);
+                    Path = obj.GetValue("Path", string.Empty);
+                    Username = obj.GetValue("Username", string.Empty);
                 }
 
                 public string AttachProgramName { get; set; }
@@ -313,10 +313,10 @@ namespace ISBoxer_Toolkit
                         return;
                     }
 
-                    ActiveWindow = obj.GetValue("Active Window", (int)0);
+                    ActiveWindow = obj.GetValue("Active Window", 0);
                     InputKey = new KeyCombo(obj.GetValue("Input Key", string.Empty));
                     OutputKey = new KeyCombo(obj.GetValue("Output Key", string.Empty));
-                    OutputWindow = obj.GetValue("Output Window", (int)0);
+                    OutputWindow = obj.GetValue("Output Window", 0);
                 }
 
                 public int ActiveWindow { get; set; }
@@ -338,7 +338,7 @@ namespace ISBoxer_Toolkit
                     return;
                 }
 
-                ActiveKeySet = obj.GetValue("Active Keyset", (int)0);
+                ActiveKeySet = obj.GetValue("Active Keyset", 0);
                 KeySets = new List<KeySet>();
                 KeySets.Add(new KeySet(obj.GetObject("KeySet1")));
                 KeySets.Add(new KeySet(obj.GetObject("KeySet2")));
@@ -398,7 +398,7 @@ namespace ISBoxer_Toolkit
                         return;
                     }
 
-                    ActiveList = obj.GetValue("Active List", (int)0);
+                    ActiveList = obj.GetValue("Active List", 0);
                     Lists = new List<KeyList>();
                     Lists.Add(new KeyList(obj.GetArray("List1")));
                     Lists.Add(new KeyList(obj.GetArray("List2")));
@@ -440,13 +440,13 @@ namespace ISBoxer_Toolkit
                         return;
                     }
 
-                    Bottom = obj.GetValue("LayoutItem Bottom", (int)0);
-                    BoxX = obj.GetValue("LayoutItem BoxX", (int)0);
-                    BoxY = obj.GetValue("LayoutItem BoxY", (int)0);
-                    Left = obj.GetValue("LayoutItem Left", (int)0);
-                    Monitor = obj.GetValue("LayoutItem Monitor", (int)0);
-                    Right = obj.GetValue("LayoutItem Right", (int)0);
-                    Top = obj.GetValue("LayoutItem Top", (int)0);
+                    Bottom = obj.GetValue("LayoutItem Bottom", 0);
+                    BoxX = obj.GetValue("LayoutItem BoxX", 0);
+                    BoxY = obj.GetValue("LayoutItem BoxY", 0);
+                    Left = obj.GetValue("LayoutItem Left", 0);
+                    Monitor = obj.GetValue("LayoutItem Monitor", 0);
+                    Right = obj.GetValue("LayoutItem Right", 0);
+                    Top = obj.GetValue("LayoutItem Top", 0);
                     TopMost = obj.GetValue("LayoutItem Top Most", false);
                     VisibleBox = obj.GetValue("LayoutItem Visible Box", false);
                     ZoomRatio = obj.GetValue("LayoutItem Zoom Ratio", 0.0);
@@ -498,8 +498,8 @@ namespace ISBoxer_Toolkit
                         return;
                     }
 
-                    CurrentLayout = obj.GetValue("LayoutArray Current Layout", (int)0);
-                    DefaultCount = obj.GetValue("LayoutArray Default Count", (int)0);
+                    CurrentLayout = obj.GetValue("LayoutArray Current Layout", 0);
+                    DefaultCount = obj.GetValue("LayoutArray Default Count", 0);
                     Layouts = new List<Layout>();
                     {
                         JsonArrayCollection array = obj.GetArray("LayoutArray Layouts");
@@ -537,7 +537,7 @@ namespace ISBoxer_Toolkit
                 }
 
                 MCLikeBroadcast = obj.GetValue("MC-like Broadcast", false);
-                PCSpeed = obj.GetValue("PCSpeed", (int)0);
+                PCSpeed = obj.GetValue("PCSpeed", 0);
                 RealtimeBroadcast = obj.GetValue("Realtime Broadcast", false);
             }
 
@@ -580,17 +580,17 @@ namespace ISBoxer_Toolkit
                 Codec = obj.GetValue("Codec", (uint)0);
                 EnableCapture = obj.GetValue("Enable Capture", false);
                 FilePath = obj.GetValue("File Path", string.Empty);
-                FrameRate = obj.GetValue("Frame Rate", (int)0);
+                FrameRate = obj.GetValue("Frame Rate", 0);
                 FullScreen = obj.GetValue("Full Screen", false);
                 JsonObjectCollection c0 = obj.GetObject("Screen Region");
                 if (c0 != null)
                 {
                     ScreenRegion = new WindowSnapperProfile.Rect()
                     {
-                        Bottom = c0.GetValue("Bottom", (int)0),
-                        Left = c0.GetValue("Left", (int)0),
-                        Right = c0.GetValue("Right", (int)0),
-                        Top = c0.GetValue("Top", (int)0),
+                        Bottom = c0.GetValue("Bottom", 0),
+                        Left = c0.GetValue("Left", 0),
+                        Right = c0.GetValue("Right", 0),
+                        Top = c0.GetValue("Top", 0),
                     };
                 }
                 StartKeystroke = new KeyCombo(obj.GetValue("Start Keystroke", string.Empty));
