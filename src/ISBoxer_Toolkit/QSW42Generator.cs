@@ -902,7 +902,7 @@ namespace ISBoxer_Toolkit
                 if (this.Wizard.pgConfigStyle.ConfigStyle == QSWStyleEnum.ProMMO)
                 {
                     // a commander-only character gets a virtual mapping to execute their keymap...
-                    if (ci.ApplyKeyMaps.Count == 1 && temp_ci.FindVirtualMappedKey(virtualCombat, (MappedKey)null) == null)
+                    if (ci.ApplyKeyMaps.Count == 1 && temp_ci.FindVirtualMappedKey(virtualCombat, null) == null)
                     {
                         if (temp_ci.VirtualMappedKeys == null)
                         {

@@ -84,7 +84,7 @@ namespace ISBoxer_Toolkit.Configs
 			if (Port == 0) {
 				remote.Add(new Setting("Port", 10101));
 			} else {
-				remote.Add(new Setting("Port", (int)Port));
+				remote.Add(new Setting("Port", Port));
 			}
 			
 			if (string.IsNullOrEmpty(UplinkName)) {

@@ -488,7 +488,7 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 			[XmlAttribute]
 			public string ActionType = "MenuButton";
             public MenuButtonActionSetting()
-                : base((Button)null)
+                : base(null)
             {
             }
 			public MenuButtonActionSetting(MenuButtonAction cbsa, MenuButtonLooseRef mblr)

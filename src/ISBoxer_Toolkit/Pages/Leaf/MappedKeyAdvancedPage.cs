@@ -172,7 +172,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf
 
 			if (this.checkSendNextClick.Checked)
 			{
-				MappedKey.SendNextClick = (string)targetSendNextClick.SelectedTargetString;
+				MappedKey.SendNextClick = targetSendNextClick.SelectedTargetString;
 				MappedKey.SendNextClickBlockLocal = checkBlock.Checked;
 			}
 			else

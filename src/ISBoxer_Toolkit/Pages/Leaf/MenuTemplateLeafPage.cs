@@ -392,11 +392,11 @@ namespace ISBoxer_Toolkit.Pages.Leaf
             // Each value must lie within the control's Minimum..Maximum, or the Value setter
             // throws ArgumentOutOfRangeException. Only the two alpha setters clamp.
             // numericNumButtons needs at least 1, and numericRadialOffset accepts at most 359.
-            numericNumButtons.Value = (decimal)Template.NumButtons;
+            numericNumButtons.Value = Template.NumButtons;
             
 
-            numericBorderSize.Value = (decimal)Template.Border;
-            numericRadialOffset.Value = (decimal)Template.Radial_StartOffset;
+            numericBorderSize.Value = Template.Border;
+            numericRadialOffset.Value = Template.Radial_StartOffset;
             // Setting these texts raises TextChanged, which runs RecalculateFrameSize. For Grid
             // and Radial, the frame size shown after loading can differ from the stored one,
             // because the setters that follow the FrameSize assignment recompute it.
@@ -546,9 +546,9 @@ namespace ISBoxer_Toolkit.Pages.Leaf
             ButtonBorderColor = Color.FromArgb(255, 255, 255, 255);
 
             //Reset Images
-            comboButtonBackgroundImage.RefreshImages((ImageLooseRef)null);
-            comboButtonHoverImage.RefreshImages((ImageLooseRef)null);
-            comboButtonPressedImage.RefreshImages((ImageLooseRef)null);
+            comboButtonBackgroundImage.RefreshImages(null);
+            comboButtonHoverImage.RefreshImages(null);
+            comboButtonPressedImage.RefreshImages(null);
 
             //Reset Style
             numericButtonBorder.Value = 1;

@@ -200,9 +200,9 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions {
                 this.comboButtonPressedImage.RefreshImages(b.ImagePressed);
             } else {
                 this.checkImages.Checked = false;
-                this.comboButtonBackgroundImage.RefreshImages((ImageLooseRef)null);
-                this.comboButtonHoverImage.RefreshImages((ImageLooseRef)null);
-                this.comboButtonPressedImage.RefreshImages((ImageLooseRef)null);
+                this.comboButtonBackgroundImage.RefreshImages(null);
+                this.comboButtonHoverImage.RefreshImages(null);
+                this.comboButtonPressedImage.RefreshImages(null);
             }
 
             // The style counts as set if any one font field is set. In that case, size 0 or below
