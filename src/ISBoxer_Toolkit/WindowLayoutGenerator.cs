@@ -897,13 +897,13 @@ namespace ISBoxer_Toolkit
 							{
 								if (region.Rect.Height > first.Height)
 									region.Rect.Height = first.Height;
-								region.Rect.Width = (int)(region.Rect.Height * ((double)first.Width / (double)first.Height));
+								region.Rect.Width = (int)(region.Rect.Height * ((double)first.Width / first.Height));
 							}
 							else
 							{
 								if (region.Rect.Width > first.Width)
 									region.Rect.Width = first.Width;
-								region.Rect.Height = (int)(region.Rect.Width * ((double)first.Height / (double)first.Width));
+								region.Rect.Height = (int)(region.Rect.Width * ((double)first.Height / first.Width));
 							}
 						}
 
@@ -983,13 +983,13 @@ namespace ISBoxer_Toolkit
 							{
 								if (region.Rect.Height > first.Height)
 									region.Rect.Height = first.Height;
-								region.Rect.Width = (int)(region.Rect.Height * ((double)first.Width / (double)first.Height));
+								region.Rect.Width = (int)(region.Rect.Height * ((double)first.Width / first.Height));
 							}
 							else
 							{
 								if (region.Rect.Width > first.Width)
 									region.Rect.Width = first.Width;
-								region.Rect.Height = (int)(region.Rect.Width * ((double)first.Height / (double)first.Width));
+								region.Rect.Height = (int)(region.Rect.Width * ((double)first.Height / first.Width));
 							}
 						}
 
@@ -1576,7 +1576,7 @@ namespace ISBoxer_Toolkit
 
 		private static double GetAspectRatio(Size size)
 		{
-			return (double)size.Width / (double)size.Height;
+			return (double)size.Width / size.Height;
 		}
 
 		// nSessions[i] determines how many sessions on displays[i]
@@ -1953,13 +1953,13 @@ namespace ISBoxer_Toolkit
 						{
 							if (screen1Rect.Height > mainRect.Height)
 								screen1Rect.Height = mainRect.Height;
-							screen1Rect.Width = (int)(screen1Rect.Height * ((double)mainRect.Width / (double)mainRect.Height));
+							screen1Rect.Width = (int)(screen1Rect.Height * ((double)mainRect.Width / mainRect.Height));
 						}
 						else
 						{
 							if (screen1Rect.Width > mainRect.Width)
 								screen1Rect.Width = mainRect.Width;
-							screen1Rect.Height = (int)(screen1Rect.Width * ((double)mainRect.Height / (double)mainRect.Width));
+							screen1Rect.Height = (int)(screen1Rect.Width * ((double)mainRect.Height / mainRect.Width));
 						}
 					}
 				}
@@ -1970,12 +1970,12 @@ namespace ISBoxer_Toolkit
 						case EdgeEnum.Top:
 						case EdgeEnum.Bottom:
 							if (mainRect.Width < 1) return null;
-							screen1Rect.Height = (int)(screen1Rect.Width * ((double)mainRect.Height / (double)mainRect.Width));
+							screen1Rect.Height = (int)(screen1Rect.Width * ((double)mainRect.Height / mainRect.Width));
 							break;
 						case EdgeEnum.Left:
 						case EdgeEnum.Right:
 							if (mainRect.Height < 1) return null;
-							screen1Rect.Width = (int)(screen1Rect.Height * ((double)mainRect.Width / (double)mainRect.Height));
+							screen1Rect.Width = (int)(screen1Rect.Height * ((double)mainRect.Width / mainRect.Height));
 							break;
 					}
 				}

@@ -202,7 +202,7 @@ namespace ISBoxer_Toolkit.Configs
                 uiDpiX = (uint)WindowPlacement.GetDeviceCaps(hdc, 88);
                 WindowPlacement.DeleteDC(hdc);
             }
-            float percentage = (float)uiDpiX / (float)96;
+            float percentage = (float)uiDpiX / 96;
             return (int)(percentage * 100.0f);
         }
         public int DPIScale { get { return GetDPIScale(); } set { } }

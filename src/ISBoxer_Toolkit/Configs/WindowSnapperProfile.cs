@@ -352,7 +352,7 @@ namespace ISBoxer_Toolkit.Configs
                     try
                     {
                         if (0 == Height) return 0.0f;
-                        return (double)Width / (double)Height;
+                        return (double)Width / Height;
                     }
                     catch
                     {
