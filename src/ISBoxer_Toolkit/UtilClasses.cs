@@ -36,8 +36,7 @@ namespace ISBoxer_Toolkit
 
                 using (TextReader tr = new StreamReader(filename, Encoding.UTF8))
                 {
-                    Set s = ((InnerSpaceSettings)xs.Deserialize(tr));
-                    return s;
+                    return (InnerSpaceSettings)xs.Deserialize(tr);
                 }
             }
             catch (FileNotFoundException)

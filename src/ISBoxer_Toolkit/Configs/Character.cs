@@ -1029,8 +1029,7 @@ namespace ISBoxer_Toolkit.Configs
                 if (sp == null)
                     return null;
 
-                FileInfo execpathinfo = new FileInfo(sp.Value + "\\" + se.Value);
-                return execpathinfo;
+                return new FileInfo(sp.Value + "\\" + se.Value);
             }
             catch
             {

@@ -407,8 +407,7 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
                 }
                 // Converts seconds to milliseconds, truncating: 2.5 s gives 2500 and the 900 s
                 // maximum gives 900000.
-                int ms = (int) (((float) this.numericSeconds.Value) * 1000f);
-                return ms;
+                return (int) (((float) this.numericSeconds.Value) * 1000f);
             }
             set
             {

@@ -558,8 +558,7 @@ namespace ISBoxer_Toolkit.Pages.Root
 					// beside the name.
 					if( !FullISKeyCombo.IsNullOrInvalid( CrypticMacro.Combo ) )
 					{
-						string s = CrypticMacro.Combo.ToString();
-						return s;
+						return CrypticMacro.Combo.ToString();
 					}
 					return null;
 				}

@@ -61,8 +61,7 @@ namespace ISBoxer_Toolkit.Pages.Root
                     // Otherwise it returns null.
                     if (!FullISKeyCombo.IsNullOrInvalid(VariableKeystroke.DefaultValue))
                     {
-                        var label = VariableKeystroke.DefaultValue.ToString();
-                        return label;
+                        return VariableKeystroke.DefaultValue.ToString();
                     }
                     return null;
                 }

@@ -539,8 +539,7 @@ namespace ISBoxer_Toolkit.Pages.Root
                 {
                     if (FullISKeyCombo.IsNullOrInvalid(this.WoWMacro.Combo) == false)
                     {
-                        string ret = this.WoWMacro.Combo.ToString();
-                        return ret;
+                        return this.WoWMacro.Combo.ToString();
                     }
                     return null;
                 }

@@ -193,8 +193,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup
 
         public CPUStrategyAndOptions GetStrategy()
         {
-            var strat = cpuStrategiesControl1.SelectedCPUStrategy;
-            return strat;
+            return cpuStrategiesControl1.SelectedCPUStrategy;
         }
     }
 }

@@ -204,8 +204,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup
 
         public WindowLayout GetWindowLayout()
         {
-            var wl = windowLayoutStylesControl1.SelectedWindowLayout;
-            return wl;
+            return windowLayoutStylesControl1.SelectedWindowLayout;
         }
 
         private void linkLabelHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

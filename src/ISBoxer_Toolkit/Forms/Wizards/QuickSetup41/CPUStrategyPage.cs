@@ -215,8 +215,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 
 		public CPUStrategyAndOptions GetStrategy()
 		{
-			var strategy = cpuStrategiesControl1.SelectedCPUStrategy;
-			return strategy;
+			return cpuStrategiesControl1.SelectedCPUStrategy;
 		}
 
 		protected override void Dispose (bool disposing)

@@ -229,8 +229,7 @@ namespace ISBoxer_Toolkit.Forms.Wizards.QuickSetup41
 
         public WindowLayout GetWindowLayout()
         {
-            var wl = windowLayoutStylesControl1.SelectedWindowLayout;
-            return wl;
+            return windowLayoutStylesControl1.SelectedWindowLayout;
         }
 
         private void linkLabelHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
