@@ -76,24 +76,24 @@ namespace ISBoxer_Toolkit
                         IfISBoxerStep.Actions.Add(popup);
 
 
-                        ClickBarButtonAction bla = new ClickBarButtonAction();
-                        bla.Image = new ImageLooseRef() { ImageString = "key maps off" };
-                        bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Maps" };
-                        bla.Target = "all";
-                        IfISBoxerStep.Actions.Add(bla);
+                        ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                        clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "key maps off" };
+                        clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Maps" };
+                        clickBarButtonAction.Target = "all";
+                        IfISBoxerStep.Actions.Add(clickBarButtonAction);
 
-                        MenuButtonAction cuca = new MenuButtonAction();
-                        cuca.Target = "all";
-                        cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 0 };
-                        cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "key maps off" }, ImagePressed = new ImageLooseRef() { ImageString = "key maps pressed" } };
-                        IfISBoxerStep.Actions.Add(cuca);
+                        MenuButtonAction menuButtonAction = new MenuButtonAction();
+                        menuButtonAction.Target = "all";
+                        menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 0 };
+                        menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "key maps off" }, ImagePressed = new ImageLooseRef() { ImageString = "key maps pressed" } };
+                        IfISBoxerStep.Actions.Add(menuButtonAction);
 
-                        MappedKeyStepAction tact = new MappedKeyStepAction();
-                        tact.Action = MappedKeyStepAction.ActionType.Set;
-                        tact.Value = 2;
-                        tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Maps" };
-                        tact.Target = "all other";
-                        IfISBoxerStep.Actions.Add(tact);
+                        MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                        stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                        stepAction.Value = 2;
+                        stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Maps" };
+                        stepAction.Target = "all other";
+                        IfISBoxerStep.Actions.Add(stepAction);
                     }
                     mkActivateMaps.Steps.Add(IfISBoxerStep);
                 }
@@ -130,24 +130,24 @@ namespace ISBoxer_Toolkit
                         popup.Blue = 0;
                         TurnOnStep.Actions.Add(popup);
 
-                        ClickBarButtonAction bla = new ClickBarButtonAction();
-                        bla.Image = new ImageLooseRef() { ImageString = "key maps on" };
-                        bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Maps" };
-                        bla.Target = "all";
-                        TurnOnStep.Actions.Add(bla);
+                        ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                        clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "key maps on" };
+                        clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Maps" };
+                        clickBarButtonAction.Target = "all";
+                        TurnOnStep.Actions.Add(clickBarButtonAction);
 
-                        MenuButtonAction cuca = new MenuButtonAction();
-                        cuca.Target = "all";
-                        cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 0 };
-                        cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "key maps on" }, ImagePressed = new ImageLooseRef() { ImageString = "key maps pressed" } };
-                        TurnOnStep.Actions.Add(cuca);
+                        MenuButtonAction menuButtonAction = new MenuButtonAction();
+                        menuButtonAction.Target = "all";
+                        menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 0 };
+                        menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "key maps on" }, ImagePressed = new ImageLooseRef() { ImageString = "key maps pressed" } };
+                        TurnOnStep.Actions.Add(menuButtonAction);
 
-                        MappedKeyStepAction tact = new MappedKeyStepAction();
-                        tact.Action = MappedKeyStepAction.ActionType.Set;
-                        tact.Value = 1;
-                        tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Maps" };
-                        tact.Target = "all other";
-                        TurnOnStep.Actions.Add(tact);
+                        MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                        stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                        stepAction.Value = 1;
+                        stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Maps" };
+                        stepAction.Target = "all other";
+                        TurnOnStep.Actions.Add(stepAction);
                     }
                     mkActivateMaps.Steps.Add(TurnOnStep);
                 }
@@ -186,24 +186,24 @@ namespace ISBoxer_Toolkit
                         popup.Blue = 0;
                         IfISBoxerStep.Actions.Add(popup);
 
-                        ClickBarButtonAction bla = new ClickBarButtonAction();
-                        bla.Image = new ImageLooseRef() { ImageString = "key maps on" };
-                        bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Maps" };
-                        bla.Target = "all";
-                        IfISBoxerStep.Actions.Add(bla);
+                        ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                        clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "key maps on" };
+                        clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Maps" };
+                        clickBarButtonAction.Target = "all";
+                        IfISBoxerStep.Actions.Add(clickBarButtonAction);
 
-                        MenuButtonAction cuca = new MenuButtonAction();
-                        cuca.Target = "all";
-                        cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 0 };
-                        cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "key maps on" }, ImagePressed = new ImageLooseRef() { ImageString = "key maps pressed" } };
-                        IfISBoxerStep.Actions.Add(cuca);
+                        MenuButtonAction menuButtonAction = new MenuButtonAction();
+                        menuButtonAction.Target = "all";
+                        menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 0 };
+                        menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "key maps on" }, ImagePressed = new ImageLooseRef() { ImageString = "key maps pressed" } };
+                        IfISBoxerStep.Actions.Add(menuButtonAction);
 
-                        MappedKeyStepAction tact = new MappedKeyStepAction();
-                        tact.Action = MappedKeyStepAction.ActionType.Set;
-                        tact.Value = 2;
-                        tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Maps" };
-                        tact.Target = "all other";
-                        IfISBoxerStep.Actions.Add(tact);
+                        MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                        stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                        stepAction.Value = 2;
+                        stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Maps" };
+                        stepAction.Target = "all other";
+                        IfISBoxerStep.Actions.Add(stepAction);
                     }
                     mkActivateMaps.Steps.Add(IfISBoxerStep);
                 }
@@ -240,24 +240,24 @@ namespace ISBoxer_Toolkit
                         TurnOnStep.Actions.Add(popup);
 
 
-                        ClickBarButtonAction bla = new ClickBarButtonAction();
-                        bla.Image = new ImageLooseRef() { ImageString = "key maps off" };
-                        bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Maps" };
-                        bla.Target = "all";
-                        TurnOnStep.Actions.Add(bla);
+                        ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                        clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "key maps off" };
+                        clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Maps" };
+                        clickBarButtonAction.Target = "all";
+                        TurnOnStep.Actions.Add(clickBarButtonAction);
 
-                        MenuButtonAction cuca = new MenuButtonAction();
-                        cuca.Target = "all";
-                        cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 0 };
-                        cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "key maps off" }, ImagePressed = new ImageLooseRef() { ImageString = "key maps pressed" } };
-                        TurnOnStep.Actions.Add(cuca);
+                        MenuButtonAction menuButtonAction = new MenuButtonAction();
+                        menuButtonAction.Target = "all";
+                        menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 0 };
+                        menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "key maps off" }, ImagePressed = new ImageLooseRef() { ImageString = "key maps pressed" } };
+                        TurnOnStep.Actions.Add(menuButtonAction);
 
-                        MappedKeyStepAction tact = new MappedKeyStepAction();
-                        tact.Action = MappedKeyStepAction.ActionType.Set;
-                        tact.Value = 1;
-                        tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Maps" };
-                        tact.Target = "all other";
-                        TurnOnStep.Actions.Add(tact);
+                        MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                        stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                        stepAction.Value = 1;
+                        stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Maps" };
+                        stepAction.Target = "all other";
+                        TurnOnStep.Actions.Add(stepAction);
                     }
 
                     mkActivateMaps.Steps.Add(TurnOnStep);
@@ -297,28 +297,28 @@ namespace ISBoxer_Toolkit
                         IfISBoxerStep.Actions.Add(popup);
 
 
-                        ClickBarButtonAction bla = new ClickBarButtonAction();
-                        bla.Image = new ImageLooseRef() { ImageString = "repeater off" };
-                        bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
-                        bla.Target = target_self;
-                        IfISBoxerStep.Actions.Add(bla);
+                        ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                        clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "repeater off" };
+                        clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
+                        clickBarButtonAction.Target = target_self;
+                        IfISBoxerStep.Actions.Add(clickBarButtonAction);
 
 
-                        MenuButtonAction cuca = new MenuButtonAction();
-                        cuca.Target = target_self;
-                        cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
-                        cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater off" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
-                        IfISBoxerStep.Actions.Add(cuca);
+                        MenuButtonAction menuButtonAction = new MenuButtonAction();
+                        menuButtonAction.Target = target_self;
+                        menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
+                        menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater off" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
+                        IfISBoxerStep.Actions.Add(menuButtonAction);
 
                         if (!String.IsNullOrEmpty(target_not_self))
                         {
-                            MappedKeyStepAction tact = new MappedKeyStepAction();
-                            tact.Target = target_not_self;
-                            tact.Action = MappedKeyStepAction.ActionType.Set;
-                            tact.Value = 2;
-                            tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
+                            MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                            stepAction.Target = target_not_self;
+                            stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                            stepAction.Value = 2;
+                            stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
 
-                            IfISBoxerStep.Actions.Add(tact);
+                            IfISBoxerStep.Actions.Add(stepAction);
                         }
                     }
                 }
@@ -327,10 +327,10 @@ namespace ISBoxer_Toolkit
                 Step TurnOnStep = new Step();
                 TurnOnStep.Actions = new System.Collections.Generic.List<MappedKeyAction>();
                 {
-                    RepeaterTargetAction takit = new RepeaterTargetAction();
-                    takit.Target = target_followers;
-                    takit.RepeaterTarget = "all other";
-                    TurnOnStep.Actions.Add(takit);
+                    RepeaterTargetAction repeaterTargetAction = new RepeaterTargetAction();
+                    repeaterTargetAction.Target = target_followers;
+                    repeaterTargetAction.RepeaterTarget = "all other";
+                    TurnOnStep.Actions.Add(repeaterTargetAction);
 
                     RepeaterStateAction SetState = new RepeaterStateAction();
                     SetState.Target = target_followers;
@@ -352,28 +352,28 @@ namespace ISBoxer_Toolkit
                         TurnOnStep.Actions.Add(popup);
 
 
-                        ClickBarButtonAction bla = new ClickBarButtonAction();
-                        bla.Image = new ImageLooseRef() { ImageString = "repeater on" };
-                        bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
-                        bla.Target = target_self;
-                        TurnOnStep.Actions.Add(bla);
+                        ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                        clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "repeater on" };
+                        clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
+                        clickBarButtonAction.Target = target_self;
+                        TurnOnStep.Actions.Add(clickBarButtonAction);
 
 
-                        MenuButtonAction cuca = new MenuButtonAction();
-                        cuca.Target = target_self;
-                        cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
-                        cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater on" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
-                        TurnOnStep.Actions.Add(cuca);
+                        MenuButtonAction menuButtonAction = new MenuButtonAction();
+                        menuButtonAction.Target = target_self;
+                        menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
+                        menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater on" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
+                        TurnOnStep.Actions.Add(menuButtonAction);
 
                         if (!String.IsNullOrEmpty(target_not_self))
                         {
-                            MappedKeyStepAction tact = new MappedKeyStepAction();
-                            tact.Target = target_not_self;
-                            tact.Action = MappedKeyStepAction.ActionType.Set;
-                            tact.Value = 1;
-                            tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
+                            MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                            stepAction.Target = target_not_self;
+                            stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                            stepAction.Value = 1;
+                            stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
 
-                            TurnOnStep.Actions.Add(tact);
+                            TurnOnStep.Actions.Add(stepAction);
                         }
                     }
                 }
@@ -384,10 +384,10 @@ namespace ISBoxer_Toolkit
                 Step TurnOnStep = new Step();
                 TurnOnStep.Actions = new System.Collections.Generic.List<MappedKeyAction>();
                 {
-                    RepeaterTargetAction takit = new RepeaterTargetAction();
-                    takit.Target = target_followers;
-                    takit.RepeaterTarget = "all other";
-                    TurnOnStep.Actions.Add(takit);
+                    RepeaterTargetAction repeaterTargetAction = new RepeaterTargetAction();
+                    repeaterTargetAction.Target = target_followers;
+                    repeaterTargetAction.RepeaterTarget = "all other";
+                    TurnOnStep.Actions.Add(repeaterTargetAction);
 
                     RepeaterStateAction SetState = new RepeaterStateAction();
                     SetState.Target = target_followers;
@@ -409,28 +409,28 @@ namespace ISBoxer_Toolkit
                         TurnOnStep.Actions.Add(popup);
 
 
-                        ClickBarButtonAction bla = new ClickBarButtonAction();
-                        bla.Image = new ImageLooseRef() { ImageString = "repeater on" };
-                        bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
-                        bla.Target = target_self;
-                        TurnOnStep.Actions.Add(bla);
+                        ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                        clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "repeater on" };
+                        clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
+                        clickBarButtonAction.Target = target_self;
+                        TurnOnStep.Actions.Add(clickBarButtonAction);
 
 
-                        MenuButtonAction cuca = new MenuButtonAction();
-                        cuca.Target = target_self;
-                        cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
-                        cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater on" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
-                        TurnOnStep.Actions.Add(cuca);
+                        MenuButtonAction menuButtonAction = new MenuButtonAction();
+                        menuButtonAction.Target = target_self;
+                        menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
+                        menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater on" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
+                        TurnOnStep.Actions.Add(menuButtonAction);
 
                         if (!String.IsNullOrEmpty(target_not_self))
                         {
-                            MappedKeyStepAction tact = new MappedKeyStepAction();
-                            tact.Target = target_not_self;
-                            tact.Action = MappedKeyStepAction.ActionType.Set;
-                            tact.Value = 2;
-                            tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
+                            MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                            stepAction.Target = target_not_self;
+                            stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                            stepAction.Value = 2;
+                            stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
 
-                            TurnOnStep.Actions.Add(tact);
+                            TurnOnStep.Actions.Add(stepAction);
                         }
                     }
                 }
@@ -458,28 +458,28 @@ namespace ISBoxer_Toolkit
                         popup.Blue = 255;
                         IfISBoxerStep.Actions.Add(popup);
 
-                        ClickBarButtonAction bla = new ClickBarButtonAction();
-                        bla.Image = new ImageLooseRef() { ImageString = "repeater off" };
-                        bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
-                        bla.Target = target_self;
-                        IfISBoxerStep.Actions.Add(bla);
+                        ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                        clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "repeater off" };
+                        clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
+                        clickBarButtonAction.Target = target_self;
+                        IfISBoxerStep.Actions.Add(clickBarButtonAction);
 
 
-                        MenuButtonAction cuca = new MenuButtonAction();
-                        cuca.Target = target_self;
-                        cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
-                        cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater off" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
-                        IfISBoxerStep.Actions.Add(cuca);
+                        MenuButtonAction menuButtonAction = new MenuButtonAction();
+                        menuButtonAction.Target = target_self;
+                        menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
+                        menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater off" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
+                        IfISBoxerStep.Actions.Add(menuButtonAction);
 
                         if (!String.IsNullOrEmpty(target_not_self))
                         {
-                            MappedKeyStepAction tact = new MappedKeyStepAction();
-                            tact.Target = target_not_self;
-                            tact.Action = MappedKeyStepAction.ActionType.Set;
-                            tact.Value = 1;
-                            tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
+                            MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                            stepAction.Target = target_not_self;
+                            stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                            stepAction.Value = 1;
+                            stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
 
-                            IfISBoxerStep.Actions.Add(tact);
+                            IfISBoxerStep.Actions.Add(stepAction);
                         }
                     }
                 }
@@ -517,28 +517,28 @@ namespace ISBoxer_Toolkit
                     IfISBoxerStep.Actions.Add(popup);
 
 
-                    ClickBarButtonAction bla = new ClickBarButtonAction();
-                    bla.Image = new ImageLooseRef() { ImageString = "repeater off" };
-                    bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
-                    bla.Target = target_self;
-                    IfISBoxerStep.Actions.Add(bla);
+                    ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                    clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "repeater off" };
+                    clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
+                    clickBarButtonAction.Target = target_self;
+                    IfISBoxerStep.Actions.Add(clickBarButtonAction);
 
 
-                    MenuButtonAction cuca = new MenuButtonAction();
-                    cuca.Target = target_self;
-                    cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
-                    cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater off" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
-                    IfISBoxerStep.Actions.Add(cuca);
+                    MenuButtonAction menuButtonAction = new MenuButtonAction();
+                    menuButtonAction.Target = target_self;
+                    menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
+                    menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater off" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
+                    IfISBoxerStep.Actions.Add(menuButtonAction);
 
                     if (!String.IsNullOrEmpty(target_not_self))
                     {
-                        MappedKeyStepAction tact = new MappedKeyStepAction();
-                        tact.Target = target_not_self;
-                        tact.Action = MappedKeyStepAction.ActionType.Set;
-                        tact.Value = 2;
-                        tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
+                        MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                        stepAction.Target = target_not_self;
+                        stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                        stepAction.Value = 2;
+                        stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
 
-                        IfISBoxerStep.Actions.Add(tact);
+                        IfISBoxerStep.Actions.Add(stepAction);
                     }
                 }
                 mkActivateHotspotsMouse.Steps.Add(IfISBoxerStep);
@@ -546,10 +546,10 @@ namespace ISBoxer_Toolkit
                 Step TurnOnStep = new Step();
                 TurnOnStep.Actions = new System.Collections.Generic.List<MappedKeyAction>();
                 {
-                    RepeaterTargetAction takit = new RepeaterTargetAction();
-                    takit.Target = target_followers;
-                    takit.RepeaterTarget = "all other";
-                    TurnOnStep.Actions.Add(takit);
+                    RepeaterTargetAction repeaterTargetAction = new RepeaterTargetAction();
+                    repeaterTargetAction.Target = target_followers;
+                    repeaterTargetAction.RepeaterTarget = "all other";
+                    TurnOnStep.Actions.Add(repeaterTargetAction);
 
                     RepeaterStateAction SetState = new RepeaterStateAction();
                     SetState.Target = target_followers;
@@ -569,27 +569,27 @@ namespace ISBoxer_Toolkit
                     popup.Blue = 0;
                     TurnOnStep.Actions.Add(popup);
 
-                    ClickBarButtonAction bla = new ClickBarButtonAction();
-                    bla.Image = new ImageLooseRef() { ImageString = "repeater on" };
-                    bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
-                    bla.Target = target_self;
-                    TurnOnStep.Actions.Add(bla);
+                    ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                    clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "repeater on" };
+                    clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
+                    clickBarButtonAction.Target = target_self;
+                    TurnOnStep.Actions.Add(clickBarButtonAction);
 
-                    MenuButtonAction cuca = new MenuButtonAction();
-                    cuca.Target = target_self;
-                    cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
-                    cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater on" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
-                    TurnOnStep.Actions.Add(cuca);
+                    MenuButtonAction menuButtonAction = new MenuButtonAction();
+                    menuButtonAction.Target = target_self;
+                    menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
+                    menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater on" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
+                    TurnOnStep.Actions.Add(menuButtonAction);
 
                     if (!String.IsNullOrEmpty(target_not_self))
                     {
-                        MappedKeyStepAction tact = new MappedKeyStepAction();
-                        tact.Target = target_not_self;
-                        tact.Action = MappedKeyStepAction.ActionType.Set;
-                        tact.Value = 1;
-                        tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
+                        MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                        stepAction.Target = target_not_self;
+                        stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                        stepAction.Value = 1;
+                        stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
 
-                        TurnOnStep.Actions.Add(tact);
+                        TurnOnStep.Actions.Add(stepAction);
                     }
                 }
                 mkActivateHotspotsMouse.Steps.Add(TurnOnStep);
@@ -599,10 +599,10 @@ namespace ISBoxer_Toolkit
                 Step TurnOnStep = new Step();
                 TurnOnStep.Actions = new System.Collections.Generic.List<MappedKeyAction>();
                 {
-                    RepeaterTargetAction takit = new RepeaterTargetAction();
-                    takit.Target = target_followers;
-                    takit.RepeaterTarget = "all other";
-                    TurnOnStep.Actions.Add(takit);
+                    RepeaterTargetAction repeaterTargetAction = new RepeaterTargetAction();
+                    repeaterTargetAction.Target = target_followers;
+                    repeaterTargetAction.RepeaterTarget = "all other";
+                    TurnOnStep.Actions.Add(repeaterTargetAction);
 
                     RepeaterStateAction SetState = new RepeaterStateAction();
                     SetState.Target = target_followers;
@@ -622,27 +622,27 @@ namespace ISBoxer_Toolkit
                     popup.Blue = 0;
                     TurnOnStep.Actions.Add(popup);
 
-                    ClickBarButtonAction bla = new ClickBarButtonAction();
-                    bla.Image = new ImageLooseRef() { ImageString = "repeater on" };
-                    bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
-                    bla.Target = target_self;
-                    TurnOnStep.Actions.Add(bla);
+                    ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                    clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "repeater on" };
+                    clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
+                    clickBarButtonAction.Target = target_self;
+                    TurnOnStep.Actions.Add(clickBarButtonAction);
 
-                    MenuButtonAction cuca = new MenuButtonAction();
-                    cuca.Target = target_self;
-                    cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
-                    cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater on" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
-                    TurnOnStep.Actions.Add(cuca);
+                    MenuButtonAction menuButtonAction = new MenuButtonAction();
+                    menuButtonAction.Target = target_self;
+                    menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
+                    menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater on" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
+                    TurnOnStep.Actions.Add(menuButtonAction);
 
                     if (!String.IsNullOrEmpty(target_not_self))
                     {
-                        MappedKeyStepAction tact = new MappedKeyStepAction();
-                        tact.Target = target_not_self;
-                        tact.Action = MappedKeyStepAction.ActionType.Set;
-                        tact.Value = 2;
-                        tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
+                        MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                        stepAction.Target = target_not_self;
+                        stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                        stepAction.Value = 2;
+                        stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
 
-                        TurnOnStep.Actions.Add(tact);
+                        TurnOnStep.Actions.Add(stepAction);
                     }
                 }
                 mkActivateHotspotsMouse.Steps.Add(TurnOnStep);
@@ -669,27 +669,27 @@ namespace ISBoxer_Toolkit
                     IfISBoxerStep.Actions.Add(popup);
 
 
-                    ClickBarButtonAction bla = new ClickBarButtonAction();
-                    bla.Image = new ImageLooseRef() { ImageString = "repeater off" };
-                    bla.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
-                    bla.Target = target_self;
-                    IfISBoxerStep.Actions.Add(bla);
+                    ClickBarButtonAction clickBarButtonAction = new ClickBarButtonAction();
+                    clickBarButtonAction.Image = new ImageLooseRef() { ImageString = "repeater off" };
+                    clickBarButtonAction.ClickBarButton = new ClickBarButtonLooseRef() { ClickBarString = "Toggles", ClickBarButtonString = "Repeater" };
+                    clickBarButtonAction.Target = target_self;
+                    IfISBoxerStep.Actions.Add(clickBarButtonAction);
 
-                    MenuButtonAction cuca = new MenuButtonAction();
-                    cuca.Target = target_self;
-                    cuca.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
-                    cuca.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater off" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
-                    IfISBoxerStep.Actions.Add(cuca);
+                    MenuButtonAction menuButtonAction = new MenuButtonAction();
+                    menuButtonAction.Target = target_self;
+                    menuButtonAction.MenuButton = new MenuButtonLooseRef() { MenuButtonSetString = KeyMapPrefix + "Toggles", NumButton = 1 };
+                    menuButtonAction.ButtonChanges = new Button() { UseImages = true, Image = new ImageLooseRef() { ImageString = "repeater off" }, ImagePressed = new ImageLooseRef() { ImageString = "repeater pressed" } };
+                    IfISBoxerStep.Actions.Add(menuButtonAction);
 
                     if (!String.IsNullOrEmpty(target_not_self))
                     {
-                        MappedKeyStepAction tact = new MappedKeyStepAction();
-                        tact.Target = target_not_self;
-                        tact.Action = MappedKeyStepAction.ActionType.Set;
-                        tact.Value = 1;
-                        tact.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
+                        MappedKeyStepAction stepAction = new MappedKeyStepAction();
+                        stepAction.Target = target_not_self;
+                        stepAction.Action = MappedKeyStepAction.ActionType.Set;
+                        stepAction.Value = 1;
+                        stepAction.MappedKey = new MappedKeyLooseRef() { KeyMapString = AlwaysOnKeyMap, MappedKeyString = "Activate Repeat" };
 
-                        IfISBoxerStep.Actions.Add(tact);
+                        IfISBoxerStep.Actions.Add(stepAction);
                     }
                 }
                 mkActivateHotspotsMouse.Steps.Add(IfISBoxerStep);
