@@ -303,16 +303,16 @@ namespace ISBoxer_Toolkit {
             #region Methods
 
             public KCLFile GetKCLFile(string trypath) {
-                KCLFile ou = KCLFile.ParseFile(this.Keymap, false);
-                if (ou != null || this.Keymap == null) {
-                    return ou;
+                KCLFile kclFile = KCLFile.ParseFile(this.Keymap, false);
+                if (kclFile != null || this.Keymap == null) {
+                    return kclFile;
                 }
 
                 FileInfo fi = new FileInfo(this.Keymap);
 
-                ou = KCLFile.ParseFile(trypath + "\\" + fi.Name, false);
+                kclFile = KCLFile.ParseFile(trypath + "\\" + fi.Name, false);
 
-                return ou;
+                return kclFile;
             }
 
             #endregion Methods

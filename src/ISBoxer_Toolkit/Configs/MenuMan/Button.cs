@@ -299,9 +299,9 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
             if (Actions == null) return null;
 
             string name = GetName();
-            string saneedName = SanitizeLavishScriptName(name);
+            string sanitizedName = SanitizeLavishScriptName(name);
 
-            Set set = new Set("menuman_" + saneedName);
+            Set set = new Set("menuman_" + sanitizedName);
             set.Add(new Setting("Hold", Mode == ActionMode.Split));
 
             int i = 0;
@@ -406,19 +406,19 @@ namespace ISBoxer_Toolkit.Configs.MenuMan
                 if (btn.Actions != null && btn.Actions.Count > 0)
                 {
                     string name = btn.GetName();
-                    string saneedName = Button.SanitizeLavishScriptName(name);
+                    string sanitizedName = Button.SanitizeLavishScriptName(name);
 
                     switch (btn.Mode)
                     {
                         case ActionMode.OnPress:
-                            press_command = "keymapper -holdbind \"menuman_" + saneedName + "\" -releasebind \"menuman_" + saneedName + "\"";
+                            press_command = "keymapper -holdbind \"menuman_" + sanitizedName + "\" -releasebind \"menuman_" + sanitizedName + "\"";
                             break;
                         case ActionMode.OnRelease:
-                            release_command = "keymapper -holdbind \"menuman_" + saneedName + "\" -releasebind \"menuman_" + saneedName + "\"";
+                            release_command = "keymapper -holdbind \"menuman_" + sanitizedName + "\" -releasebind \"menuman_" + sanitizedName + "\"";
                             break;
                         case ActionMode.Split:
-                            press_command = "keymapper -holdbind \"menuman_" + saneedName + "\"";
-                            release_command = "keymapper -releasebind \"menuman_" + saneedName + "\"";
+                            press_command = "keymapper -holdbind \"menuman_" + sanitizedName + "\"";
+                            release_command = "keymapper -releasebind \"menuman_" + sanitizedName + "\"";
                             break;
                     }
                 }

@@ -93,8 +93,8 @@ namespace ISBoxer_Toolkit.Forms.Wizards.WindowLayoutWizard
 					}
 					if (windowlayout.UseVideoFXLayout)
 					{
-						bool FVRended = windowlayout.AutoModify(pgCharacterSet.CharacterSet);
-						if (FVRended)
+						bool modified = windowlayout.AutoModify(pgCharacterSet.CharacterSet);
+						if (modified)
 							return;
 					}
 				}
