@@ -12,9 +12,9 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public ISBoxerTreeNode ISBoxerTreeNode { get; private set; }
 
-        public DoMenuButtonActionPage(ISBoxerTreeNode tn, DoMenuButtonAction lou) {
+        public DoMenuButtonActionPage(ISBoxerTreeNode tn, DoMenuButtonAction action) {
             this.ISBoxerTreeNode = tn;
-            this.DoMenuButtonAction = lou;
+            this.DoMenuButtonAction = action;
             this.InitializeComponent();
             this.labelTarget.Text = Localizers.Terms.Target;
 

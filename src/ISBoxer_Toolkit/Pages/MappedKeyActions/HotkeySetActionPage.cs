@@ -16,14 +16,14 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
         /// Builds the editor for one hotkey set action. The tree node's text is rewritten whenever
         /// the page applies its changes.
         /// </summary>
-        public HotkeySetActionPage(TreeNodes.ISBoxerTreeNode tn, Configs.KeyMaps.HotkeySetAction lou)
+        public HotkeySetActionPage(TreeNodes.ISBoxerTreeNode tn, Configs.KeyMaps.HotkeySetAction action)
             : base()
         {
             //exchange pointers
             this.ISBoxerTreeNode = tn;
             // Both references must be set before ResetChanges runs, since it reads the action to
             // fill the controls.
-            this.HotkeySetAction = lou;
+            this.HotkeySetAction = action;
 
             InitializeComponent();
             labelTarget.Text = Localizers.Terms.Target;

@@ -18,10 +18,10 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 		public ISBoxer_Toolkit.Configs.KeyMaps.MappedKeyExecuteAction MappedKeyExecuteAction { get; private set; }
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ISBoxer_Toolkit.TreeNodes.ISBoxerTreeNode ISBoxerTreeNode { get; private set; }
-		public MappedKeyExecuteActionPage(ISBoxer_Toolkit.TreeNodes.ISBoxerTreeNode tn, ISBoxer_Toolkit.Configs.KeyMaps.MappedKeyExecuteAction lou)
+		public MappedKeyExecuteActionPage(ISBoxer_Toolkit.TreeNodes.ISBoxerTreeNode tn, ISBoxer_Toolkit.Configs.KeyMaps.MappedKeyExecuteAction action)
 		{
 			this.ISBoxerTreeNode = tn;
-			this.MappedKeyExecuteAction = lou;
+			this.MappedKeyExecuteAction = action;
 			InitializeComponent();
 			this.checkRoundRobin.Text = Localizers.Pages.RoundRobinWithinTarget;
 			this.labelDescription.Text = Localizers.Pages.DescriptionOfSelectedTerm(Localizers.Terms.MappedKey);

@@ -58,10 +58,10 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 				this.mappedkeyRewrite.MappedKey = value;
 			}
 		}
-		public MappedKeyRewriteActionPage(ISBoxer_Toolkit.TreeNodes.ISBoxerTreeNode tn, ISBoxer_Toolkit.Configs.KeyMaps.MappedKeyRewriteAction lou)
+		public MappedKeyRewriteActionPage(ISBoxer_Toolkit.TreeNodes.ISBoxerTreeNode tn, ISBoxer_Toolkit.Configs.KeyMaps.MappedKeyRewriteAction action)
 		{
 			this.ISBoxerTreeNode = tn;
-			this.MappedKeyRewriteAction = lou;
+			this.MappedKeyRewriteAction = action;
 			InitializeComponent();
 			this.labelTarget.Text = Localizers.Terms.Target;
 			this.labelTimer.Text = Localizers.Terms.Timer;

@@ -38,10 +38,10 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
         private RadioButton radioCurrentStep;
         private ComboBox comboSpecificStep;
 
-        public MappedKeyStepStateActionPage (TreeNodes.ISBoxerTreeNode tn, Configs.KeyMaps.MappedKeyStepStateAction lou)
+        public MappedKeyStepStateActionPage (TreeNodes.ISBoxerTreeNode tn, Configs.KeyMaps.MappedKeyStepStateAction action)
         {
             this.ISBoxerTreeNode = tn;
-            this.MappedKeyStepStateAction = lou;
+            this.MappedKeyStepStateAction = action;
 
             this.InitializeComponent ();
 

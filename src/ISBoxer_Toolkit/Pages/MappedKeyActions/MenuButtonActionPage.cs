@@ -24,9 +24,9 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions {
         /// The action is stored before InitializeComponent and ResetChanges, which read it to fill
         /// the controls.
         /// </summary>
-        public MenuButtonActionPage(ISBoxerTreeNode tn, Configs.KeyMaps.MenuButtonAction la) {
+        public MenuButtonActionPage(ISBoxerTreeNode tn, Configs.KeyMaps.MenuButtonAction action) {
             ISBoxerTreeNode = tn;
-            MenuButtonAction = la;
+            MenuButtonAction = action;
             InitializeComponent();
             labelTimer.Text = Localizers.Terms.Timer;
 

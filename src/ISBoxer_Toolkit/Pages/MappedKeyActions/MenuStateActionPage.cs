@@ -34,10 +34,10 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ISBoxerTreeNode ISBoxerTreeNode { get; private set; }
 
-		public MenuStateActionPage(ISBoxerTreeNode tn, MenuStateAction lou)
+		public MenuStateActionPage(ISBoxerTreeNode tn, MenuStateAction action)
 		{
 			this.ISBoxerTreeNode = tn;
-			this.MenuStateAction = lou;
+			this.MenuStateAction = action;
 			InitializeComponent();
 			foreach (RadioButton rb in new RadioButton[] { radioLoad, radioUnload, radioPauseOne, radioUnpauseOne, radioClear, radioPauseHotkeys, radioUnpauseHotkeys })
 				rb.CheckedChanged += OnRadioCheckedChanged;

@@ -16,13 +16,13 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
         /// Builds the editor for one menu style action. It follows the hotkey set page, with a
         /// button set in place of the other hotkey set.
         /// </summary>
-        public MenuStyleActionPage(TreeNodes.ISBoxerTreeNode tn, Configs.KeyMaps.MenuStyleAction lou)
+        public MenuStyleActionPage(TreeNodes.ISBoxerTreeNode tn, Configs.KeyMaps.MenuStyleAction action)
             : base()
         {
             //exchange pointers
             this.ISBoxerTreeNode = tn;
             // Set before ResetChanges, which reads the action to fill the controls.
-            this.MenuStyleAction = lou;
+            this.MenuStyleAction = action;
 
             InitializeComponent();
             labelTarget.Text = Localizers.Terms.Target;

@@ -37,10 +37,10 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions
 
 		#region Constructor
 
-		public SoundActionPage( ISBoxerTreeNode tn, SoundAction pta )
+		public SoundActionPage( ISBoxerTreeNode tn, SoundAction action )
 		{
 			ISBoxerTreeNode = tn;
-			SoundAction = pta;
+			SoundAction = action;
 			InitializeComponent();
 
 			labelComputer.Text = Localizers.Terms.Computer;

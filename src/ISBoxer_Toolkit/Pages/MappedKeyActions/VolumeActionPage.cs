@@ -78,9 +78,9 @@ namespace ISBoxer_Toolkit.Pages.MappedKeyActions {
             }
         }
 
-        public VolumeActionPage(ISBoxerTreeNode tn, VolumeAction lou) {
+        public VolumeActionPage(ISBoxerTreeNode tn, VolumeAction action) {
             this.ISBoxerTreeNode = tn;
-            this.VolumeAction = lou;
+            this.VolumeAction = action;
             InitializeComponent();
 
             this.labelTarget.Text = Localizers.Terms.Target;
