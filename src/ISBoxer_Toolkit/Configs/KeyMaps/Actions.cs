@@ -28,15 +28,15 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 				: base(null)
 			{
 			}
-			public MappedKeyStepStateActionSetting(MappedKeyStepStateAction kma, int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap)
-				: base(kma)
+			public MappedKeyStepStateActionSetting(MappedKeyStepStateAction action, int nStep, Set stepSet, MappedKey mappedkey, KeyMap keymap)
+				: base(action)
 			{
-				if (kma.MappedKey != null)
+				if (action.MappedKey != null)
 				{
-					KeyMap = kma.MappedKey.KeyMapString;
-					MappedKey = kma.MappedKey.MappedKeyString;
+					KeyMap = action.MappedKey.KeyMapString;
+					MappedKey = action.MappedKey.MappedKeyString;
 				}
-				if (kma.Step <= 0)
+				if (action.Step <= 0)
 				{
 					Value = nStep.ToString();
 					KeyMap = keymap.Name;
@@ -44,12 +44,12 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 				}
 				else
 				{
-					Value = kma.Step.ToString();
+					Value = action.Step.ToString();
 				}
-				Target = kma.Target;
-				Enable = kma.Enable;
-				StickyTime = kma.StickyTime;
-				TriggerOnce = kma.TriggerOnce;
+				Target = action.Target;
+				Enable = action.Enable;
+				StickyTime = action.StickyTime;
+				TriggerOnce = action.TriggerOnce;
 			}
 		}
         ~MappedKeyStepStateAction()
@@ -491,12 +491,12 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
                 : base(null)
             {
             }
-			public MenuButtonActionSetting(MenuButtonAction cbsa, MenuButtonLooseRef mblr)
-				: base(cbsa.ButtonChanges)
+			public MenuButtonActionSetting(MenuButtonAction action, MenuButtonLooseRef mblr)
+				: base(action.ButtonChanges)
 			{
-				init_timer(cbsa);
-				Target = cbsa.Target;
-				if (cbsa.MenuButton.NumButton == -1)
+				init_timer(action);
+				Target = action.Target;
+				if (action.MenuButton.NumButton == -1)
 				{
 					Menu = mblr.MenuString;
 					ButtonSet = mblr.MenuButtonSetString;
@@ -504,11 +504,11 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 				}
 				else 
 				{
-					Menu = cbsa.MenuButton.MenuString;
-					ButtonSet = cbsa.MenuButton.MenuButtonSetString;
-					NumButton = cbsa.MenuButton.NumButton + 1;
+					Menu = action.MenuButton.MenuString;
+					ButtonSet = action.MenuButton.MenuButtonSetString;
+					NumButton = action.MenuButton.NumButton + 1;
 				}
-				StoreOrRestore = cbsa.StoreOrRestore.ToString();
+				StoreOrRestore = action.StoreOrRestore.ToString();
 			}
 			public void init_timer(IHasATimer ihat)
 			{

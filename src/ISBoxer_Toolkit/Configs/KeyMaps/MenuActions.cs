@@ -135,16 +135,16 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
             {
             }
 
-            public HotkeySetActionSetting(HotkeySetAction cbsa)
-                : base(cbsa)
+            public HotkeySetActionSetting(HotkeySetAction action)
+                : base(action)
             {
-                Target = cbsa.Target;
-                if (cbsa.HotkeySet != null)
-                    Value = cbsa.HotkeySet.HotkeySetString;
-                OtherHotkeySet = cbsa.OtherHotkeySet;
-                Menu = cbsa.Menu;
-                BindSoft = cbsa.BindSoft ? "TRUE" : "FALSE";
-                StartHotkeySetAtNumHotkey = cbsa.StartHotkeySetAtNumHotkey + 1;
+                Target = action.Target;
+                if (action.HotkeySet != null)
+                    Value = action.HotkeySet.HotkeySetString;
+                OtherHotkeySet = action.OtherHotkeySet;
+                Menu = action.Menu;
+                BindSoft = action.BindSoft ? "TRUE" : "FALSE";
+                StartHotkeySetAtNumHotkey = action.StartHotkeySetAtNumHotkey + 1;
             }
         }
     }
@@ -281,16 +281,16 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
             {
             }
 
-            public MenuStyleActionSetting(MenuStyleAction cbsa)
-                : base(cbsa)
+            public MenuStyleActionSetting(MenuStyleAction action)
+                : base(action)
             {
-                Target = cbsa.Target;
-                if (cbsa.Menu != null)
-                    Value = cbsa.Menu.MenuString;
-                HotkeySet = cbsa.HotkeySet;
-                ButtonSet = cbsa.ButtonSet;
-                StartButtonSetAtNumButton = cbsa.StartButtonSetAtNumButton + 1;
-                BindSoft = cbsa.BindSoft ? "TRUE" : "FALSE";
+                Target = action.Target;
+                if (action.Menu != null)
+                    Value = action.Menu.MenuString;
+                HotkeySet = action.HotkeySet;
+                ButtonSet = action.ButtonSet;
+                StartButtonSetAtNumButton = action.StartButtonSetAtNumButton + 1;
+                BindSoft = action.BindSoft ? "TRUE" : "FALSE";
             }
 
            
@@ -403,14 +403,14 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
             [System.Xml.Serialization.XmlAttribute]
             public string Menu;
 
-            public DoMenuButtonActionSetting(DoMenuButtonAction cbsa)
+            public DoMenuButtonActionSetting(DoMenuButtonAction action)
             {
-                Target = cbsa.Target;
-                if (cbsa.Menu != null)
-                    Menu = cbsa.Menu.MenuString;
+                Target = action.Target;
+                if (action.Menu != null)
+                    Menu = action.Menu.MenuString;
                 else
                     Menu = string.Empty;
-                Value = cbsa.NumButton.ToString();
+                Value = action.NumButton.ToString();
             }
 
            

@@ -58,16 +58,16 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps {
 
         public class MenuStateActionSetting : Configs.KeyMaps.ActionTimer.ActionTimerSetting {
             public MenuStateActionSetting() : base(null) { }
-            public MenuStateActionSetting(MenuStateAction cbsa) : base(cbsa) {
-                this.Target = cbsa.Target;
-                switch (cbsa.ActionType) {
+            public MenuStateActionSetting(MenuStateAction action) : base(action) {
+                this.Target = action.Target;
+                switch (action.ActionType) {
                     case MenuActionType.Load:
                         this.Action = "Load";
-                        this.Value = cbsa.Menu.MenuString;
+                        this.Value = action.Menu.MenuString;
                         break;
                     case MenuActionType.Unload:
                         this.Action = "Unload";
-                        this.Value = cbsa.Menu.MenuString;
+                        this.Value = action.Menu.MenuString;
                         break;
                     case MenuActionType.Clear:
                         this.Action = "Clear";
@@ -80,11 +80,11 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps {
                         break;
                     case MenuActionType.PauseOne:
                         this.Action = "Pause";
-                        this.Value = cbsa.Menu.MenuString;
+                        this.Value = action.Menu.MenuString;
                         break;
                     case MenuActionType.UnpauseOne:
                         this.Action = "Unpause";
-                        this.Value = cbsa.Menu.MenuString;
+                        this.Value = action.Menu.MenuString;
                         break;
                 }
             }

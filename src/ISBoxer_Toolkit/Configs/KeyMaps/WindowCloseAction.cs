@@ -82,9 +82,9 @@ namespace ISBoxer_Toolkit.Configs.KeyMaps
 			[System.Xml.Serialization.XmlAttribute] public string ActionType = "WindowClose";
 			
 			public WindowCloseActionSetting() {}
-			public WindowCloseActionSetting(WindowCloseAction cbsa) {
-				Target = cbsa.Target;
-                Value = cbsa.Action.ToString();
+			public WindowCloseActionSetting(WindowCloseAction action) {
+				Target = action.Target;
+                Value = action.Action.ToString();
 			}
 		}
 		#endregion Settings
