@@ -31,13 +31,13 @@ namespace ISBoxer_Toolkit.Configs {
 		
 		public bool Import(List<CrypticMacro> list) {
 			if (list==null) return true;
-			foreach(CrypticMacro mka in list) {
-				if (!this.Import(mka)) return false;
+			foreach(CrypticMacro macro in list) {
+				if (!this.Import(macro)) return false;
 			}
 			return true;
 		}
-		public bool Import(CrypticMacro mka) {
-			this.CrypticMacros.Add(mka);
+		public bool Import(CrypticMacro macro) {
+			this.CrypticMacros.Add(macro);
 			return true;
 		}
 		public bool Import(ISBoxer_Toolkit.Utils.Box box) {
@@ -100,9 +100,9 @@ namespace ISBoxer_Toolkit.Configs {
 			if (this.CrypticMacros==null) {
 				return null;
 			}
-			foreach(CrypticMacro mka in this.CrypticMacros) {
-				if (mka.Name.Equals(name, StringComparison.InvariantCultureIgnoreCase)) {
-					return mka;
+			foreach(CrypticMacro macro in this.CrypticMacros) {
+				if (macro.Name.Equals(name, StringComparison.InvariantCultureIgnoreCase)) {
+					return macro;
 				}
 			}
 			return null;
