@@ -829,42 +829,42 @@ namespace ISBoxer_Toolkit.Configs
 
 
         public List<MenuInstance> MenuInstances { get; set; }
-        public MenuInstance AddMenu(MenuInstance wms)
+        public MenuInstance AddMenu(MenuInstance menu)
         {
             if (this.MenuInstances == null)
                 this.MenuInstances = new List<MenuInstance>();
-            MenuInstance wmslf = new MenuInstance(wms);
-            this.MenuInstances.Add(wmslf);
-            return wmslf;
+            MenuInstance menuInstance = new MenuInstance(menu);
+            this.MenuInstances.Add(menuInstance);
+            return menuInstance;
         }
         public void RemoveMenu(MenuInstance menu)
         {
             if (this.MenuInstances == null)
                 return;
-            foreach (MenuInstance wmslf in MenuInstances)
-                if (wmslf.MenuString == menu.MenuString)
+            foreach (MenuInstance menuInstance in MenuInstances)
+                if (menuInstance.MenuString == menu.MenuString)
                 {
-                    this.MenuInstances.Remove(wmslf);
+                    this.MenuInstances.Remove(menuInstance);
                     return;
                 }
         }
 
-        public MenuInstance AddMenu(Menu wms)
+        public MenuInstance AddMenu(Menu menu)
         {
             if (this.MenuInstances == null)
                 this.MenuInstances = new List<MenuInstance>();
-            MenuInstance wmslf = new MenuInstance() { Menu = wms };
-            this.MenuInstances.Add(wmslf);
-            return wmslf;
+            MenuInstance menuInstance = new MenuInstance() { Menu = menu };
+            this.MenuInstances.Add(menuInstance);
+            return menuInstance;
         }
         public void RemoveMenu(Menu menu)
         {
             if (this.MenuInstances == null)
                 return;
-            foreach (MenuInstance wmslf in MenuInstances)
-                if (wmslf.MenuString == menu.Name)
+            foreach (MenuInstance menuInstance in MenuInstances)
+                if (menuInstance.MenuString == menu.Name)
                 {
-                    this.MenuInstances.Remove(wmslf);
+                    this.MenuInstances.Remove(menuInstance);
                     return;
                 }
         }
@@ -882,25 +882,25 @@ namespace ISBoxer_Toolkit.Configs
             return null;
         }
 
-        public MenuInstance FindMenu(MenuInstance wms)
+        public MenuInstance FindMenu(MenuInstance menu)
         {
             if (this.MenuInstances == null)
                 return null;
 
-            foreach (MenuInstance wmslf in MenuInstances)
-                if (wmslf.MenuString == wms.MenuString)
-                    return wmslf;
+            foreach (MenuInstance menuInstance in MenuInstances)
+                if (menuInstance.MenuString == menu.MenuString)
+                    return menuInstance;
 
             return null;
         }
-        public MenuInstance FindMenu(Menu wms)
+        public MenuInstance FindMenu(Menu menu)
         {
             if (this.MenuInstances == null)
                 return null;
 
-            foreach (MenuInstance wmslf in MenuInstances)
-                if (wmslf.MenuString == wms.Name)
-                    return wmslf;
+            foreach (MenuInstance menuInstance in MenuInstances)
+                if (menuInstance.MenuString == menu.Name)
+                    return menuInstance;
 
             return null;
         }
@@ -945,13 +945,13 @@ namespace ISBoxer_Toolkit.Configs
         /// </summary>
         public List<CrypticMacroSetLooseRef> CrypticMacroSets { get; set; }
 
-        public CrypticMacroSetLooseRef FindCrypticMacroSet(CrypticMacroSet wms)
+        public CrypticMacroSetLooseRef FindCrypticMacroSet(CrypticMacroSet macroSet)
         {
             if (this.CrypticMacroSets == null)
                 return null;
 
             foreach (CrypticMacroSetLooseRef cmslf in CrypticMacroSets)
-                if (cmslf.CrypticMacroSetString == wms.Name)
+                if (cmslf.CrypticMacroSetString == macroSet.Name)
                     return cmslf;
 
             return null;

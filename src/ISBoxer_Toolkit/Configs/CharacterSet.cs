@@ -120,16 +120,16 @@ namespace ISBoxer_Toolkit.Configs
             if (copyfrom.CrypticMacroSets != null)
             {
                 this.CrypticMacroSets = new List<CrypticMacroSetLooseRef>();
-                foreach (var wms in copyfrom.CrypticMacroSets)
-                    this.CrypticMacroSets.Add(new CrypticMacroSetLooseRef(wms));
+                foreach (var macroSetRef in copyfrom.CrypticMacroSets)
+                    this.CrypticMacroSets.Add(new CrypticMacroSetLooseRef(macroSetRef));
             }
             else
                 this.CrypticMacroSets = null;
             if (copyfrom.MenuInstances != null)
             {
                 this.MenuInstances = new List<MenuInstance>();
-                foreach (var wmi in copyfrom.MenuInstances)
-                    this.MenuInstances.Add(new MenuInstance(wmi));
+                foreach (var menuInstance in copyfrom.MenuInstances)
+                    this.MenuInstances.Add(new MenuInstance(menuInstance));
             }
             else
                 this.MenuInstances = null;
@@ -142,8 +142,8 @@ namespace ISBoxer_Toolkit.Configs
             this.VariableKeystrokeInstances = new List<VariableKeystrokeInstance>();
             if (copyfrom.VariableKeystrokeInstances != null)
             {
-                foreach (var wmi in copyfrom.VariableKeystrokeInstances)
-                    this.VariableKeystrokeInstances.Add(new VariableKeystrokeInstance(wmi));
+                foreach (var variableKeystrokeInstance in copyfrom.VariableKeystrokeInstances)
+                    this.VariableKeystrokeInstances.Add(new VariableKeystrokeInstance(variableKeystrokeInstance));
             }
             this._Computer = copyfrom._Computer;
             this.ComputerString = copyfrom.ComputerString;
@@ -255,9 +255,9 @@ namespace ISBoxer_Toolkit.Configs
             }
             else if (o is CrypticMacroSet)
             {
-                CrypticMacroSetLooseRef wms = FindCrypticMacroSet((CrypticMacroSet)o);
-                if (wms != null)
-                    CrypticMacroSets.Remove(wms);
+                CrypticMacroSetLooseRef macroSetRef = FindCrypticMacroSet((CrypticMacroSet)o);
+                if (macroSetRef != null)
+                    CrypticMacroSets.Remove(macroSetRef);
             }
             else if (o is Menu)
             {
@@ -580,11 +580,11 @@ namespace ISBoxer_Toolkit.Configs
         }
 
         public List<MenuInstance> MenuInstances { get; set; }
-        public MenuInstance AddMenu(MenuInstance wms)
+        public MenuInstance AddMenu(MenuInstance menu)
         {
             if (MenuInstances == null)
                 MenuInstances = new List<MenuInstance>();
-            MenuInstance li = new MenuInstance(wms);
+            MenuInstance li = new MenuInstance(menu);
             MenuInstances.Add(li);
             return li;
         }
@@ -601,11 +601,11 @@ namespace ISBoxer_Toolkit.Configs
                 }
             }
         }
-        public MenuInstance AddMenu(Menu wms)
+        public MenuInstance AddMenu(Menu menu)
         {
             if (MenuInstances == null)
                 MenuInstances = new List<MenuInstance>();
-            MenuInstance li = new MenuInstance() { Menu = wms };
+            MenuInstance li = new MenuInstance() { Menu = menu };
             MenuInstances.Add(li);
             return li;
         }
@@ -626,21 +626,21 @@ namespace ISBoxer_Toolkit.Configs
         {
             if (MenuInstances == null)
                 return null;
-            foreach (MenuInstance wmi in MenuInstances)
+            foreach (MenuInstance menuInstance in MenuInstances)
             {
-                if (wmi != null && wmi.MenuString != null && wmi.MenuString.Equals(name, StringComparison.InvariantCultureIgnoreCase))
-                    return wmi;
+                if (menuInstance != null && menuInstance.MenuString != null && menuInstance.MenuString.Equals(name, StringComparison.InvariantCultureIgnoreCase))
+                    return menuInstance;
             }
             return null;
         }
-        public MenuInstance FindMenu(Menu wms)
+        public MenuInstance FindMenu(Menu menu)
         {
             if (MenuInstances == null)
                 return null;
-            foreach (MenuInstance wmi in MenuInstances)
+            foreach (MenuInstance menuInstance in MenuInstances)
             {
-                if (wmi.MenuString == wms.Name)
-                    return wmi;
+                if (menuInstance.MenuString == menu.Name)
+                    return menuInstance;
             }
             return null;
         }
@@ -659,14 +659,14 @@ namespace ISBoxer_Toolkit.Configs
         }
 
         public List<CrypticMacroSetLooseRef> CrypticMacroSets { get; set; }
-        public CrypticMacroSetLooseRef FindCrypticMacroSet(CrypticMacroSet wms)
+        public CrypticMacroSetLooseRef FindCrypticMacroSet(CrypticMacroSet macroSet)
         {
             if (CrypticMacroSets == null)
                 return null;
-            foreach (CrypticMacroSetLooseRef wmi in CrypticMacroSets)
+            foreach (CrypticMacroSetLooseRef macroSetRef in CrypticMacroSets)
             {
-                if (wmi.CrypticMacroSetString == wms.Name)
-                    return wmi;
+                if (macroSetRef.CrypticMacroSetString == macroSet.Name)
+                    return macroSetRef;
             }
             return null;
         }
@@ -967,8 +967,8 @@ namespace ISBoxer_Toolkit.Configs
             {
                 Set menusSet = new Set("Menus");
                 set.Add(menusSet);
-                foreach (MenuInstance wms in MenuInstances)
-                    menusSet.Add(wms.GenerateInnerSpaceSetting());
+                foreach (MenuInstance menuInstance in MenuInstances)
+                    menusSet.Add(menuInstance.GenerateInnerSpaceSetting());
             }
         }
 
