@@ -26,9 +26,9 @@ namespace ISBoxer_Toolkit.Pages.Leaf
         public CrypticMacroSet CrypticMacroSet { get; private set; }
 
 
-        public CrypticMacroSetPage(CrypticMacroSet wms)
+        public CrypticMacroSetPage(CrypticMacroSet macroSet)
         {
-            CrypticMacroSet = wms;
+            CrypticMacroSet = macroSet;
             InitializeComponent();
 
             labelDescription.Text = Localizers.Pages.DescriptionOfTerm(Localizers.Terms.CrypticMacroSet);

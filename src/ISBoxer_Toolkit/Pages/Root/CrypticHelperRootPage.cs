@@ -91,21 +91,21 @@ namespace ISBoxer_Toolkit.Pages.Root
 
 		public class CrypticMacroSetTreeNode : ISBoxer_Toolkit.TreeNodes.ISBoxerTreeNode
 		{
-			public CrypticMacroSetTreeNode( CrypticHelperRootPage panel , CrypticMacroSet wms )
+			public CrypticMacroSetTreeNode( CrypticHelperRootPage panel , CrypticMacroSet macroSet )
 				: base( panel )
 			{
 				this.CrypticHelperPage = panel;
-				this.CrypticMacroSet = wms;
-				this.Tag = wms;
-				Text = wms.Name;
+				this.CrypticMacroSet = macroSet;
+				this.Tag = macroSet;
+				Text = macroSet.Name;
 				WikiHelpURL = "Cryptic_Studios_Macro_Library";
 
 				// A null macro list gives a set node with no children.
-				if( wms.CrypticMacros != null )
+				if( macroSet.CrypticMacros != null )
 				{
-					foreach( CrypticMacro wm in wms.CrypticMacros )
+					foreach( CrypticMacro macro in macroSet.CrypticMacros )
 					{
-						AddCrypticMacro( wm );
+						AddCrypticMacro( macro );
 					}
 				}
 			}
@@ -119,14 +119,14 @@ namespace ISBoxer_Toolkit.Pages.Root
 			{
 				get
 				{
-					List<CrypticMacro> wms = new List<CrypticMacro>();
+					List<CrypticMacro> macros = new List<CrypticMacro>();
 					// Every child is cast to CrypticMacroTreeNode, so a child of any other node
 					// type would throw InvalidCastException.
-					foreach( CrypticMacroTreeNode wmtn in Nodes )
+					foreach( CrypticMacroTreeNode macroNode in Nodes )
 					{
-						wms.Add( wmtn.CrypticMacro );
+						macros.Add( macroNode.CrypticMacro );
 					}
-					return wms;
+					return macros;
 				}
 				set
 				{
@@ -134,9 +134,9 @@ namespace ISBoxer_Toolkit.Pages.Root
 					// Clearing the nodes happens before the null check, so null leaves the set
 					// node empty. The set's model list is not changed.
 					if( value == null ) return;
-					foreach( CrypticMacro wm in value )
+					foreach( CrypticMacro macro in value )
 					{
-						AddCrypticMacro( wm );
+						AddCrypticMacro( macro );
 					}
 				}
 			}
@@ -263,9 +263,9 @@ namespace ISBoxer_Toolkit.Pages.Root
 					// end in the same order. This is a culture-sensitive name comparison, and a
 					// null Name on the left operand throws.
 					CrypticMacroSet.CrypticMacros.Sort( Compare );
-					foreach( CrypticMacro wm in CrypticMacroSet.CrypticMacros )
+					foreach( CrypticMacro macro in CrypticMacroSet.CrypticMacros )
 					{
-						AddCrypticMacro( wm );
+						AddCrypticMacro( macro );
 					}
 					Expand();
 				}
@@ -389,15 +389,15 @@ namespace ISBoxer_Toolkit.Pages.Root
 
 		public class CrypticMacroTreeNode : ISBoxer_Toolkit.TreeNodes.ISBoxerTreeNode
 		{
-			public CrypticMacroTreeNode( CrypticHelperRootPage panel , CrypticMacroSetTreeNode wmstn , CrypticMacro wm )
+			public CrypticMacroTreeNode( CrypticHelperRootPage panel , CrypticMacroSetTreeNode macroSetNode , CrypticMacro macro )
 				: base( panel )
 			{
 				this.CrypticHelperPage = panel;
-				this.CrypticMacroSetTreeNode = wmstn;
-				CrypticMacro = wm;
+				this.CrypticMacroSetTreeNode = macroSetNode;
+				CrypticMacro = macro;
 				WikiHelpURL = "Cryptic_Studios:Macro";
-				Tag = wm;
-				this.Text = wm.Name;
+				Tag = macro;
+				this.Text = macro.Name;
 			}
 
 			public CrypticHelperRootPage CrypticHelperPage
@@ -536,10 +536,10 @@ namespace ISBoxer_Toolkit.Pages.Root
 			public override bool OnEditLabel( string newtext )
 			{
 				// Prevent duplicate macro names within the set
-				CrypticMacro word = this.CrypticMacroSetTreeNode.CrypticMacroSet.FindCrypticMacro( newtext );
+				CrypticMacro existing = this.CrypticMacroSetTreeNode.CrypticMacroSet.FindCrypticMacro( newtext );
 				// Names are checked only within this set, so two sets may hold macros with the
 				// same name.
-				if( word != null && word != CrypticMacro )
+				if( existing != null && existing != CrypticMacro )
 				{
 					return false;
 				}
@@ -580,16 +580,16 @@ namespace ISBoxer_Toolkit.Pages.Root
 				// A null profile list leaves the node with no children.
 				if( Program.ToolkitProfile.CrypticMacroSets != null )
 				{
-					foreach( CrypticMacroSet wms in Program.ToolkitProfile.CrypticMacroSets )
+					foreach( CrypticMacroSet macroSet in Program.ToolkitProfile.CrypticMacroSets )
 					{
-						CrypticMacroSetTreeNode wmstn = AddMacroSet( wms );
+						CrypticMacroSetTreeNode macroSetNode = AddMacroSet( macroSet );
 						// AddMacroSet expands every new node, so all sets except the first are
 						// collapsed again. After any rebuild, only the first set is open.
 						if( first )
 						{
 							first = false;
 						}
-						else wmstn.Collapse();
+						else macroSetNode.Collapse();
 					}
 				}
 			}
@@ -643,9 +643,9 @@ namespace ISBoxer_Toolkit.Pages.Root
 					MessageBox.Show( Localizers.Messages.FinishBeforeSorting );
 					return;
 				}
-				List<CrypticMacroSet> wms = Program.ToolkitProfile.CrypticMacroSets;
-				wms.Sort( Compare );
-				Program.ToolkitProfile.CrypticMacroSets = wms;
+				List<CrypticMacroSet> macroSets = Program.ToolkitProfile.CrypticMacroSets;
+				macroSets.Sort( Compare );
+				Program.ToolkitProfile.CrypticMacroSets = macroSets;
 				// Rebuilding through AddCrypticMacroSets collapses all but the first set, as on
 				// first load.
 				this.Nodes.Clear();
@@ -684,21 +684,21 @@ namespace ISBoxer_Toolkit.Pages.Root
 			{
 				get
 				{
-					List<CrypticMacroSet> wms = new List<CrypticMacroSet>();
-					foreach( CrypticMacroSetTreeNode wmstn in Nodes )
+					List<CrypticMacroSet> macroSets = new List<CrypticMacroSet>();
+					foreach( CrypticMacroSetTreeNode macroSetNode in Nodes )
 					{
-						wms.Add( wmstn.CrypticMacroSet );
+						macroSets.Add( macroSetNode.CrypticMacroSet );
 					}
-					return wms;
+					return macroSets;
 				}
 				set
 				{
 					// Unlike AddCrypticMacroSets, this leaves every set node expanded.
 					this.Nodes.Clear();
 					if( value == null ) return;
-					foreach( CrypticMacroSet wms in value )
+					foreach( CrypticMacroSet macroSet in value )
 					{
-						this.AddMacroSet( wms );
+						this.AddMacroSet( macroSet );
 					}
 				}
 			}
@@ -706,13 +706,13 @@ namespace ISBoxer_Toolkit.Pages.Root
 			private void OnNewCrypticMacroSet( object sender , EventArgs e )
 			{
 				Program.MainForm.CollapseSelectedNode();
-				CrypticMacroSet wms = new CrypticMacroSet()
+				CrypticMacroSet macroSet = new CrypticMacroSet()
 				{
 					Name = Localizers.Trees.NewTerm( Localizers.Terms.CrypticMacroSet )
 				};
 				this.Expand();
-				this.AddMacroSet( wms ).SafeBeginEdit();
-				Program.ToolkitProfile.CrypticMacroSets.Add( wms );
+				this.AddMacroSet( macroSet ).SafeBeginEdit();
+				Program.ToolkitProfile.CrypticMacroSets.Add( macroSet );
 			}
 
 			public override bool OnCopyToClipboard()
@@ -741,9 +741,9 @@ namespace ISBoxer_Toolkit.Pages.Root
 				};
 			}
 
-			public CrypticMacroSetTreeNode AddMacroSet( CrypticMacroSet wms )
+			public CrypticMacroSetTreeNode AddMacroSet( CrypticMacroSet macroSet )
 			{
-				CrypticMacroSetTreeNode winMTN = new CrypticMacroSetTreeNode( this.CrypticHelperPage, wms );
+				CrypticMacroSetTreeNode winMTN = new CrypticMacroSetTreeNode( this.CrypticHelperPage, macroSet );
 				this.Nodes.Add( winMTN );
 				winMTN.Expand();
 				return winMTN;
