@@ -85,15 +85,15 @@ namespace ISBoxer_Toolkit.Pages.Root
             public ActionTimerGroupsRootPage ActionTimerGroupsRootPage { get; private set; }
             public ActionTimerPool ActionTimerPool { get; private set; }
             public TimedActionsNode TimedActionsNode { get; private set; }
-            public ActionTimerPoolTreeNode(ActionTimerGroupsRootPage panel, ActionTimerPool wms)
+            public ActionTimerPoolTreeNode(ActionTimerGroupsRootPage panel, ActionTimerPool pool)
                 : base(panel)
             {
                 ActionTimerGroupsRootPage = panel;
-                ActionTimerPool = wms;
-                this.Tag = wms;
-                this.Text = wms.Name;
+                ActionTimerPool = pool;
+                this.Tag = pool;
+                this.Text = pool.Name;
                 WikiHelpURL = "Action_Timer_Group";
-                this.TimedActionsNode = new TimedActionsNode(panel, wms);
+                this.TimedActionsNode = new TimedActionsNode(panel, pool);
                 Nodes.Add(this.TimedActionsNode);
             }
             public override bool Editable
@@ -303,9 +303,9 @@ namespace ISBoxer_Toolkit.Pages.Root
                     }
                 }
             }
-            public ActionTimerPoolTreeNode AddActionTimerPool(ActionTimerPool wms)
+            public ActionTimerPoolTreeNode AddActionTimerPool(ActionTimerPool pool)
             {
-                ActionTimerPoolTreeNode node = new ActionTimerPoolTreeNode(this.ActionTimerGroupsRootPage, wms);
+                ActionTimerPoolTreeNode node = new ActionTimerPoolTreeNode(this.ActionTimerGroupsRootPage, pool);
                 Nodes.Add(node);
                 return node;
             }
@@ -415,22 +415,22 @@ namespace ISBoxer_Toolkit.Pages.Root
                     Nodes.Clear();
                     if (value == null)
                         return;
-                    foreach (ActionTimerPool keymap in value)
-                        AddActionTimerPool(keymap);
+                    foreach (ActionTimerPool pool in value)
+                        AddActionTimerPool(pool);
                 }
             }
             void OnNewActionTimerPool(object sender, EventArgs e)
             {
                 Program.MainForm.CollapseSelectedNode();
-                ActionTimerPool wms = new ActionTimerPool()
+                ActionTimerPool pool = new ActionTimerPool()
                 {
                     Name = Localizers.Trees.NewTerm(Localizers.Terms.ActionTimerPool),
                 };
                 this.Expand();
                 // The node is created and put into label edit before the pool is added to the
                 // profile list.
-                this.AddActionTimerPool(wms).SafeBeginEdit();
-                Program.ToolkitProfile.ActionTimerPools.Add(wms);
+                this.AddActionTimerPool(pool).SafeBeginEdit();
+                Program.ToolkitProfile.ActionTimerPools.Add(pool);
             }
             public override bool OnCopyToClipboard()
             {
