@@ -34,13 +34,13 @@ namespace ISBoxer_Toolkit.Pages.Root
             public VariableKeystrokesRootPage VariableKeystrokesRootPage { get; private set; }
             public VariableKeystroke VariableKeystroke { get; private set; }
 
-            public VariableKeystrokeTreeNode(VariableKeystrokesRootPage panel, VariableKeystroke wms)
+            public VariableKeystrokeTreeNode(VariableKeystrokesRootPage panel, VariableKeystroke keystroke)
                 : base(panel)
             {
                 VariableKeystrokesRootPage = panel;
-                VariableKeystroke = wms;
-                Tag = wms;
-                Text = wms.Name;
+                VariableKeystroke = keystroke;
+                Tag = keystroke;
+                Text = keystroke.Name;
                 WikiHelpURL = "Variable_Keystroke";
             }
 
@@ -240,16 +240,16 @@ namespace ISBoxer_Toolkit.Pages.Root
             {
                 if (Program.ToolkitProfile.VariableKeystrokes != null)
                 {
-                    foreach (VariableKeystroke wms in Program.ToolkitProfile.VariableKeystrokes)
+                    foreach (VariableKeystroke keystroke in Program.ToolkitProfile.VariableKeystrokes)
                     {
-                        AddVariableKeystroke(wms);
+                        AddVariableKeystroke(keystroke);
                     }
                 }
             }
 
-            public VariableKeystrokeTreeNode AddVariableKeystroke(VariableKeystroke wms)
+            public VariableKeystrokeTreeNode AddVariableKeystroke(VariableKeystroke keystroke)
             {
-                var node = new VariableKeystrokeTreeNode(VariableKeystrokesRootPage, wms);
+                var node = new VariableKeystrokeTreeNode(VariableKeystrokesRootPage, keystroke);
                 Nodes.Add(node);
                 node.Expand();
                 return node;
@@ -376,9 +376,9 @@ namespace ISBoxer_Toolkit.Pages.Root
                     Nodes.Clear();
                     if (value == null)
                         return;
-                    foreach (var wms in value)
+                    foreach (var keystroke in value)
                     {
-                        AddVariableKeystroke(wms);
+                        AddVariableKeystroke(keystroke);
                     }
                 }
             }
@@ -390,11 +390,11 @@ namespace ISBoxer_Toolkit.Pages.Root
             void OnNewVariableKeystroke(object sender, EventArgs e)
             {
                 Program.MainForm.CollapseSelectedNode();
-                var wms = new VariableKeystroke();
-                wms.Name = Localizers.Trees.NewTerm(Localizers.Terms.VariableKeystroke);
+                var keystroke = new VariableKeystroke();
+                keystroke.Name = Localizers.Trees.NewTerm(Localizers.Terms.VariableKeystroke);
                 Expand();
-                AddVariableKeystroke(wms).SafeBeginEdit();
-                Program.ToolkitProfile.VariableKeystrokes.Add(wms);
+                AddVariableKeystroke(keystroke).SafeBeginEdit();
+                Program.ToolkitProfile.VariableKeystrokes.Add(keystroke);
             }
 
             public override bool OnCopyToClipboard()
