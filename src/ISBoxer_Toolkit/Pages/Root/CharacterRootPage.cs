@@ -469,12 +469,12 @@ namespace ISBoxer_Toolkit.Pages.Root
 			get
 			{
 				List<CrypticMacroSetLooseRef> x = new List<CrypticMacroSetLooseRef>();
-				CrypticMacroSetLooseRef wref;
+				CrypticMacroSetLooseRef macroSetRef;
 				foreach (TreeNode node in this.CrypticMacroSetsRoot.Nodes)
 				{
-					wref = node.Tag as CrypticMacroSetLooseRef;
-					if (wref == null) continue;
-					x.Add(wref);
+					macroSetRef = node.Tag as CrypticMacroSetLooseRef;
+					if (macroSetRef == null) continue;
+					x.Add(macroSetRef);
 				}
 				return x;
 			}
@@ -483,20 +483,20 @@ namespace ISBoxer_Toolkit.Pages.Root
 				this.CrypticMacroSetsRoot.Nodes.Clear();
 				if (value != null)
 				{
-					foreach (CrypticMacroSetLooseRef wms in value)
+					foreach (CrypticMacroSetLooseRef macroSetRef in value)
 					{
-						this.AddCrypticMacroSet(wms);
+						this.AddCrypticMacroSet(macroSetRef);
 					}
 				}
 			}
 		}
-		void AddCrypticMacroSet(CrypticMacroSetLooseRef wms)
+		void AddCrypticMacroSet(CrypticMacroSetLooseRef macroSetRef)
 		{
-			if (this.CrypticMacroSets.Contains(wms)) return;
-			this.CrypticMacroSetsRoot.Nodes.Add(new DeletableTreeNode(this, wms.CrypticMacroSetString, wms)
+			if (this.CrypticMacroSets.Contains(macroSetRef)) return;
+			this.CrypticMacroSetsRoot.Nodes.Add(new DeletableTreeNode(this, macroSetRef.CrypticMacroSetString, macroSetRef)
 			{
 				Reorderable = true,
-				Tag = wms,
+				Tag = macroSetRef,
 				Message = DefaultPage.NoProperties + " You can remove this Cryptic Macro Set from this Character Set by deleting it here.",
 				WikiHelpURL = "Cryptic_Macro_Library",
 			});
