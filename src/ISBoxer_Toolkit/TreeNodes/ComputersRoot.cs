@@ -452,9 +452,9 @@ namespace ISBoxer_Toolkit.TreeNodes
             Program.ToolkitProfile.StoreAllComputers(sfd.FileName);
         }
 
-        public ComputerTreeNode AddComputer(Computer rgroup)
+        public ComputerTreeNode AddComputer(Computer computer)
         {
-            ComputerTreeNode treenode = new ComputerTreeNode(PropertyTreePanel, rgroup);
+            ComputerTreeNode treenode = new ComputerTreeNode(PropertyTreePanel, computer);
             Nodes.Add(treenode);
             return treenode;
         }

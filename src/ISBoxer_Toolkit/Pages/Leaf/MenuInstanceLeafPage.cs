@@ -31,9 +31,9 @@ namespace ISBoxer_Toolkit.Pages.Leaf
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public MenuInstance MenuInstance { get; private set; }
 
-        public MenuInstanceLeafPage(MenuInstance rg)
+        public MenuInstanceLeafPage(MenuInstance menuInstance)
         {
-            MenuInstance = rg;
+            MenuInstance = menuInstance;
             InitializeComponent();
 
             labelDescription.Text = Localizers.Pages.DescriptionOfTerm(Localizers.Terms.Menu);

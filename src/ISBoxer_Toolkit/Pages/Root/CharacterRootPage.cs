@@ -190,19 +190,19 @@ namespace ISBoxer_Toolkit.Pages.Root
 			{
 				this.CharacterSetsRoot.Nodes.Clear();
 				if (value == null) return;
-				foreach (CharacterSet rg in value)
+				foreach (CharacterSet characterSet in value)
 				{
-					this.AddCharacterSet(rg);
+					this.AddCharacterSet(characterSet);
 				}
 			}
 		}
 
-		public void AddCharacterSet(CharacterSet rgroup)
+		public void AddCharacterSet(CharacterSet characterSet)
 		{
-			if (this.CharacterSets.Contains(rgroup)) return;
-			BasicTreeNode node = new BasicTreeNode(this, rgroup.Name, rgroup) 
+			if (this.CharacterSets.Contains(characterSet)) return;
+			BasicTreeNode node = new BasicTreeNode(this, characterSet.Name, characterSet) 
 			{
-				Tag = rgroup,
+				Tag = characterSet,
 				Message = DefaultPage.NoProperties + " You can remove this Character from the Character Set by deleting it here.",
 			};
 			this.CharacterSetsRoot.Nodes.Add(node);
