@@ -19,10 +19,10 @@ namespace ISBoxer_Toolkit.Pages.Leaf
         /// </summary>
         private class MenuTemplateEnumItem
         {
-            public MenuTemplateEnumItem(TemplateType kg, string name)
+            public MenuTemplateEnumItem(TemplateType templateType, string name)
             {
                 this.Name = name;
-                this.MenuTemplateType = kg;
+                this.MenuTemplateType = templateType;
             }
 
             public TemplateType MenuTemplateType { get; private set; }
@@ -75,13 +75,13 @@ namespace ISBoxer_Toolkit.Pages.Leaf
             #endregion
         }
 
-        private void AddTemplateType(TemplateType kg, string name, TemplateType select)
+        private void AddTemplateType(TemplateType templateType, string name, TemplateType select)
         {
-            MenuTemplateEnumItem item = new MenuTemplateEnumItem(kg, name);
+            MenuTemplateEnumItem item = new MenuTemplateEnumItem(templateType, name);
             // The item is selected only if it matches. A select value outside the three types
             // leaves nothing selected, which reads back as Grid.
             int i = comboLayoutStyle.Items.Add(item);
-            if (kg == select)
+            if (templateType == select)
             {
                 comboLayoutStyle.SelectedIndex = i;
             }
