@@ -217,7 +217,7 @@ namespace ISBoxer_Toolkit.Configs
                 top.Add(mainSet);
                 if (MainWindowStyle.BorderStyle.ApplicationDefined != this.MainWindow.Border)
                 {
-                    top.Add(new Setting("Border", MainWindow.Border.ToString()));
+                    mainSet.Add(new Setting("Border", MainWindow.Border.ToString()));
                 }
                 if (null != this.MainWindow.Region)
                 {
