@@ -78,9 +78,8 @@ namespace ISBoxer_Toolkit.Controls {
 					SelectedVariableKeystroke = null;
 					return;
 				}
-				SelectedVariableKeystroke = Program.ToolkitProfile.FindVariableKeystroke(value);
-				// If the lookup finds nothing, the selection is cleared but the typed text still
-				// shows.
+				// A name the profile lacks is selected as a stand-alone entry, as RefreshVariableKeystrokes does.
+				SelectedVariableKeystroke = Program.ToolkitProfile.FindVariableKeystroke(value) ?? new VariableKeystroke() { Name = value };
 				comboVariableKeystroke.Text = value;
 			}
 		}
