@@ -247,5 +247,19 @@ namespace ISBoxer_Toolkit.Tests
                 Assert.Equal(-1, ((ComboBox)reopened.Controls.Find("comboRegionSwapGroup", true).Single()).SelectedIndex);
             }
         }
+
+        [Fact]
+        public void RepeaterProfilePage_StoresAndShowsBothScaledCursorModes()
+        {
+            TestHost.NewMainForm(NewProfile());
+            var profile = new RepeaterProfile { Name = "Default", MouseTransformMode = RepeaterProfile.MouseTransformModeEnum.Scale };
+            var page = new RepeaterProfilePage(profile);
+            var combo = (ComboBox)page.Controls.Find("comboTransform", true).Single();
+            Assert.Equal("Scaled to fit, From upper left corner", combo.Text);
+
+            combo.SelectedIndex = 3; // "Scaled to fit, From center"
+            page.ApplyChanges();
+            Assert.Equal(RepeaterProfile.MouseTransformModeEnum.CenterScale, profile.MouseTransformMode);
+        }
     }
 }

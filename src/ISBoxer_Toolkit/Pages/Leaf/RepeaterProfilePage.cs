@@ -25,7 +25,7 @@ namespace ISBoxer_Toolkit.Pages.Leaf {
             this.comboTransform.Items.Add( new TransformComboData() { TransformMode = RepeaterProfile.MouseTransformModeEnum.None, Text = "From upper left corner (Default)" } );
             this.comboTransform.Items.Add( new TransformComboData() { TransformMode = RepeaterProfile.MouseTransformModeEnum.Center, Text = "From center" } );
             this.comboTransform.Items.Add( new TransformComboData() { TransformMode = RepeaterProfile.MouseTransformModeEnum.Scale, Text = "Scaled to fit, From upper left corner" } );
-            this.comboTransform.Items.Add( new TransformComboData() { TransformMode = RepeaterProfile.MouseTransformModeEnum.Scale, Text = "Scaled to fit, From center" } );
+            this.comboTransform.Items.Add( new TransformComboData() { TransformMode = RepeaterProfile.MouseTransformModeEnum.CenterScale, Text = "Scaled to fit, From center" } );
 
             this.ResetChanges();
         }
