@@ -261,5 +261,26 @@ namespace ISBoxer_Toolkit.Tests
             page.ApplyChanges();
             Assert.Equal(RepeaterProfile.MouseTransformModeEnum.CenterScale, profile.MouseTransformMode);
         }
+
+        [Fact]
+        public void CharacterPage_DroppedMacroSets_ReachTheCharacterOnApply()
+        {
+            TestHost.NewMainForm(NewProfile());
+            Program.ToolkitProfile.FindCharacterSet("Team").Slots = new List<CharacterSet.Slot>(); // as the set's page leaves it
+            Character alpha = Program.ToolkitProfile.FindCharacter("Alpha");
+            var page = new CharacterRootPage(alpha);
+            var wow = new WoWMacroSet { Name = "General macros" };
+            var cryptic = new CrypticMacroSet { Name = "Tray" };
+            foreach (object set in new object[] { wow, cryptic })
+            {
+                var e = new DragEventArgs(new DataObject(set), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+                typeof(CharacterRootPage).GetMethod("treeView1_DragEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page.Tree, e });
+                Assert.Equal(DragDropEffects.Copy, e.Effect);
+                typeof(CharacterRootPage).GetMethod("treeView1_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page.Tree, e });
+            }
+            page.ApplyChanges();
+            Assert.Equal("General macros", Assert.Single(alpha.WoWMacroSets).WoWMacroSetString);
+            Assert.Equal("Tray", Assert.Single(alpha.CrypticMacroSets).CrypticMacroSetString);
+        }
     }
 }

@@ -529,6 +529,11 @@ namespace ISBoxer_Toolkit.Pages.Root
 				e.Effect = DragDropEffects.Copy; // Move encounters obvious problems if you loop back in on yourself
 				return;
 			}
+			if (e.Data.GetDataPresent(typeof(WoWMacroSet)) || e.Data.GetDataPresent(typeof(CrypticMacroSet)))
+			{
+				e.Effect = DragDropEffects.Copy;
+				return;
+			}
 			e.Effect = DragDropEffects.None;
 		}
 
@@ -557,6 +562,16 @@ namespace ISBoxer_Toolkit.Pages.Root
 			if (e.Data.GetDataPresent(typeof(VirtualFile)))
 			{
 				this.AddVirtualFile(e.Data.GetData(typeof(VirtualFile)) as VirtualFile);
+				return;
+			}
+			if (e.Data.GetDataPresent(typeof(WoWMacroSet)))
+			{
+				this.AddWoWMacroSet(new WoWMacroSetLooseRef() { WoWMacroSet = e.Data.GetData(typeof(WoWMacroSet)) as WoWMacroSet });
+				return;
+			}
+			if (e.Data.GetDataPresent(typeof(CrypticMacroSet)))
+			{
+				this.AddCrypticMacroSet(new CrypticMacroSetLooseRef() { CrypticMacroSet = e.Data.GetData(typeof(CrypticMacroSet)) as CrypticMacroSet });
 				return;
 			}
 		}
