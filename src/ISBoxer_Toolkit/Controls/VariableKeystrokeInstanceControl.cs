@@ -78,7 +78,8 @@ namespace ISBoxer_Toolkit.Controls {
 					SelectedVariableKeystroke = null;
 					return;
 				}
-				// A name the profile lacks is selected as a stand-alone entry, as RefreshVariableKeystrokes does.
+				// A name the profile lacks is selected as a stand-alone entry, as
+				// RefreshVariableKeystrokes does.
 				SelectedVariableKeystroke = Program.ToolkitProfile.FindVariableKeystroke(value) ?? new VariableKeystroke() { Name = value };
 				comboVariableKeystroke.Text = value;
 			}
